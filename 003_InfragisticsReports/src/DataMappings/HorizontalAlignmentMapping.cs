@@ -1,0 +1,23 @@
+using System.Windows;
+using Infragistics.Models.Data.Bindings;
+
+namespace Infragistics.Reports.DataMappings
+{
+    class HorizontalAlignmentMapping : DataConverter<string, HorizontalAlignment> 
+    {
+        public override HorizontalAlignment Convert(string value, IConvertContext context)
+        {
+            if (value != null && value.Equals("Stretch"))
+            {
+                return HorizontalAlignment.Stretch;
+            }
+
+            return HorizontalAlignment.Center;
+        }
+
+        public override string ConvertBack(HorizontalAlignment value, IConvertContext context)
+        {
+            return value.ToString();
+        }
+    }
+}

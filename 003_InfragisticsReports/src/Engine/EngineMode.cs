@@ -1,0 +1,10 @@
+namespace Infragistics.Reports.Engine
+{
+    internal enum EngineMode
+    {
+        Preview = 0,
+        Local,
+        Server,
+        Any
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Infragistics.Reports.Engine
+{
+    public interface IControlFactoryMetadataView
+    {
+        Type ControlType { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Infragistics.Reports.Engine
+{
+    internal interface ILocalStorage
+    {
+        string ToFile(byte[] data);
+    }
+}

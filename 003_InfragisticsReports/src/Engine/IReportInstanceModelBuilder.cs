@@ -1,0 +1,11 @@
+using System;
+
+namespace Infragistics.Reports.Engine
+{
+    internal interface IReportInstanceModelBuilder : IEngineService
+    {
+        event EventHandler<PageAvailableEventArgs> PageCreatedHandler;
+
+        void BuildReport();
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Infragistics.Reports.Engine
+{
+    internal interface IReportItemValidator
+    {
+        IEnumerable<EngineError> Validate();
+    }
+}

@@ -1,0 +1,8 @@
+namespace Infragistics.Reports.Engine
+{
+    public enum ReportProcessingMode
+    {
+        Local = 0,
+        Server
+    }
+}

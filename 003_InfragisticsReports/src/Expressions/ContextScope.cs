@@ -1,0 +1,11 @@
+namespace Infragistics.Reports.Expressions
+{
+    internal enum ContextScope
+    {
+        Fields,
+        Parameters,
+        Global,
+        Variables,
+        Custom
+    }
+}

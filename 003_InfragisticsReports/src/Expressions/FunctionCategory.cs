@@ -1,0 +1,11 @@
+namespace Infragistics.Reports.Expressions
+{
+    internal enum FunctionCategory
+    {
+        Other,
+        Math,
+        Date,
+        String,
+        Aggregate
+    }
+}

@@ -1,0 +1,8 @@
+namespace Infragistics.Reports.Expressions
+{
+    internal enum FunctionType
+    {
+        BuiltIn,
+        UserDefined
+    }
+}

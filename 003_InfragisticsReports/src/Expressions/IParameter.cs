@@ -1,0 +1,9 @@
+namespace Infragistics.Reports.Expressions
+{
+    internal interface IParameter
+    {
+        IType ParameterType { get; }
+
+        string Name { get; }
+    }
+}

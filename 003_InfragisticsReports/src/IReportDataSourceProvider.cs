@@ -1,0 +1,26 @@
+#region Using Directives
+
+using System.Collections.Generic;
+#endregion // Using Directives
+
+namespace Infragistics.Reports {
+	/// <summary>
+	/// Provides a way to obtain a data source object as defined by their names.
+	/// </summary>
+	/// <remarks>
+	/// <p class="body">
+	/// Names are defined in a report definition and are passed as a parameter when Reporting attempts to obtain the data source.
+	/// </p>
+	/// </remarks>
+	public interface IReportDataSourceProvider {
+		#region GetDataSource
+		/// <summary>
+		/// Gets the data source.
+		/// </summary>
+		/// <param name="name">The name.</param>
+		/// <param name="reportParameters">The parameters used by report for this element only.</param>
+		/// <returns>Declared return value of this method.</returns>
+		object GetDataSource(string name, IDictionary<string, ParameterValue> reportParameters);
+		#endregion // GetDataSource
+	}
+}

@@ -1,0 +1,7 @@
+namespace Infragistics.Reports.Instance
+{
+    internal interface ICancelationProvider
+    {
+        bool Canceled { get; set; }
+    }
+}

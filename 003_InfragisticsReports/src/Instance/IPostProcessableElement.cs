@@ -1,0 +1,7 @@
+namespace Infragistics.Reports.Instance
+{
+    internal interface IPostProcessableElement
+    {
+        void Process(IPostProcessor visitor);
+    }
+}

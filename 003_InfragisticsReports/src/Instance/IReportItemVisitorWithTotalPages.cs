@@ -1,0 +1,7 @@
+namespace Infragistics.Reports.Instance
+{
+    internal interface IReportItemVisitorWithTotalPages : IReportItemVisitor
+    {
+        int TotalPages { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Infragistics.Reports.Model
+{   
+    internal interface IModelBitmapRenderer
+    {
+        System.Windows.Media.Imaging.BitmapSource Render(Infragistics.Reports.Instance.ReportItem item);
+    }
+}
