@@ -142,7 +142,7 @@ namespace Infragistics.Controls.Reports
             }
             catch (Exception ex)
             {
-                _log.Error(SR.ExporterErrorMsg, ex);
+                _log.Error(Infragistics.Reports.SR.ExporterErrorMsg, ex);
                 State = ClientExporterState.Idle;
                 throw;
             }
@@ -245,7 +245,7 @@ namespace Infragistics.Controls.Reports
                     // A setup failure cancels the run and raises ExportCanceled with the error,
                     // then is also thrown to the caller wrapped in a ClientExporterException.
                     CheckIfErrorOccurred(ex, true);
-                    throw new ClientExporterException(SR.ProcessingReportErrorMsg, ex);
+                    throw new ClientExporterException(Infragistics.Reports.SR.ProcessingReportErrorMsg, ex);
                 }
             }
         }
@@ -798,7 +798,7 @@ namespace Infragistics.Controls.Reports
             {
                 lock (_lock)
                 {
-                    _log.InfoFormatted(LogSR.ClientExporter_StateChange, value);
+                    _log.InfoFormatted(LogSR.ClientExporter_StateChange, _state, value);
                     _state = value;
                 }
             }

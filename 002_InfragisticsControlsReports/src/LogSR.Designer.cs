@@ -61,7 +61,7 @@ namespace Infragistics.Controls.Reports {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Progress Completed: {0} out of {0}.
+        ///   Looks up a localized string similar to Progress Completed: {0} out of {1}.
         /// </summary>
         internal static string ClientExporter_Progress {
             get {
@@ -84,6 +84,69 @@ namespace Infragistics.Controls.Reports {
         internal static string ClientExporter_Warning {
             get {
                 return ResourceManager.GetString("ClientExporter_Warning", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The local preview engine was created.
+        /// </summary>
+        internal static string PreviewRenderingEngineFactory_CreateLocalEngineEnd {
+            get {
+                return ResourceManager.GetString("PreviewRenderingEngineFactory_CreateLocalEngineEnd", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Creating the local preview engine.
+        /// </summary>
+        internal static string PreviewRenderingEngineFactory_CreateLocalEngineStart {
+            get {
+                return ResourceManager.GetString("PreviewRenderingEngineFactory_CreateLocalEngineStart", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Creating the logger factory {1} from {0} in the preview domain.
+        /// </summary>
+        internal static string PreviewRenderingEngineFactory_CreateLoggerFactory {
+            get {
+                return ResourceManager.GetString("PreviewRenderingEngineFactory_CreateLoggerFactory", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to An error occurred while creating the local preview engine.
+        /// </summary>
+        internal static string PreviewRenderingEngineFactory_Exception {
+            get {
+                return ResourceManager.GetString("PreviewRenderingEngineFactory_Exception", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Initializing the remote logger factory.
+        /// </summary>
+        internal static string PreviewRenderingEngineFactory_RemoteLoggerCreate {
+            get {
+                return ResourceManager.GetString("PreviewRenderingEngineFactory_RemoteLoggerCreate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Registering the remote logger.
+        /// </summary>
+        internal static string PreviewRenderingEngineFactory_RemoteLoggerRegister {
+            get {
+                return ResourceManager.GetString("PreviewRenderingEngineFactory_RemoteLoggerRegister", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Initializing the report processor in the preview domain.
+        /// </summary>
+        internal static string PreviewRenderingEngineFactory_ReportProcessorInitialize {
+            get {
+                return ResourceManager.GetString("PreviewRenderingEngineFactory_ReportProcessorInitialize", resourceCulture);
             }
         }
         

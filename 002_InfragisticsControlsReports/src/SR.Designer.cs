@@ -104,6 +104,17 @@ namespace Infragistics.Controls.Reports
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to The property cannot be changed while an export is in progress..
+        /// </summary>
+        public static string CannotChangePropertyErrorMsg
+        {
+            get
+            {
+                return ResourceManager.GetString("CannotChangePropertyErrorMsg", _resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to The stream could not be closed..
         /// </summary>
         public static string CannotCloseStreamErrorMsg
@@ -170,6 +181,17 @@ namespace Infragistics.Controls.Reports
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to The export format must be specified..
+        /// </summary>
+        public static string EmptyExportFormatErrorMsg
+        {
+            get
+            {
+                return ResourceManager.GetString("EmptyExportFormatErrorMsg", _resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to Excel 2003.
         /// </summary>
         public static string Excel2003
@@ -221,6 +243,17 @@ namespace Infragistics.Controls.Reports
             get
             {
                 return ResourceManager.GetString("Export", _resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to An export is already in progress..
+        /// </summary>
+        public static string ExportAlreadyInProgressErrorMsg
+        {
+            get
+            {
+                return ResourceManager.GetString("ExportAlreadyInProgressErrorMsg", _resourceCulture);
             }
         }
 
@@ -346,6 +379,17 @@ namespace Infragistics.Controls.Reports
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to Every data source must have a name..
+        /// </summary>
+        public static string InvalidDataSourceNamesErrorMsg
+        {
+            get
+            {
+                return ResourceManager.GetString("InvalidDataSourceNamesErrorMsg", _resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to The Dpi value for this export setting must be greater than zero..
         /// </summary>
         public static string InvalidDpiSettingErrorMsg
@@ -364,6 +408,17 @@ namespace Infragistics.Controls.Reports
             get
             {
                 return ResourceManager.GetString("InvalidEndpointErrorMsg", _resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to The export format is not supported..
+        /// </summary>
+        public static string InvalidExportFormatErrorMsg
+        {
+            get
+            {
+                return ResourceManager.GetString("InvalidExportFormatErrorMsg", _resourceCulture);
             }
         }
 
@@ -1413,6 +1468,8 @@ namespace Infragistics.Controls.Reports
         
             public const string Cancel = "Cancel";
         
+            public const string CannotChangePropertyErrorMsg = "CannotChangePropertyErrorMsg";
+        
             public const string CannotCloseStreamErrorMsg = "CannotCloseStreamErrorMsg";
         
             public const string CannotFindReportErrorMsg = "CannotFindReportErrorMsg";
@@ -1425,6 +1482,8 @@ namespace Infragistics.Controls.Reports
         
             public const string CustomPaperSize = "CustomPaperSize";
         
+            public const string EmptyExportFormatErrorMsg = "EmptyExportFormatErrorMsg";
+        
             public const string Excel2003 = "Excel2003";
         
             public const string Excel2003FilesFilter = "Excel2003FilesFilter";
@@ -1434,6 +1493,8 @@ namespace Infragistics.Controls.Reports
             public const string Excel2007FilesFilter = "Excel2007FilesFilter";
         
             public const string Export = "Export";
+        
+            public const string ExportAlreadyInProgressErrorMsg = "ExportAlreadyInProgressErrorMsg";
         
             public const string Exporting = "Exporting";
         
@@ -1461,9 +1522,13 @@ namespace Infragistics.Controls.Reports
 
             public const string InfragisticsFilesFilter = "InfragisticsFilesFilter";
         
+            public const string InvalidDataSourceNamesErrorMsg = "InvalidDataSourceNamesErrorMsg";
+        
             public const string InvalidDpiSettingErrorMsg = "InvalidDpiSettingErrorMsg";
         
             public const string InvalidEndpointErrorMsg = "InvalidEndpointErrorMsg";
+        
+            public const string InvalidExportFormatErrorMsg = "InvalidExportFormatErrorMsg";
         
             public const string InvalidPageRangeErrorMsg = "InvalidPageRangeErrorMsg";
         

@@ -166,7 +166,10 @@ namespace Infragistics.Reports {
 			public const string IsFitToWidthVisibleDescription = "IsFitToWidthVisibleDescription";
 			public const string IsJumpToPageVisibleDescription = "IsJumpToPageVisibleDescription";
 			public const string IsPagerVisibleDescription = "IsPagerVisibleDescription";
+			public const string IsPageSettingsVisibleDescription = "IsPageSettingsVisibleDescription";
 			public const string IsParameterPaneVisibleDescription = "IsParameterPaneVisibleDescription";
+			public const string IsParametersPaneVisibleDescription = "IsParametersPaneVisibleDescription";
+			public const string IsPrintVisibleDescription = "IsPrintVisibleDescription";
 			public const string IsRefreshVisibleDescription = "IsRefreshVisibleDescription";
 			public const string IsToolBarVisibleDescription = "IsToolBarVisibleDescription";
 			public const string IsZoomScaleVisibleDescription = "IsZoomScaleVisibleDescription";
