@@ -8,7 +8,6 @@ using Infragistics.Models.Data.Serialization;
 using Infragistics.Models.Notifications;
 using Infragistics.Models.Reports;
 using Infragistics.Models.Reports.Internal;
-using Infragistics.Models.Presentation.Internal;
 using Infragistics.Models.Charts.Internal;
 using Infragistics.Models.Reports.Tabular.Layout;
 using Infragistics.Models.ComponentModel;

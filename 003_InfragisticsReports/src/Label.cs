@@ -4,7 +4,6 @@ using Infragistics.Models.Data;
 using Infragistics.Models.Data.Serialization;
 using Infragistics.Reports.Common.Localization;
 using Infragistics.Models.Presentation;
-using Infragistics.Models.Presentation.Resources;
 
 namespace Infragistics.Reports
 {

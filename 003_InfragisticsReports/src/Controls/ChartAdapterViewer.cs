@@ -181,11 +181,11 @@ namespace Infragistics.Reports.Controls
 			return converted;
 		}
 
-		private static Thickness GetThickness(Infragistics.Models.Presentation.Thickness thickness)
+		private static System.Windows.Thickness GetThickness(Thickness thickness)
 		{
 			Measure left = thickness.Left;
 			
-			return new Thickness(left.InPixels, thickness.Top.InPixels, thickness.Right.InPixels, thickness.Bottom.InPixels);
+			return new System.Windows.Thickness(left.InPixels, thickness.Top.InPixels, thickness.Right.InPixels, thickness.Bottom.InPixels);
 		}
 
 		private static WpfAxis CreateAxis(ModelAxis modelAxis)

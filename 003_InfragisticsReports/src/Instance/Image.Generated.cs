@@ -6,7 +6,6 @@ using Infragistics.Models.Data.Serialization;
 using Infragistics.Models.Data.Implementation;
 using System.Windows.Media;
 using Infragistics.Controls.Charts;
-using Infragistics.Controls.DataVisualization;
 using System.IO;
 using System.Windows;
 
