@@ -30,12 +30,21 @@ namespace Infragistics.Win.UltraWinReportViewer
         public T Add(T item)
         {
             InnerList.Add(item);
+            NotifyItemAdded(item);
+
+            return item;
+        }
+
+        /// <summary>
+        /// Raises the ItemAdded event.
+        /// </summary>
+        /// <param name="item">The added item of type T.</param>
+        private void NotifyItemAdded(T item)
+        {
             if (ItemAdded != null)
             {
                 ItemAdded(this, new ItemCollectionEventArgs<T>(item));
             }
-
-            return item;
         }
 
         /// <summary>
@@ -59,6 +68,7 @@ namespace Infragistics.Win.UltraWinReportViewer
             if (InnerList.Contains(item))
             {
                 InnerList.Remove(item);
+                NotifyItemRemoved(item);
 
                 return true;
             }
@@ -136,6 +146,7 @@ namespace Infragistics.Win.UltraWinReportViewer
         public void Insert(int index, T item)
         {
             InnerList.Insert(index, item);
+            NotifyItemAdded(item);
         }
 
         /// <summary>
@@ -151,7 +162,10 @@ namespace Infragistics.Win.UltraWinReportViewer
             }
             set
             {
+                T oldItem = (T)InnerList[index];
                 InnerList[index] = value;
+                NotifyItemRemoved(oldItem);
+                NotifyItemAdded(value);
             }
         }
 
@@ -207,6 +221,14 @@ namespace Infragistics.Win.UltraWinReportViewer
             {
                 NotifyItemRemoved((T)item);
             }
+        }
+
+        /// <summary>
+        /// Raises the ItemRemoved event after RemoveAt has removed an item.
+        /// </summary>
+        protected override void OnRemoveComplete(int index, object value)
+        {
+            NotifyItemRemoved((T)value);
         }
 
 

@@ -18,7 +18,6 @@ using System.Windows;
 using System.Globalization;
 using System.ComponentModel;
 using System.Drawing;
-using Infragistics.Reports.Data;
 
 namespace Infragistics.Win.UltraWinReportViewer
 {
@@ -503,7 +502,7 @@ namespace Infragistics.Win.UltraWinReportViewer
         /// Gets the <see cref="ToolBarSettings"/> that determine what the toolbar items are.
         /// </summary>
         [LocalizedCategory("SettingsCategory")]
-        [LocalizedDescription("ToolbarSettingsDescription")]
+        [LocalizedDescription("ToolBarSettingsDescription")]
         [Browsable(true)]
         public ToolBarSettings ToolBarSettings
         {

@@ -1415,7 +1415,7 @@ namespace Infragistics.Controls.Reports
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to MinHeight cannot be greater than MaxHeight for page height boundaries {0} ( MinHeight: {1}, MaxHeight: {2} ).
+        ///   Looks up a localized string similar to {0} cannot be greater than {1} inches..
         /// </summary>
         public static string PageSizeBoundariesGreaterThanErrorMsg(object arg0, object arg1)
         {
@@ -1423,7 +1423,7 @@ namespace Infragistics.Controls.Reports
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to MinHeight cannot be less than 1 for page height boundaries {0} ( MinHeight: {1} ).
+        ///   Looks up a localized string similar to {0} cannot be less than {1} inches..
         /// </summary>
         public static string PageSizeBoundariesLessThanErrorMsg(object arg0, object arg1)
         {
