@@ -65,8 +65,8 @@ namespace Infragistics.Win.UltraWinReportViewer
         {
             var paperDimensions = new Reports.PaperSize
             {
-                Width = new Measure(width, Unit.Point),
-                Height = new Measure(height, Unit.Point)
+                Width = new Measure(width, Unit.Pixels),
+                Height = new Measure(height, Unit.Pixels)
             };
 
             Reports.PaperSize paperSize = PaperSizesHelper.GetPaperSize(paperDimensions);

@@ -395,13 +395,13 @@ namespace Infragistics.Win.UltraWinReportViewer
         {
             get
             {
-                // Any viewer value other than FullPage or PageWidth is reported as ZoomScale.
+                // Any viewer value other than Page or Width is reported as ZoomScale.
                 switch(_viewer.PageFit)
                 {
-                    case Infragistics.Controls.Reports.PageFit.FullPage:
-                        return Infragistics.Controls.Reports.PageFit.FullPage;
-                    case Infragistics.Controls.Reports.PageFit.PageWidth:
-                        return Infragistics.Controls.Reports.PageFit.PageWidth;
+                    case Infragistics.Controls.Reports.PageFit.Page:
+                        return Infragistics.Controls.Reports.PageFit.Page;
+                    case Infragistics.Controls.Reports.PageFit.Width:
+                        return Infragistics.Controls.Reports.PageFit.Width;
                     default:
                         return Infragistics.Controls.Reports.PageFit.ZoomScale;
                 }
@@ -409,16 +409,16 @@ namespace Infragistics.Win.UltraWinReportViewer
 
             set
             {
-                // The same normalisation is applied on write. Any value other than FullPage or
-                // PageWidth, including an undefined cast such as (PageFit)99, is stored on the
+                // The same normalisation is applied on write. Any value other than Page or
+                // Width, including an undefined cast such as (PageFit)99, is stored on the
                 // viewer as ZoomScale.
                 switch(value)
                 {
-                    case Infragistics.Controls.Reports.PageFit.FullPage:
-                        _viewer.PageFit = Infragistics.Controls.Reports.PageFit.FullPage;
+                    case Infragistics.Controls.Reports.PageFit.Page:
+                        _viewer.PageFit = Infragistics.Controls.Reports.PageFit.Page;
                         break;
-                    case Infragistics.Controls.Reports.PageFit.PageWidth:
-                        _viewer.PageFit = Infragistics.Controls.Reports.PageFit.PageWidth;
+                    case Infragistics.Controls.Reports.PageFit.Width:
+                        _viewer.PageFit = Infragistics.Controls.Reports.PageFit.Width;
                         break;
                     default:
                         _viewer.PageFit = Infragistics.Controls.Reports.PageFit.ZoomScale;
@@ -629,17 +629,17 @@ namespace Infragistics.Win.UltraWinReportViewer
         }
 
         /// <summary>
-        /// Sets the viewer to <see cref="Infragistics.Controls.Reports.PageFit.FullPage"/>.
+        /// Sets the viewer to <see cref="Infragistics.Controls.Reports.PageFit.Page"/>.
         /// </summary>
         public void FitToPage()
         {
-            // Sets the fit through the viewer's own method; the PageFit property reads FullPage
+            // Sets the fit through the viewer's own method; the PageFit property reads Page
             // afterwards if the viewer stores it.
             _viewer.FitToPage();
         }
 
         /// <summary>
-        /// Sets the viewer to <see cref="Infragistics.Controls.Reports.PageFit.PageWidth"/>.
+        /// Sets the viewer to <see cref="Infragistics.Controls.Reports.PageFit.Width"/>.
         /// </summary>
         public void FitToWidth()
         {
@@ -753,7 +753,7 @@ namespace Infragistics.Win.UltraWinReportViewer
         {
             // The output unit follows the viewer's region: millimetres when IsMetric is true,
             // otherwise Unit.Hundredth.
-            Infragistics.Reports.Unit unit = _viewer.RegionInfo.IsMetric ? Unit.Millimeter : Unit.Hundredth;
+            Infragistics.Reports.Unit unit = _viewer.RegionInfo.IsMetric ? Unit.Millimeters : Unit.Hundredth;
             PageSettingsData settingsData = _viewer.CurrentPageSettingsData;
             // Returns null when the viewer has no settings data for the current page.
             if (settingsData == null)
@@ -763,15 +763,15 @@ namespace Infragistics.Win.UltraWinReportViewer
                 PageOrientation = settingsData.IsLandscape ? PageOrientation.Landscape : PageOrientation.Portrait
             };
 
-            // The viewer's margins are read as inches, then converted to the chosen unit and
-            // rounded to two decimals. For example, a 1 inch left margin in a metric region
-            // becomes 25.4 millimetres.
+            // The viewer's margins are pixels, like every PageSettingsData value; they are converted
+            // to the chosen unit and rounded to two decimals. For example, a 96 pixel left margin
+            // at 96 DPI in a metric region becomes 25.4 millimetres.
             MarginSettings margins = new MarginSettings()
             {
-                LeftMargin = new Infragistics.Reports.Measure(settingsData.LeftMargin, Unit.Inch),
-                TopMargin = new Infragistics.Reports.Measure(settingsData.TopMargin, Unit.Inch),
-                RightMargin = new Infragistics.Reports.Measure(settingsData.RightMargin, Unit.Inch),
-                BottomMargin = new Infragistics.Reports.Measure(settingsData.BottomMargin, Unit.Inch),
+                LeftMargin = new Infragistics.Reports.Measure(settingsData.LeftMargin, Unit.Pixels),
+                TopMargin = new Infragistics.Reports.Measure(settingsData.TopMargin, Unit.Pixels),
+                RightMargin = new Infragistics.Reports.Measure(settingsData.RightMargin, Unit.Pixels),
+                BottomMargin = new Infragistics.Reports.Measure(settingsData.BottomMargin, Unit.Pixels),
                 Mirrored = settingsData.IsMirrored
             };
             margins.ConvertMeasuresTo(unit);

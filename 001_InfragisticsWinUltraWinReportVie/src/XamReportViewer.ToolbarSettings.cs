@@ -8,6 +8,7 @@ using System.Windows;
 using System.Windows.Controls.Primitives;
 using Infragistics.Controls.Reports;
 using Infragistics.Reports;
+using Visibility = System.Windows.Visibility;
 
 namespace Infragistics.Win.UltraWinReportViewer
 {

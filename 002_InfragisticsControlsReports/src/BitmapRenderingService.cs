@@ -8,6 +8,8 @@ using Infragistics.Reports.Controls;
 using Infragistics.Reports.Instance;
 using Infragistics.Reports.Model;
 using System.Diagnostics.CodeAnalysis;
+using Chart = Infragistics.Reports.Instance.Chart;
+using ReportItem = Infragistics.Reports.Instance.ReportItem;
 
 namespace Infragistics.Controls.Reports
 {

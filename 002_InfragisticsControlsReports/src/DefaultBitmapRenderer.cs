@@ -16,6 +16,7 @@ using Infragistics.Models.Presentation;
 using Infragistics.Reports;
 using Infragistics.Reports.Instance;
 using Infragistics.Reports.Model;
+using ReportItem = Infragistics.Reports.Instance.ReportItem;
 
 namespace Infragistics.Controls.Reports
 {

@@ -31,6 +31,17 @@ namespace Infragistics.Controls.Reports
         }
 
         /// <summary>
+        /// Gets the visual descendants of the element that are of the given type, depth first.
+        /// </summary>
+        /// <typeparam name="T">Type of the descendants.</typeparam>
+        /// <param name="element">Element to search into.</param>
+        /// <returns>Enumeration with the matching visual descendants.</returns>
+        public static IEnumerable<T> FindVisualChildren<T>(this DependencyObject element) where T : DependencyObject
+        {
+            return Infragistics.Reports.Utilities.FindVisualChildren<T>(element);
+        }
+
+        /// <summary>
         /// Gets the visual ancestors of the element.
         /// </summary>
         /// <param name="initial">Initial element.</param>

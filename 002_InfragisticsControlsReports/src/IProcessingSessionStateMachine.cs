@@ -211,7 +211,7 @@ namespace Infragistics.Controls.Reports
         /// </summary>
         /// <returns>The <see cref="Infragistics.Reports.PageSettings"/> instance.</returns>
         /// <exception cref="ViewerException">If some exception is throwed delegate the notification to <see cref="CheckIfErrorOccurred(Exception)"/> </exception>
-        PageSettings GetPageSettings();
+        Infragistics.Reports.PageSettings GetPageSettings();
 
         /// <summary>
         /// Gets the parameters values.
@@ -219,7 +219,7 @@ namespace Infragistics.Controls.Reports
         /// <param name="selectedParameterValues">The selected parameter values.</param>
         /// <param name="action">Callback.</param>
         /// <exception cref="ViewerException">If some exception is throwed delegate the notification to <see cref="CheckIfErrorOccurred(Exception)"/> </exception>
-        void GetParametersValues(IDictionary<string, string> selectedParameterValues, IAsyncReportProcessorAction<IEnumerable<Parameter>> action);
+        void GetParametersValues(IDictionary<string, string> selectedParameterValues, IAsyncReportProcessorAction<IEnumerable<Infragistics.Reports.Engine.Parameter>> action);
 
         /// <summary>
         /// Gets the number of pages of the instance processed.

@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.Printing;
 using System.Windows;
 using Infragistics.Reports;
-using Infragistics.Reports.Data;
 using Infragistics.Reports.Client;
-using Infragistics.Reports.Exceptions;
 using Infragistics.Reports.Engine;
 using Infragistics.Reports.Pdf;
 using Infragistics.Reports.Excel;
-using Strings = Infragistics.Controls.Reports.ReportViewerResources;
+using Strings = Infragistics.Controls.Reports.SR;
 
 namespace Infragistics.Controls.Reports
 {

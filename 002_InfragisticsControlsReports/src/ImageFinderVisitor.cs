@@ -2,6 +2,7 @@ using System.Collections.Generic;
 
 using Infragistics.Reports;
 using Infragistics.Reports.Instance;
+using Image = Infragistics.Reports.Instance.Image;
 
 namespace Infragistics.Controls.Reports
 {

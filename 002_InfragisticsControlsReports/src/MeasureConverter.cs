@@ -41,7 +41,7 @@ namespace Infragistics.Controls.Reports
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
             // Positive infinity in points marks input that could not be used.
-            Measure wrongEntryMeasure = new Measure(double.PositiveInfinity, Unit.Point);
+            Measure wrongEntryMeasure = new Measure(double.PositiveInfinity, Unit.Points);
             if (value == null)
             {
                 return wrongEntryMeasure;

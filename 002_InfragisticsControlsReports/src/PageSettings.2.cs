@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using Strings = Infragistics.Controls.Reports.ReportViewerResources;
+using Strings = Infragistics.Controls.Reports.SR;
 
 namespace Infragistics.Controls.Reports
 {

@@ -59,8 +59,8 @@ namespace Infragistics.Controls.Reports
         {
             var widthHeightPaperSize = new Infragistics.Reports.PaperSize
             {
-                Width = new Measure(width, Unit.Pixel),
-                Height = new Measure(height, Unit.Pixel)
+                Width = new Measure(width, Unit.Pixels),
+                Height = new Measure(height, Unit.Pixels)
             };
 
             var paperSize = PaperSizesHelper.GetPaperSize(widthHeightPaperSize);

@@ -245,7 +245,7 @@ namespace Infragistics.Controls.Reports
             }
         }
 
-        public PageSettings GetPageSettings()
+        public Infragistics.Reports.PageSettings GetPageSettings()
         {
             if (_reportProcessor != null && _reportProcessor.ReportDefinition != null)
             {
@@ -255,7 +255,7 @@ namespace Infragistics.Controls.Reports
         }
 
         public void GetParametersValues(IDictionary<string, string> selectedParameterValues,
-                                        IAsyncReportProcessorAction<IEnumerable<Parameter>> action)
+                                        IAsyncReportProcessorAction<IEnumerable<Infragistics.Reports.Engine.Parameter>> action)
         {
             if (_reportProcessor != null)
             {

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Windows;
 using Infragistics.Reports;
+using Visibility = System.Windows.Visibility;
 
 namespace Infragistics.Controls.Reports
 {

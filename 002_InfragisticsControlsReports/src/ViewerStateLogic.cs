@@ -157,10 +157,10 @@ namespace Infragistics.Controls.Reports
 				TopMargin = (flag ? pageSettings.Margin.Top.InPixels : 0.0),
 				RightMargin = (flag ? pageSettings.Margin.Right.InPixels : 0.0),
 				BottomMargin = (flag ? pageSettings.Margin.Bottom.InPixels : 0.0),
-				LeftMarginUnit = Unit.Pixel,
-				TopMarginUnit = Unit.Pixel,
-				RightMarginUnit = Unit.Pixel,
-				BottomMarginUnit = Unit.Pixel,
+				LeftMarginUnit = Unit.Pixels,
+				TopMarginUnit = Unit.Pixels,
+				RightMarginUnit = Unit.Pixels,
+				BottomMarginUnit = Unit.Pixels,
 				IsMirrored = (flag && pageSettings.Margin.Mirrored),
 				IsLandscape = pageSettings.Landscape
 			};

@@ -24,6 +24,8 @@ using ErrorEventArgs = Infragistics.Reports.ErrorEventArgs;
 using Page = Infragistics.Reports.Instance.Page;
 using RenderedObject = Infragistics.Models.Presentation.RenderedObject;
 using ScaleTransform = System.Windows.Media.ScaleTransform;
+using Thickness = System.Windows.Thickness;
+using Visibility = System.Windows.Visibility;
 
 #endregion
 
@@ -740,7 +742,7 @@ namespace Infragistics.Controls.Reports
 		/// <returns><see cref="PageSettings"/></returns>
 		public PageSettings GetCurrentPageSettings()
 		{
-			var unit = RegionInfo.IsMetric ? Unit.Millimeter : Unit.Inch;
+			var unit = RegionInfo.IsMetric ? Unit.Millimeters : Unit.Inches;
 			PageOrientation orientation;
 
 			if (CurrentPageSettingsData == null)
@@ -763,10 +765,10 @@ namespace Infragistics.Controls.Reports
 
 			var marginSettings = new MarginSettings
 									 {
-										 LeftMargin = new Measure(CurrentPageSettingsData.LeftMargin, Unit.Thousandth),
-										 TopMargin = new Measure(CurrentPageSettingsData.TopMargin, Unit.Thousandth),
-										 RightMargin = new Measure(CurrentPageSettingsData.RightMargin, Unit.Thousandth),
-										 BottomMargin = new Measure(CurrentPageSettingsData.BottomMargin, Unit.Thousandth),
+										 LeftMargin = new Measure(CurrentPageSettingsData.LeftMargin, Unit.Pixels),
+										 TopMargin = new Measure(CurrentPageSettingsData.TopMargin, Unit.Pixels),
+										 RightMargin = new Measure(CurrentPageSettingsData.RightMargin, Unit.Pixels),
+										 BottomMargin = new Measure(CurrentPageSettingsData.BottomMargin, Unit.Pixels),
 										 Mirrored = CurrentPageSettingsData.IsMirrored
 									 };
 
@@ -1319,7 +1321,7 @@ namespace Infragistics.Controls.Reports
 						{
 							viewer.RenderSettingsPropertyChanged(viewer, new PropertyChangedEventArgs("ServiceEndpointUri"));
 							viewer.RenderSettingsPropertyChanged(viewer, new PropertyChangedEventArgs("DefinitionUri"));
-							viewer.ViewerStateMachine.ProcessingMode = ReportProcessingMode.Remote;
+							viewer.ViewerStateMachine.ProcessingMode = ReportProcessingMode.Server;
 						}
 					}
 					finally

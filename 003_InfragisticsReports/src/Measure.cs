@@ -1,6 +1,6 @@
 /*
  * Represents a length as an immutable number plus a unit, and converts it between pixels, points,
- * centimetres, millimetres, inches and twips. Every conversion goes through points: ToPoints turns
+ * centimetres, millimetres, inches, twips, 1/96 inch (Display) and 1/100 inch (Hundredth). Every conversion goes through points: ToPoints turns
  * the stored value into points, and ConvertTo scales those points into the target unit. Pixel
  * results read the system DPI from DpiProvider on each call, so they follow that setting. A
  * measure can be built from a number and a unit or parsed from text. Measures are compared either
@@ -31,6 +31,16 @@ namespace Infragistics.Reports
         /// Twips per dot.
         /// </summary>
         private const int TwipsPerDot = 20;
+
+        /// <summary>
+        /// Device-independent units (Unit.Display) per inch.
+        /// </summary>
+        private const double DisplayUnitsPerInch = 96;
+
+        /// <summary>
+        /// Hundredths of an inch per inch.
+        /// </summary>
+        private const double HundredthsPerInch = 100;
 
         /// <summary>
         /// Centimeters per inch.
@@ -330,6 +340,12 @@ namespace Infragistics.Reports
                 case Unit.Twips:
                     result = result * TwipsPerDot;
                     break;
+                case Unit.Display:
+                    result = result / PointsPerInch * DisplayUnitsPerInch;
+                    break;
+                case Unit.Hundredth:
+                    result = result / PointsPerInch * HundredthsPerInch;
+                    break;
                 default:
                     // A unit value not handled above throws rather than returning a meaningless
                     // number.
@@ -399,6 +415,10 @@ namespace Infragistics.Reports
                     return Value * 72D;
                 case Unit.Twips:
                     return Value / TwipsPerDot;
+                case Unit.Display:
+                    return Value * PointsPerInch / DisplayUnitsPerInch;
+                case Unit.Hundredth:
+                    return Value * PointsPerInch / HundredthsPerInch;
                 default:
                     throw new NotImplementedException( SR.InvalidMeasureUnitErrorMsg( Unit ) );
             }

@@ -43,5 +43,17 @@ namespace Infragistics.Reports {
 		/// </summary>
 		[DisplayName("twip")]
 		Twips,
+
+		/// <summary>
+		/// Identifies the device-independent unit of WPF printing and layout: 1/96 inch, whatever the system DPI.
+		/// </summary>
+		[DisplayName("dip")]
+		Display,
+
+		/// <summary>
+		/// Identifies the hundredth of an inch, the unit of Windows Forms page settings.
+		/// </summary>
+		[DisplayName("hundredth")]
+		Hundredth,
 	}
 }

@@ -5,6 +5,7 @@ using System.Windows.Media;
 using Infragistics.Models.Data;
 using Infragistics.Reports;
 using Infragistics.Reports.Instance;
+using Chart = Infragistics.Reports.Instance.Chart;
 
 
 namespace Infragistics.Controls.Reports.Primitives

@@ -13,6 +13,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Infragistics.Reports;
+using Visibility = System.Windows.Visibility;
 
 namespace Infragistics.Controls.Reports.Primitives
 {

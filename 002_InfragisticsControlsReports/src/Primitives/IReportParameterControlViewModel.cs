@@ -86,7 +86,7 @@ namespace Infragistics.Controls.Reports.Primitives
 		/// Gets a reference to the underlying Model for this ViewModel.
 		/// </summary>
 		/// <value>The model.</value>
-		Parameter Model { get; }
+		Infragistics.Reports.Engine.Parameter Model { get; }
 
 		#endregion Model
 

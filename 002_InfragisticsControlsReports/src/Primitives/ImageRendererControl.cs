@@ -13,6 +13,7 @@ using Infragistics.Models.Data;
 using Thirdparty = Infragistics.Reports;
 using Infragistics.Reports.Instance;
 using Infragistics.Reports;
+using Visibility = System.Windows.Visibility;
 using System.ComponentModel;
 using System;
 using System.Windows.Controls;

@@ -51,7 +51,7 @@ namespace Infragistics.Controls.Reports.Primitives
         {
             DataContract.NotNull(pageSettingsData, "pageSettingsData");
 
-            _unit = regionInfo != null && regionInfo.IsMetric ? Unit.Centimeter : Unit.Inch;
+            _unit = regionInfo != null && regionInfo.IsMetric ? Unit.Centimeters : Unit.Inches;
 
             _repaginateAction = repaginateAction;
             _closeWindowAction = closeWindowAction;
@@ -77,21 +77,21 @@ namespace Infragistics.Controls.Reports.Primitives
 
             _landscape = pageSettingsData.IsLandscape;
             _portrait = !_landscape;
-            _marginLeft = new Measure(pageSettingsData.LeftMargin, Unit.Pixel).ConvertTo(_unit);
-            _marginTop = new Measure(pageSettingsData.TopMargin, Unit.Pixel).ConvertTo(_unit);
-            _marginRight = new Measure(pageSettingsData.RightMargin, Unit.Pixel).ConvertTo(_unit);
-            _marginBottom = new Measure(pageSettingsData.BottomMargin, Unit.Pixel).ConvertTo(_unit);
+            _marginLeft = new Measure(pageSettingsData.LeftMargin, Unit.Pixels).ConvertTo(_unit);
+            _marginTop = new Measure(pageSettingsData.TopMargin, Unit.Pixels).ConvertTo(_unit);
+            _marginRight = new Measure(pageSettingsData.RightMargin, Unit.Pixels).ConvertTo(_unit);
+            _marginBottom = new Measure(pageSettingsData.BottomMargin, Unit.Pixels).ConvertTo(_unit);
             _paperSize = this.GetFixedPaperSize(pageSettingsData.Width, pageSettingsData.Height);
             if (_paperSize != null)
             {
-                _paperWidth = new Measure(_paperSize.Value.Width, Unit.Pixel).ConvertTo(_unit);
-                _paperHeight = new Measure(_paperSize.Value.Height, Unit.Pixel).ConvertTo(_unit);
+                _paperWidth = new Measure(_paperSize.Value.Width, Unit.Pixels).ConvertTo(_unit);
+                _paperHeight = new Measure(_paperSize.Value.Height, Unit.Pixels).ConvertTo(_unit);
             }
             else
             {
                 _paperSize = _paperSizes.Last().Size;
-                _paperWidth = new Measure(pageSettingsData.Width, Unit.Pixel).ConvertTo(_unit);
-                _paperHeight = new Measure(pageSettingsData.Height, Unit.Pixel).ConvertTo(_unit);
+                _paperWidth = new Measure(pageSettingsData.Width, Unit.Pixels).ConvertTo(_unit);
+                _paperHeight = new Measure(pageSettingsData.Height, Unit.Pixels).ConvertTo(_unit);
             }
 
             _settingsChanged = false;
@@ -155,7 +155,7 @@ namespace Infragistics.Controls.Reports.Primitives
                     _paperHeight = value;
                     _settingsChanged = true;
 
-                    var inch = value.ConvertTo(Unit.Inch).Value;
+                    var inch = value.ConvertTo(Unit.Inches).Value;
                     if (this.CheckSizeBoundaries("PaperHeight", SR.Height, inch, 2, 100))
                     {
                         //// current no error in size
@@ -197,7 +197,7 @@ namespace Infragistics.Controls.Reports.Primitives
                     _paperWidth = value;
                     _settingsChanged = true;
 
-                    var inch = value.ConvertTo(Unit.Inch).Value;
+                    var inch = value.ConvertTo(Unit.Inches).Value;
                     if (CheckSizeBoundaries("PaperWidth", SR.Width, inch, 2, 100))
                     {
                         //// current no error in size
@@ -407,8 +407,8 @@ namespace Infragistics.Controls.Reports.Primitives
 
                 if (_paperSize.Value != Size.Empty)
                 {
-                    _paperWidth = new Measure(_paperSize.Value.Width, Unit.Pixel).ConvertTo(_unit);
-                    _paperHeight = new Measure(_paperSize.Value.Height, Unit.Pixel).ConvertTo(_unit);
+                    _paperWidth = new Measure(_paperSize.Value.Width, Unit.Pixels).ConvertTo(_unit);
+                    _paperHeight = new Measure(_paperSize.Value.Height, Unit.Pixels).ConvertTo(_unit);
 
                     RaiseNotifyPropertyChanged("PaperWidth");
                     RaiseNotifyPropertyChanged("PaperHeight");
@@ -541,7 +541,7 @@ namespace Infragistics.Controls.Reports.Primitives
         {
             foreach (var paperSizeViewModel in _paperSizes)
             {
-                var ps = new PaperSize { Width = new Measure(width, Unit.Pixel), Height = new Measure(height, Unit.Pixel) };
+                var ps = new Infragistics.Reports.PaperSize { Width = new Measure(width, Unit.Pixels), Height = new Measure(height, Unit.Pixels) };
 
                 if (paperSizeViewModel.PaperSize != null && paperSizeViewModel.PaperSize.EqualsTolerance(ps))
                 {

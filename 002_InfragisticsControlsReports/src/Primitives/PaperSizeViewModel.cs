@@ -27,6 +27,6 @@ namespace Infragistics.Controls.Reports.Primitives
         /// <value>
         /// The paper.
         /// </value>
-        internal PaperSize PaperSize { get; set; }
+        internal Infragistics.Reports.PaperSize PaperSize { get; set; }
     }
 }

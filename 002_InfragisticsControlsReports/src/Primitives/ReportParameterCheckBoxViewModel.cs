@@ -7,6 +7,8 @@ namespace Infragistics.Controls.Reports.Primitives
 
     using Infragistics.Reports;
     using Infragistics.Reports.Engine;
+    using Parameter = Infragistics.Reports.Engine.Parameter;
+    using Visibility = System.Windows.Visibility;
 
     /// <summary>
     ///     A class that represents the source for standard report parameters created checkbox-controls

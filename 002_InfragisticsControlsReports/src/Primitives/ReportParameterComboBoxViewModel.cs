@@ -7,6 +7,9 @@ namespace Infragistics.Controls.Reports.Primitives
 
     using Infragistics.Reports;
     using Infragistics.Reports.Engine;
+    using Parameter = Infragistics.Reports.Engine.Parameter;
+    using SR = Infragistics.Controls.Reports.SR;
+    using Visibility = System.Windows.Visibility;
 
     /// <summary>
     ///     A class that represents the source for dynamically created single value parameter combobox control.

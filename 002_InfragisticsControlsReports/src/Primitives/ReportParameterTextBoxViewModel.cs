@@ -5,9 +5,12 @@ using System.Windows;
 using Infragistics.Reports.Engine;
 using Infragistics.Reports;
 using System.ComponentModel;
+using Visibility = System.Windows.Visibility;
 
 namespace Infragistics.Controls.Reports.Primitives
 {
+    using Parameter = Infragistics.Reports.Engine.Parameter;
+
     /// <summary>
     /// Text box parameter view model class
     /// </summary>

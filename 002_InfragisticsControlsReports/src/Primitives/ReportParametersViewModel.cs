@@ -10,6 +10,8 @@ using Infragistics.Reports.Client;
 
 namespace Infragistics.Controls.Reports.Primitives
 {
+    using Parameter = Infragistics.Reports.Engine.Parameter;
+
     /// <summary>
     /// The view model class for ReportParameters component
     /// </summary>

@@ -9,6 +9,8 @@ namespace Infragistics.Controls.Reports.Primitives
     using System.Windows.Controls;
     using System.IO;
     using Infragistics.Reports;
+    using SR = Infragistics.Controls.Reports.SR;
+    using Visibility = System.Windows.Visibility;
 
     #endregion // Using directives
 

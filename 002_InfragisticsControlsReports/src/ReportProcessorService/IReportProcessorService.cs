@@ -7,6 +7,8 @@ using Infragistics.Reports.Server;
 
 namespace Infragistics.Controls.Reports.ReportProcessorService
 {
+    using Parameter = Infragistics.Reports.Engine.Parameter;
+
     /// <summary>
     /// Contract for service the route calls from web/ria/wcf service to a service agent.
     /// </summary> 
