@@ -15,7 +15,6 @@ using System.Net.Cache;
 using System.Threading;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using Infragistics.Attributes.Internal;
 using Infragistics.Reports;
 using Infragistics.Reports.Instance;
 using Instance = Infragistics.Reports.Instance;

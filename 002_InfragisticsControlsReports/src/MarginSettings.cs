@@ -2,7 +2,6 @@
  * Holds the four page margins and a mirrored flag. The conversion and rounding helpers replace
  * each margin with the value returned by the matching Measure method.
  */
-using Infragistics.Attributes.Internal;
 using Infragistics.Models.Data;
 using Infragistics.Reports;
 

@@ -6,7 +6,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using Infragistics.Attributes.Internal;
 using Infragistics.Reports;
 
 namespace Infragistics.Controls.Reports

@@ -9,6 +9,7 @@ namespace Infragistics.Controls.Reports {
     using System.Windows;
     using System.Windows.Controls;
     using Infragistics.Models.Data;
+    using DataObject = Infragistics.Models.Data.DataObject;
     using Infragistics.Models.Data.Bindings;
     using Infragistics.Models.Data.Serialization;
 

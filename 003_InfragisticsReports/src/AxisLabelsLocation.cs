@@ -3,7 +3,6 @@ using System.CodeDom.Compiler;
 using Infragistics.Models.Data;
 using Infragistics.Models.Data.Serialization;
 using Infragistics.Models.Presentation;
-using Infragistics.Models;
 
 namespace Infragistics.Reports
 {

@@ -9,6 +9,7 @@ namespace Infragistics.Reports
 	using System.Windows.Media;
 	using System.Linq;
 	using Infragistics.Models.Data;
+	using DataObject = Infragistics.Models.Data.DataObject;
 	using Infragistics.Models.Data.Serialization;
 
 	// ModelItem :: DataObject

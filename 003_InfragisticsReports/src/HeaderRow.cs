@@ -1,7 +1,6 @@
 using System;
 using Infragistics.Models.Data;
 using Infragistics.Models.Data.Serialization;
-using Infragistics.Models.Data.Language;
 using Infragistics.Models.Presentation;
 using System.Windows;
 

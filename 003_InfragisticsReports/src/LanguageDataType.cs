@@ -1,4 +1,3 @@
-using Infragistics.Models.Core;
 using Infragistics.Models.Data;
 
 namespace Infragistics.Reports

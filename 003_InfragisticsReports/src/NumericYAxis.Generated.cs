@@ -10,7 +10,6 @@ using System;
 
 using Infragistics.Models.Data; 
 using Infragistics.Models.Data.Serialization; 
-using Infragistics.Serialization; 
 
 using Infragistics.Reports; 
 

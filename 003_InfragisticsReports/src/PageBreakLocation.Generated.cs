@@ -4,7 +4,6 @@
  */
 using Infragistics.Models.Data; 
 using Infragistics.Models.Data.Serialization; 
-using Infragistics.Serialization; 
 
 using Infragistics.Reports; 
 

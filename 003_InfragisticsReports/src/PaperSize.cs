@@ -1,5 +1,6 @@
 using System;
 using Infragistics.Models.Data;
+using Infragistics.Models.Data.Serialization;
 
 namespace Infragistics.Reports
 {

@@ -3,6 +3,7 @@
 using System;
 using System.Windows;
 using Infragistics.Models.Data;
+using DataObject = Infragistics.Models.Data.DataObject;
 using Infragistics.Models.Data.Bindings;
 using Infragistics.Models.Data.Serialization;
 

@@ -47,15 +47,15 @@ namespace Infragistics.Reports
                               membersLoader: LoadTypeMembers,
                               serializer: null);
             GroupsProperty = DataProperty.Create(
-                                    owningType: DataTypeInstance,
+                                    type: DataTypeInstance,
                                     name: "Groups",
-                                    dataType: typeof(DataCollection<Group>),
+                                    propType: typeof(DataCollection<Group>),
                                     defaultValue: null,
                                     flags: DataPropertyFlags.None);
             ItemsProperty = DataProperty.Create(
-                                    owningType: DataTypeInstance,
+                                    type: DataTypeInstance,
                                     name: "Items",
-                                    dataType: typeof(DataCollection<TabularColumn>),
+                                    propType: typeof(DataCollection<TabularColumn>),
                                     defaultValue: null,
                                     flags: DataPropertyFlags.None);
             DataObjectImpl.SetMetadataCapacity(DataTypeInstance, 1);

@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 
 using Infragistics.Models.Data;
+using DataObject = Infragistics.Models.Data.DataObject;
 using Infragistics.Reports;
 using Infragistics.Reports.Instance;
 using Chart = Infragistics.Reports.Instance.Chart;

@@ -1,9 +1,5 @@
 using System.Collections.Generic;
 
-using Infragistics.Calculations;
-using Infragistics.Calculations.Procedural.Expressions;
-using Infragistics.Calculations.Procedural;
-using Infragistics.Calculations.Procedural.Compiler;
 
 namespace Infragistics.Reports.Expressions
 {

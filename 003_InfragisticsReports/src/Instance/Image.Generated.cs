@@ -1,9 +1,7 @@
 using System;
 using Infragistics.Models.Data;
-using Infragistics.Models.Data.Runtime;
 using System.CodeDom.Compiler;
 using Infragistics.Models.Data.Serialization;
-using Infragistics.Models.Data.Implementation;
 using System.Windows.Media;
 using Infragistics.Controls.Charts;
 using System.IO;

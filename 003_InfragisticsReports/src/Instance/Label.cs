@@ -3,7 +3,6 @@ using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using Infragistics.Models.Data;
-using Infragistics.Models.Data.Extensions;
 using Infragistics.Models.Data.Serialization;
 using Infragistics.Reports;
 using Infragistics.Reports.Instance;

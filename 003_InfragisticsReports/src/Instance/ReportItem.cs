@@ -3,8 +3,6 @@ using System.Windows;
 using Infragistics.Models.Data;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
-using Infragistics.Models;
-using Infragistics.Models.Data.PropertyPath;
 using Infragistics.Models.Data.Serialization;
 using System.Diagnostics.CodeAnalysis;
 using Infragistics.Reports.Mapper;

@@ -1,7 +1,6 @@
 namespace Infragistics.Reports.Instance {
 	using System.Diagnostics;
 	using System.Diagnostics.CodeAnalysis;
-	using Infragistics.Collections;
 	using System.Windows;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Infragistics.Models.Data.Language", "1.0.0.0")]

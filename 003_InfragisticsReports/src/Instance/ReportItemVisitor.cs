@@ -4,11 +4,9 @@ namespace Infragistics.Reports.Instance{
 	using System.Diagnostics.CodeAnalysis;
 	using System.Linq;
 	using Infragistics.Reports;
-	using Infragistics.Collections;
 	using Infragistics.Reports.Media;
 	using System.Windows;
 	using System.Collections;
-    using KeepGoing;
 
 
 	internal class ReportItemVisitorBase : IReportItemVisitor{

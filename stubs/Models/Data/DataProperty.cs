@@ -26,24 +26,24 @@ namespace Infragistics.Models.Data
 		/// <summary>
 		/// Creates a property whose values are of a CLR type.
 		/// </summary>
-		public static DataProperty Create(DataType owningType, string name, Type dataType, object defaultValue = null, DataPropertyFlags flags = DataPropertyFlags.None)
+		public static DataProperty Create(DataType type, string name, Type propType, object defaultValue = null, DataPropertyFlags flags = DataPropertyFlags.None)
 		{
-			DataContract.NotNull(owningType, "owningType");
-			DataContract.NotNull(dataType, "dataType");
-			DataProperty property = new DataProperty(owningType, name, dataType, null, defaultValue, flags);
-			owningType.AddDeclaredProperty(property);
+			DataContract.NotNull(type, "type");
+			DataContract.NotNull(propType, "propType");
+			DataProperty property = new DataProperty(type, name, propType, null, defaultValue, flags);
+			type.AddDeclaredProperty(property);
 			return property;
 		}
 
 		/// <summary>
 		/// Creates a property whose values are described by a data type (an enum or primitive type).
 		/// </summary>
-		public static DataProperty Create(DataType owningType, string name, DataType dataType, object defaultValue = null, DataPropertyFlags flags = DataPropertyFlags.None)
+		public static DataProperty Create(DataType type, string name, DataType propType, object defaultValue = null, DataPropertyFlags flags = DataPropertyFlags.None)
 		{
-			DataContract.NotNull(owningType, "owningType");
-			DataContract.NotNull(dataType, "dataType");
-			DataProperty property = new DataProperty(owningType, name, dataType.ClrType, dataType, defaultValue, flags);
-			owningType.AddDeclaredProperty(property);
+			DataContract.NotNull(type, "type");
+			DataContract.NotNull(propType, "propType");
+			DataProperty property = new DataProperty(type, name, propType.ClrType, propType, defaultValue, flags);
+			type.AddDeclaredProperty(property);
 			return property;
 		}
 
