@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Globalization;
+using Infragistics.Models.Data.Bindings.Evaluation;
 
 namespace Infragistics.Models.Data.Bindings
 {
@@ -20,7 +21,11 @@ namespace Infragistics.Models.Data.Bindings
 		/// <summary>
 		/// Applies the binding once: reads the source and writes the target.
 		/// </summary>
-		internal abstract void Apply(object source, object target, DataBindingContext context);
+		/// <param name="source">The source object.</param>
+		/// <param name="target">The target object.</param>
+		/// <param name="context">Handed to the getters and setters.</param>
+		/// <param name="convertContext">Handed to the converters.</param>
+		internal abstract void Apply(object source, object target, DataEvaluationContext context, IConvertContext convertContext);
 
 		/// <summary>
 		/// Binds a value of the source to a property of the target.
@@ -36,9 +41,9 @@ namespace Infragistics.Models.Data.Bindings
 		public static DataBindingDefinition SourceToTarget<TS, TT, TSV, TTV>(
 			string sourcePropertyName,
 			string targetPropertyName,
-			Func<TS, DataBindingContext, TSV> getSourceValue,
+			Func<TS, DataEvaluationContext, TSV> getSourceValue,
 			Func<TT, TTV> getTargetValue,
-			Action<TT, DataBindingContext, TTV> setTargetValue,
+			Action<TT, DataEvaluationContext, TTV> setTargetValue,
 			IDataConverter converter,
 			object converterParameter)
 		{
@@ -53,8 +58,8 @@ namespace Infragistics.Models.Data.Bindings
 		/// <param name="converter">Converts each source item to a target item; when null, the items are taken as they are.</param>
 		/// <param name="converterParameter">Not used by this stand-in; may be null.</param>
 		public static DataBindingDefinition SourceItems<TS, TT>(
-			Func<TS, DataBindingContext, IEnumerable> getSourceItems,
-			Func<TT, DataBindingContext, IList> getTargetItems,
+			Func<TS, DataEvaluationContext, IEnumerable> getSourceItems,
+			Func<TT, DataEvaluationContext, IList> getTargetItems,
 			IDataConverter converter,
 			object converterParameter)
 		{
@@ -63,12 +68,12 @@ namespace Infragistics.Models.Data.Bindings
 
 		private sealed class SourceToTargetDefinition<TS, TT, TSV, TTV> : DataBindingDefinition
 		{
-			private readonly Func<TS, DataBindingContext, TSV> _getSourceValue;
+			private readonly Func<TS, DataEvaluationContext, TSV> _getSourceValue;
 			private readonly Func<TT, TTV> _getTargetValue;
-			private readonly Action<TT, DataBindingContext, TTV> _setTargetValue;
+			private readonly Action<TT, DataEvaluationContext, TTV> _setTargetValue;
 			private readonly IDataConverter _converter;
 
-			internal SourceToTargetDefinition(Func<TS, DataBindingContext, TSV> getSourceValue, Func<TT, TTV> getTargetValue, Action<TT, DataBindingContext, TTV> setTargetValue, IDataConverter converter)
+			internal SourceToTargetDefinition(Func<TS, DataEvaluationContext, TSV> getSourceValue, Func<TT, TTV> getTargetValue, Action<TT, DataEvaluationContext, TTV> setTargetValue, IDataConverter converter)
 			{
 				_getSourceValue = getSourceValue;
 				_getTargetValue = getTargetValue;
@@ -76,10 +81,10 @@ namespace Infragistics.Models.Data.Bindings
 				_converter = converter;
 			}
 
-			internal override void Apply(object source, object target, DataBindingContext context)
+			internal override void Apply(object source, object target, DataEvaluationContext context, IConvertContext convertContext)
 			{
 				TT typedTarget = (TT)target;
-				TTV value = ConvertValue(_getSourceValue((TS)source, context), context);
+				TTV value = ConvertValue(_getSourceValue((TS)source, context), convertContext);
 
 				if (_getTargetValue != null && Equals(_getTargetValue(typedTarget), value))
 					return;
@@ -87,7 +92,7 @@ namespace Infragistics.Models.Data.Bindings
 				_setTargetValue(typedTarget, context, value);
 			}
 
-			private TTV ConvertValue(TSV value, DataBindingContext context)
+			private TTV ConvertValue(TSV value, IConvertContext context)
 			{
 				IDataConverter converter = _converter;
 				if (converter == null)
@@ -120,18 +125,18 @@ namespace Infragistics.Models.Data.Bindings
 
 		private sealed class SourceItemsDefinition<TS, TT> : DataBindingDefinition
 		{
-			private readonly Func<TS, DataBindingContext, IEnumerable> _getSourceItems;
-			private readonly Func<TT, DataBindingContext, IList> _getTargetItems;
+			private readonly Func<TS, DataEvaluationContext, IEnumerable> _getSourceItems;
+			private readonly Func<TT, DataEvaluationContext, IList> _getTargetItems;
 			private readonly IDataConverter _converter;
 
-			internal SourceItemsDefinition(Func<TS, DataBindingContext, IEnumerable> getSourceItems, Func<TT, DataBindingContext, IList> getTargetItems, IDataConverter converter)
+			internal SourceItemsDefinition(Func<TS, DataEvaluationContext, IEnumerable> getSourceItems, Func<TT, DataEvaluationContext, IList> getTargetItems, IDataConverter converter)
 			{
 				_getSourceItems = getSourceItems;
 				_getTargetItems = getTargetItems;
 				_converter = converter;
 			}
 
-			internal override void Apply(object source, object target, DataBindingContext context)
+			internal override void Apply(object source, object target, DataEvaluationContext context, IConvertContext convertContext)
 			{
 				IList targetItems = _getTargetItems((TT)target, context);
 				if (targetItems == null)
@@ -145,7 +150,7 @@ namespace Infragistics.Models.Data.Bindings
 
 				foreach (object item in sourceItems)
 				{
-					object converted = _converter == null ? item : _converter.Convert(item, context);
+					object converted = _converter == null ? item : _converter.Convert(item, convertContext);
 					if (converted != null)
 						targetItems.Add(converted);
 				}
@@ -165,7 +170,7 @@ namespace Infragistics.Models.Data.Bindings
 		/// <summary>
 		/// Applies every binding of the group once, in order.
 		/// </summary>
-		internal abstract void Apply(object source, object target, DataBindingContext context);
+		internal abstract void Apply(object source, object target, DataEvaluationContext context, IConvertContext convertContext);
 	}
 
 	/// <summary>
@@ -186,12 +191,12 @@ namespace Infragistics.Models.Data.Bindings
 			_definitions = definitions;
 		}
 
-		internal override void Apply(object source, object target, DataBindingContext context)
+		internal override void Apply(object source, object target, DataEvaluationContext context, IConvertContext convertContext)
 		{
 			foreach (DataBindingDefinition definition in _definitions)
 			{
 				if (definition != null)
-					definition.Apply(source, target, context);
+					definition.Apply(source, target, context, convertContext);
 			}
 		}
 	}

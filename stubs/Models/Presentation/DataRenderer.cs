@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Windows;
 using Infragistics.Models.Data;
 using Infragistics.Models.Data.Bindings;
+using Infragistics.Models.Data.Bindings.Evaluation;
 using DataObject = Infragistics.Models.Data.DataObject;
 
 namespace Infragistics.Models.Presentation
@@ -58,7 +59,18 @@ namespace Infragistics.Models.Presentation
 				throw new ArgumentNullException("model");
 
 			RenderedObject result = new RenderedObject(settings != null && settings.StoreMappings);
-			result.Representation = new RenderScope(this, result).Render(model, bindings);
+
+			// The bindings are applied once: the dependencies their getters register are let go at the end.
+			DataEvaluationContext context = new DataEvaluationContext(() => { });
+			try
+			{
+				result.Representation = new RenderScope(this, result, context).Render(model, bindings);
+			}
+			finally
+			{
+				context.Release();
+			}
+
 			return result;
 		}
 
@@ -75,20 +87,20 @@ namespace Infragistics.Models.Presentation
 		}
 
 		/// <summary>
-		/// One rendering: the renderer and the result the elements are recorded in. Handed to the converters
-		/// (through <see cref="IConvertContext"/>) so that <see cref="RenderConverter"/> renders nested items.
+		/// One rendering: the renderer, the result the elements are recorded in and the context of the bindings.
+		/// Handed to the converters as their context, so that <see cref="RenderConverter"/> renders nested items.
 		/// </summary>
-		internal sealed class RenderScope : IServiceProvider
+		internal sealed class RenderScope : IConvertContext
 		{
 			private readonly DataRenderer _renderer;
 			private readonly RenderedObject _result;
-			private readonly DataBindingContext _context;
+			private readonly DataEvaluationContext _context;
 
-			internal RenderScope(DataRenderer renderer, RenderedObject result)
+			internal RenderScope(DataRenderer renderer, RenderedObject result, DataEvaluationContext context)
 			{
 				_renderer = renderer;
 				_result = result;
-				_context = new DataBindingContext(this);
+				_context = context;
 			}
 
 			/// <summary>
@@ -102,7 +114,7 @@ namespace Infragistics.Models.Presentation
 
 				FrameworkElement element = (FrameworkElement)Activator.CreateInstance(bindings.TargetType, true);
 				_result.AddMapping(model, element);
-				bindings.Group.Apply(model, element, _context);
+				bindings.Group.Apply(model, element, _context, this);
 				return element;
 			}
 
