@@ -143,7 +143,7 @@ namespace Infragistics.Controls.Reports
                                                                       e =>
                                                                       new ProcessingReportEngineError(e,
                                                                                                       ErrorSeverity.
-                                                                                                          Critical));
+                                                                                                          Fatal));
 
                             if (ProcessReportCompleted != null)
                             {
@@ -262,7 +262,7 @@ namespace Infragistics.Controls.Reports
                    var adaptedException = GetEngineException(ex,
                      (e) =>
                      new RepaginateEngineError(e,
-                                               ErrorSeverity.Critical));
+                                               ErrorSeverity.Fatal));
                    callback.AsyncError(adaptedException);
                }
             };
@@ -319,7 +319,7 @@ namespace Infragistics.Controls.Reports
                     var adaptedException = GetEngineException(ex,
                                                               e =>
                                                               new GetParametersEngineError(e,
-                                                                                           ErrorSeverity.Critical));
+                                                                                           ErrorSeverity.Fatal));
 
                     callback.AsyncError(adaptedException);
                 }
@@ -425,13 +425,13 @@ namespace Infragistics.Controls.Reports
 
             if (!Utilities.ValidatePageRange(range))
             {
-                var error = new InvalidPageRangeEngineError(ErrorSeverity.Critical);
+                var error = new InvalidPageRangeEngineError(ErrorSeverity.Fatal);
                 callback.AsyncError(new EngineException(error.Message));
                 return;
             }
 
             Func<Exception, EngineError> getPageRangeErrorBuilder =
-                (ex) => new GetPageRangeEngineError(ex, ErrorSeverity.Critical); 
+                (ex) => new GetPageRangeEngineError(ex, ErrorSeverity.Fatal); 
 
             var action = new AsyncReportProcessorAction<IEnumerable<Page>>
             {

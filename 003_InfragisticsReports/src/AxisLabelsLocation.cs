@@ -9,7 +9,7 @@ namespace Infragistics.Reports
 	#region Enum AxisLabelsLocation
 
 	/// <summary>
-	/// AxisLabelsLocation
+	/// Describes the placement of axis labels.
 	/// </summary>
 	[GeneratedCode("Infragistics.Models.Data.Language", "1.0.0.0")]
 	public enum AxisLabelsLocation

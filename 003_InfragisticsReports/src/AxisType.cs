@@ -10,6 +10,7 @@ namespace Infragistics.Reports
 
 	/// <summary>
 	/// Identifies the axes type.
+	/// Describes a DataAxis on a DataChart.
 	/// </summary>
 	[GeneratedCode("Infragistics.Models.Data.Language", "1.0.0.0")]
 	internal enum AxisType

@@ -10,17 +10,18 @@ namespace Infragistics.Reports
 
 	/// <summary>
 	/// Defines the way that binding updates the value of target object property.
+	/// An enumeration of options that indicate how a Binding should operate.
 	/// </summary>
 	[GeneratedCode("Infragistics.Models.Data.Language", "1.0.0.0")]
 	internal enum BindingMode
 	{
 		/// <summary>
-		/// Updated once.
+		/// Binds the property on the first report generation.
 		/// </summary>
 		OnlyOnce = 0,
 
 		/// <summary>
-		/// Updated browse.
+		/// Binds the property on every report generation.
 		/// </summary>
 		OneWay = 1,
 

@@ -6,6 +6,7 @@ namespace Infragistics.Reports {
     /// <summary>
     /// Determines the style of a line drawn in a Section and/or a line Series.
     /// </summary>
+    [System.CodeDom.Compiler.GeneratedCode("Infragistics.Models.Data.Language", "1.0.0.0")]
     [TypeConverter(typeof(LineStyleConverter))]
     public enum LineStyle {
         /// <summary>

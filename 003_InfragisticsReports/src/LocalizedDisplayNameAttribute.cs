@@ -11,7 +11,7 @@ namespace Infragistics.Reports
 	/// Attribute used to denote localized display name for the specified property.
 	/// </summary>
 	[AttributeUsage(AttributeTargets.All, AllowMultiple = false, Inherited = true)]
-	internal sealed class LocalizedDisplayNameAttribute : DisplayNameAttribute
+	internal sealed class LocalizedDisplayNameAttribute : System.ComponentModel.DisplayNameAttribute
 	{
 		/// <summary>
 		/// Kept separately because the overridden DisplayName never returns the base value.

@@ -11,6 +11,8 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using MediaColor = System.Windows.Media.Color;
+using Expression = Infragistics.Reports.Expressions.Expression;
 using Infragistics.Reports.Expressions;
 
 #endregion
@@ -25,7 +27,7 @@ namespace Infragistics.Reports
         public const Int32 ReportLoaderSyncTimeout = 1;
         public const Int32 ThreadPoolSize = 1;
 
-        public static Color ParseColor(String value)
+        public static MediaColor ParseColor(String value)
         {
             var colorsType = typeof(Colors);
 
@@ -42,7 +44,7 @@ namespace Infragistics.Reports
                 var staticValue = colorsType.InvokeMember(value, BindingFlags.GetProperty, null, null, null, null, CultureInfo.InvariantCulture, null);
                 if (staticValue != null)
                 {
-                    return (Color)staticValue;
+                    return (MediaColor)staticValue;
                 }
 
                 throw new InvalidCastException(SR.UndefinedColorErrorMsg(value));
@@ -51,7 +53,7 @@ namespace Infragistics.Reports
             try
             {
                 // Read from #FFFAFAD4 etc
-                return (Color)ColorConverter.ConvertFromString(value);
+                return (MediaColor)System.Windows.Media.ColorConverter.ConvertFromString(value);
             }
             catch (ArgumentException)
             {
@@ -83,10 +85,10 @@ namespace Infragistics.Reports
             return GetReport(item.Parent as ReportItem);
         }
 
-        private static Dictionary<String, Color> _colorByName;
-        private static Dictionary<Color, String> _nameByColor;
+        private static Dictionary<String, MediaColor> _colorByName;
+        private static Dictionary<MediaColor, String> _nameByColor;
 
-        public static String GetColorName(Color color)
+        public static String GetColorName(MediaColor color)
         {
             if (_nameByColor == null)
             {
@@ -360,149 +362,149 @@ namespace Infragistics.Reports
 
         private static void CreateColorMappings()
         {
-            var byName = new Dictionary<String, Color>();
-            byName["Transparent"] = Color.FromArgb(0, 255, 255, 255);
-            byName["AliceBlue"] = Color.FromArgb(255, 240, 248, 255);
-            byName["AntiqueWhite"] = Color.FromArgb(255, 250, 235, 215);
-            byName["Aqua"] = Color.FromArgb(255, 0, 255, 255);
-            byName["Aquamarine"] = Color.FromArgb(255, 127, 255, 212);
-            byName["Azure"] = Color.FromArgb(255, 240, 255, 255);
-            byName["Beige"] = Color.FromArgb(255, 245, 245, 220);
-            byName["Bisque"] = Color.FromArgb(255, 255, 228, 196);
-            byName["Black"] = Color.FromArgb(255, 0, 0, 0);
-            byName["BlanchedAlmond"] = Color.FromArgb(255, 255, 235, 205);
-            byName["Blue"] = Color.FromArgb(255, 0, 0, 255);
-            byName["BlueViolet"] = Color.FromArgb(255, 138, 43, 226);
-            byName["Brown"] = Color.FromArgb(255, 165, 42, 42);
-            byName["BurlyWood"] = Color.FromArgb(255, 222, 184, 135);
-            byName["CadetBlue"] = Color.FromArgb(255, 95, 158, 160);
-            byName["Chartreuse"] = Color.FromArgb(255, 127, 255, 0);
-            byName["Chocolate"] = Color.FromArgb(255, 210, 105, 30);
-            byName["Coral"] = Color.FromArgb(255, 255, 127, 80);
-            byName["CornflowerBlue"] = Color.FromArgb(255, 100, 149, 237);
-            byName["Cornsilk"] = Color.FromArgb(255, 255, 248, 220);
-            byName["Crimson"] = Color.FromArgb(255, 220, 20, 60);
-            byName["Cyan"] = Color.FromArgb(255, 0, 255, 255);
-            byName["DarkBlue"] = Color.FromArgb(255, 0, 0, 139);
-            byName["DarkCyan"] = Color.FromArgb(255, 0, 139, 139);
-            byName["DarkGoldenrod"] = Color.FromArgb(255, 184, 134, 11);
-            byName["DarkGray"] = Color.FromArgb(255, 169, 169, 169);
-            byName["DarkGreen"] = Color.FromArgb(255, 0, 100, 0);
-            byName["DarkKhaki"] = Color.FromArgb(255, 189, 183, 107);
-            byName["DarkMagenta"] = Color.FromArgb(255, 139, 0, 139);
-            byName["DarkOliveGreen"] = Color.FromArgb(255, 85, 107, 47);
-            byName["DarkOrange"] = Color.FromArgb(255, 255, 140, 0);
-            byName["DarkOrchid"] = Color.FromArgb(255, 153, 50, 204);
-            byName["DarkRed"] = Color.FromArgb(255, 139, 0, 0);
-            byName["DarkSalmon"] = Color.FromArgb(255, 233, 150, 122);
-            byName["DarkSeaGreen"] = Color.FromArgb(255, 143, 188, 139);
-            byName["DarkSlateBlue"] = Color.FromArgb(255, 72, 61, 139);
-            byName["DarkSlateGray"] = Color.FromArgb(255, 47, 79, 79);
-            byName["DarkTurquoise"] = Color.FromArgb(255, 0, 206, 209);
-            byName["DarkViolet"] = Color.FromArgb(255, 148, 0, 211);
-            byName["DeepPink"] = Color.FromArgb(255, 255, 20, 147);
-            byName["DeepSkyBlue"] = Color.FromArgb(255, 0, 191, 255);
-            byName["DimGray"] = Color.FromArgb(255, 105, 105, 105);
-            byName["DodgerBlue"] = Color.FromArgb(255, 30, 144, 255);
-            byName["Firebrick"] = Color.FromArgb(255, 178, 34, 34);
-            byName["FloralWhite"] = Color.FromArgb(255, 255, 250, 240);
-            byName["ForestGreen"] = Color.FromArgb(255, 34, 139, 34);
-            byName["Fuchsia"] = Color.FromArgb(255, 255, 0, 255);
-            byName["Gainsboro"] = Color.FromArgb(255, 220, 220, 220);
-            byName["GhostWhite"] = Color.FromArgb(255, 248, 248, 255);
-            byName["Gold"] = Color.FromArgb(255, 255, 215, 0);
-            byName["Goldenrod"] = Color.FromArgb(255, 218, 165, 32);
-            byName["Gray"] = Color.FromArgb(255, 128, 128, 128);
-            byName["Green"] = Color.FromArgb(255, 0, 128, 0);
-            byName["GreenYellow"] = Color.FromArgb(255, 173, 255, 47);
-            byName["Honeydew"] = Color.FromArgb(255, 240, 255, 240);
-            byName["HotPink"] = Color.FromArgb(255, 255, 105, 180);
-            byName["IndianRed"] = Color.FromArgb(255, 205, 92, 92);
-            byName["Indigo"] = Color.FromArgb(255, 75, 0, 130);
-            byName["Ivory"] = Color.FromArgb(255, 255, 255, 240);
-            byName["Khaki"] = Color.FromArgb(255, 240, 230, 140);
-            byName["Lavender"] = Color.FromArgb(255, 230, 230, 250);
-            byName["LavenderBlush"] = Color.FromArgb(255, 255, 240, 245);
-            byName["LawnGreen"] = Color.FromArgb(255, 124, 252, 0);
-            byName["LemonChiffon"] = Color.FromArgb(255, 255, 250, 205);
-            byName["LightBlue"] = Color.FromArgb(255, 173, 216, 230);
-            byName["LightCoral"] = Color.FromArgb(255, 240, 128, 128);
-            byName["LightCyan"] = Color.FromArgb(255, 224, 255, 255);
-            byName["LightGoldenrodYellow"] = Color.FromArgb(255, 250, 250, 210);
-            byName["LightGreen"] = Color.FromArgb(255, 144, 238, 144);
-            byName["LightGray"] = Color.FromArgb(255, 211, 211, 211);
-            byName["LightPink"] = Color.FromArgb(255, 255, 182, 193);
-            byName["LightSalmon"] = Color.FromArgb(255, 255, 160, 122);
-            byName["LightSeaGreen"] = Color.FromArgb(255, 32, 178, 170);
-            byName["LightSkyBlue"] = Color.FromArgb(255, 135, 206, 250);
-            byName["LightSlateGray"] = Color.FromArgb(255, 119, 136, 153);
-            byName["LightSteelBlue"] = Color.FromArgb(255, 176, 196, 222);
-            byName["LightYellow"] = Color.FromArgb(255, 255, 255, 224);
-            byName["Lime"] = Color.FromArgb(255, 0, 255, 0);
-            byName["LimeGreen"] = Color.FromArgb(255, 50, 205, 50);
-            byName["Linen"] = Color.FromArgb(255, 250, 240, 230);
-            byName["Magenta"] = Color.FromArgb(255, 255, 0, 255);
-            byName["Maroon"] = Color.FromArgb(255, 128, 0, 0);
-            byName["MediumAquamarine"] = Color.FromArgb(255, 102, 205, 170);
-            byName["MediumBlue"] = Color.FromArgb(255, 0, 0, 205);
-            byName["MediumOrchid"] = Color.FromArgb(255, 186, 85, 211);
-            byName["MediumPurple"] = Color.FromArgb(255, 147, 112, 219);
-            byName["MediumSeaGreen"] = Color.FromArgb(255, 60, 179, 113);
-            byName["MediumSlateBlue"] = Color.FromArgb(255, 123, 104, 238);
-            byName["MediumSpringGreen"] = Color.FromArgb(255, 0, 250, 154);
-            byName["MediumTurquoise"] = Color.FromArgb(255, 72, 209, 204);
-            byName["MediumVioletRed"] = Color.FromArgb(255, 199, 21, 133);
-            byName["MidnightBlue"] = Color.FromArgb(255, 25, 25, 112);
-            byName["MintCream"] = Color.FromArgb(255, 245, 255, 250);
-            byName["MistyRose"] = Color.FromArgb(255, 255, 228, 225);
-            byName["Moccasin"] = Color.FromArgb(255, 255, 228, 181);
-            byName["NavajoWhite"] = Color.FromArgb(255, 255, 222, 173);
-            byName["Navy"] = Color.FromArgb(255, 0, 0, 128);
-            byName["OldLace"] = Color.FromArgb(255, 253, 245, 230);
-            byName["Olive"] = Color.FromArgb(255, 128, 128, 0);
-            byName["OliveDrab"] = Color.FromArgb(255, 107, 142, 35);
-            byName["Orange"] = Color.FromArgb(255, 255, 165, 0);
-            byName["OrangeRed"] = Color.FromArgb(255, 255, 69, 0);
-            byName["Orchid"] = Color.FromArgb(255, 218, 112, 214);
-            byName["PaleGoldenrod"] = Color.FromArgb(255, 238, 232, 170);
-            byName["PaleGreen"] = Color.FromArgb(255, 152, 251, 152);
-            byName["PaleTurquoise"] = Color.FromArgb(255, 175, 238, 238);
-            byName["PaleVioletRed"] = Color.FromArgb(255, 219, 112, 147);
-            byName["PapayaWhip"] = Color.FromArgb(255, 255, 239, 213);
-            byName["PeachPuff"] = Color.FromArgb(255, 255, 218, 185);
-            byName["Peru"] = Color.FromArgb(255, 205, 133, 63);
-            byName["Pink"] = Color.FromArgb(255, 255, 192, 203);
-            byName["Plum"] = Color.FromArgb(255, 221, 160, 221);
-            byName["PowderBlue"] = Color.FromArgb(255, 176, 224, 230);
-            byName["Purple"] = Color.FromArgb(255, 128, 0, 128);
-            byName["Red"] = Color.FromArgb(255, 255, 0, 0);
-            byName["RosyBrown"] = Color.FromArgb(255, 188, 143, 143);
-            byName["RoyalBlue"] = Color.FromArgb(255, 65, 105, 225);
-            byName["SaddleBrown"] = Color.FromArgb(255, 139, 69, 19);
-            byName["Salmon"] = Color.FromArgb(255, 250, 128, 114);
-            byName["SandyBrown"] = Color.FromArgb(255, 244, 164, 96);
-            byName["SeaGreen"] = Color.FromArgb(255, 46, 139, 87);
-            byName["SeaShell"] = Color.FromArgb(255, 255, 245, 238);
-            byName["Sienna"] = Color.FromArgb(255, 160, 82, 45);
-            byName["Silver"] = Color.FromArgb(255, 192, 192, 192);
-            byName["SkyBlue"] = Color.FromArgb(255, 135, 206, 235);
-            byName["SlateBlue"] = Color.FromArgb(255, 106, 90, 205);
-            byName["SlateGray"] = Color.FromArgb(255, 112, 128, 144);
-            byName["Snow"] = Color.FromArgb(255, 255, 250, 250);
-            byName["SpringGreen"] = Color.FromArgb(255, 0, 255, 127);
-            byName["SteelBlue"] = Color.FromArgb(255, 70, 130, 180);
-            byName["Tan"] = Color.FromArgb(255, 210, 180, 140);
-            byName["Teal"] = Color.FromArgb(255, 0, 128, 128);
-            byName["Thistle"] = Color.FromArgb(255, 216, 191, 216);
-            byName["Tomato"] = Color.FromArgb(255, 255, 99, 71);
-            byName["Turquoise"] = Color.FromArgb(255, 64, 224, 208);
-            byName["Violet"] = Color.FromArgb(255, 238, 130, 238);
-            byName["Wheat"] = Color.FromArgb(255, 245, 222, 179);
-            byName["White"] = Color.FromArgb(255, 255, 255, 255);
-            byName["WhiteSmoke"] = Color.FromArgb(255, 245, 245, 245);
-            byName["Yellow"] = Color.FromArgb(255, 255, 255, 0);
-            byName["YellowGreen"] = Color.FromArgb(255, 154, 205, 50);
-            var byColor = new Dictionary<Color, String>(byName.Count);
+            var byName = new Dictionary<String, MediaColor>();
+            byName["Transparent"] = MediaColor.FromArgb(0, 255, 255, 255);
+            byName["AliceBlue"] = MediaColor.FromArgb(255, 240, 248, 255);
+            byName["AntiqueWhite"] = MediaColor.FromArgb(255, 250, 235, 215);
+            byName["Aqua"] = MediaColor.FromArgb(255, 0, 255, 255);
+            byName["Aquamarine"] = MediaColor.FromArgb(255, 127, 255, 212);
+            byName["Azure"] = MediaColor.FromArgb(255, 240, 255, 255);
+            byName["Beige"] = MediaColor.FromArgb(255, 245, 245, 220);
+            byName["Bisque"] = MediaColor.FromArgb(255, 255, 228, 196);
+            byName["Black"] = MediaColor.FromArgb(255, 0, 0, 0);
+            byName["BlanchedAlmond"] = MediaColor.FromArgb(255, 255, 235, 205);
+            byName["Blue"] = MediaColor.FromArgb(255, 0, 0, 255);
+            byName["BlueViolet"] = MediaColor.FromArgb(255, 138, 43, 226);
+            byName["Brown"] = MediaColor.FromArgb(255, 165, 42, 42);
+            byName["BurlyWood"] = MediaColor.FromArgb(255, 222, 184, 135);
+            byName["CadetBlue"] = MediaColor.FromArgb(255, 95, 158, 160);
+            byName["Chartreuse"] = MediaColor.FromArgb(255, 127, 255, 0);
+            byName["Chocolate"] = MediaColor.FromArgb(255, 210, 105, 30);
+            byName["Coral"] = MediaColor.FromArgb(255, 255, 127, 80);
+            byName["CornflowerBlue"] = MediaColor.FromArgb(255, 100, 149, 237);
+            byName["Cornsilk"] = MediaColor.FromArgb(255, 255, 248, 220);
+            byName["Crimson"] = MediaColor.FromArgb(255, 220, 20, 60);
+            byName["Cyan"] = MediaColor.FromArgb(255, 0, 255, 255);
+            byName["DarkBlue"] = MediaColor.FromArgb(255, 0, 0, 139);
+            byName["DarkCyan"] = MediaColor.FromArgb(255, 0, 139, 139);
+            byName["DarkGoldenrod"] = MediaColor.FromArgb(255, 184, 134, 11);
+            byName["DarkGray"] = MediaColor.FromArgb(255, 169, 169, 169);
+            byName["DarkGreen"] = MediaColor.FromArgb(255, 0, 100, 0);
+            byName["DarkKhaki"] = MediaColor.FromArgb(255, 189, 183, 107);
+            byName["DarkMagenta"] = MediaColor.FromArgb(255, 139, 0, 139);
+            byName["DarkOliveGreen"] = MediaColor.FromArgb(255, 85, 107, 47);
+            byName["DarkOrange"] = MediaColor.FromArgb(255, 255, 140, 0);
+            byName["DarkOrchid"] = MediaColor.FromArgb(255, 153, 50, 204);
+            byName["DarkRed"] = MediaColor.FromArgb(255, 139, 0, 0);
+            byName["DarkSalmon"] = MediaColor.FromArgb(255, 233, 150, 122);
+            byName["DarkSeaGreen"] = MediaColor.FromArgb(255, 143, 188, 139);
+            byName["DarkSlateBlue"] = MediaColor.FromArgb(255, 72, 61, 139);
+            byName["DarkSlateGray"] = MediaColor.FromArgb(255, 47, 79, 79);
+            byName["DarkTurquoise"] = MediaColor.FromArgb(255, 0, 206, 209);
+            byName["DarkViolet"] = MediaColor.FromArgb(255, 148, 0, 211);
+            byName["DeepPink"] = MediaColor.FromArgb(255, 255, 20, 147);
+            byName["DeepSkyBlue"] = MediaColor.FromArgb(255, 0, 191, 255);
+            byName["DimGray"] = MediaColor.FromArgb(255, 105, 105, 105);
+            byName["DodgerBlue"] = MediaColor.FromArgb(255, 30, 144, 255);
+            byName["Firebrick"] = MediaColor.FromArgb(255, 178, 34, 34);
+            byName["FloralWhite"] = MediaColor.FromArgb(255, 255, 250, 240);
+            byName["ForestGreen"] = MediaColor.FromArgb(255, 34, 139, 34);
+            byName["Fuchsia"] = MediaColor.FromArgb(255, 255, 0, 255);
+            byName["Gainsboro"] = MediaColor.FromArgb(255, 220, 220, 220);
+            byName["GhostWhite"] = MediaColor.FromArgb(255, 248, 248, 255);
+            byName["Gold"] = MediaColor.FromArgb(255, 255, 215, 0);
+            byName["Goldenrod"] = MediaColor.FromArgb(255, 218, 165, 32);
+            byName["Gray"] = MediaColor.FromArgb(255, 128, 128, 128);
+            byName["Green"] = MediaColor.FromArgb(255, 0, 128, 0);
+            byName["GreenYellow"] = MediaColor.FromArgb(255, 173, 255, 47);
+            byName["Honeydew"] = MediaColor.FromArgb(255, 240, 255, 240);
+            byName["HotPink"] = MediaColor.FromArgb(255, 255, 105, 180);
+            byName["IndianRed"] = MediaColor.FromArgb(255, 205, 92, 92);
+            byName["Indigo"] = MediaColor.FromArgb(255, 75, 0, 130);
+            byName["Ivory"] = MediaColor.FromArgb(255, 255, 255, 240);
+            byName["Khaki"] = MediaColor.FromArgb(255, 240, 230, 140);
+            byName["Lavender"] = MediaColor.FromArgb(255, 230, 230, 250);
+            byName["LavenderBlush"] = MediaColor.FromArgb(255, 255, 240, 245);
+            byName["LawnGreen"] = MediaColor.FromArgb(255, 124, 252, 0);
+            byName["LemonChiffon"] = MediaColor.FromArgb(255, 255, 250, 205);
+            byName["LightBlue"] = MediaColor.FromArgb(255, 173, 216, 230);
+            byName["LightCoral"] = MediaColor.FromArgb(255, 240, 128, 128);
+            byName["LightCyan"] = MediaColor.FromArgb(255, 224, 255, 255);
+            byName["LightGoldenrodYellow"] = MediaColor.FromArgb(255, 250, 250, 210);
+            byName["LightGreen"] = MediaColor.FromArgb(255, 144, 238, 144);
+            byName["LightGray"] = MediaColor.FromArgb(255, 211, 211, 211);
+            byName["LightPink"] = MediaColor.FromArgb(255, 255, 182, 193);
+            byName["LightSalmon"] = MediaColor.FromArgb(255, 255, 160, 122);
+            byName["LightSeaGreen"] = MediaColor.FromArgb(255, 32, 178, 170);
+            byName["LightSkyBlue"] = MediaColor.FromArgb(255, 135, 206, 250);
+            byName["LightSlateGray"] = MediaColor.FromArgb(255, 119, 136, 153);
+            byName["LightSteelBlue"] = MediaColor.FromArgb(255, 176, 196, 222);
+            byName["LightYellow"] = MediaColor.FromArgb(255, 255, 255, 224);
+            byName["Lime"] = MediaColor.FromArgb(255, 0, 255, 0);
+            byName["LimeGreen"] = MediaColor.FromArgb(255, 50, 205, 50);
+            byName["Linen"] = MediaColor.FromArgb(255, 250, 240, 230);
+            byName["Magenta"] = MediaColor.FromArgb(255, 255, 0, 255);
+            byName["Maroon"] = MediaColor.FromArgb(255, 128, 0, 0);
+            byName["MediumAquamarine"] = MediaColor.FromArgb(255, 102, 205, 170);
+            byName["MediumBlue"] = MediaColor.FromArgb(255, 0, 0, 205);
+            byName["MediumOrchid"] = MediaColor.FromArgb(255, 186, 85, 211);
+            byName["MediumPurple"] = MediaColor.FromArgb(255, 147, 112, 219);
+            byName["MediumSeaGreen"] = MediaColor.FromArgb(255, 60, 179, 113);
+            byName["MediumSlateBlue"] = MediaColor.FromArgb(255, 123, 104, 238);
+            byName["MediumSpringGreen"] = MediaColor.FromArgb(255, 0, 250, 154);
+            byName["MediumTurquoise"] = MediaColor.FromArgb(255, 72, 209, 204);
+            byName["MediumVioletRed"] = MediaColor.FromArgb(255, 199, 21, 133);
+            byName["MidnightBlue"] = MediaColor.FromArgb(255, 25, 25, 112);
+            byName["MintCream"] = MediaColor.FromArgb(255, 245, 255, 250);
+            byName["MistyRose"] = MediaColor.FromArgb(255, 255, 228, 225);
+            byName["Moccasin"] = MediaColor.FromArgb(255, 255, 228, 181);
+            byName["NavajoWhite"] = MediaColor.FromArgb(255, 255, 222, 173);
+            byName["Navy"] = MediaColor.FromArgb(255, 0, 0, 128);
+            byName["OldLace"] = MediaColor.FromArgb(255, 253, 245, 230);
+            byName["Olive"] = MediaColor.FromArgb(255, 128, 128, 0);
+            byName["OliveDrab"] = MediaColor.FromArgb(255, 107, 142, 35);
+            byName["Orange"] = MediaColor.FromArgb(255, 255, 165, 0);
+            byName["OrangeRed"] = MediaColor.FromArgb(255, 255, 69, 0);
+            byName["Orchid"] = MediaColor.FromArgb(255, 218, 112, 214);
+            byName["PaleGoldenrod"] = MediaColor.FromArgb(255, 238, 232, 170);
+            byName["PaleGreen"] = MediaColor.FromArgb(255, 152, 251, 152);
+            byName["PaleTurquoise"] = MediaColor.FromArgb(255, 175, 238, 238);
+            byName["PaleVioletRed"] = MediaColor.FromArgb(255, 219, 112, 147);
+            byName["PapayaWhip"] = MediaColor.FromArgb(255, 255, 239, 213);
+            byName["PeachPuff"] = MediaColor.FromArgb(255, 255, 218, 185);
+            byName["Peru"] = MediaColor.FromArgb(255, 205, 133, 63);
+            byName["Pink"] = MediaColor.FromArgb(255, 255, 192, 203);
+            byName["Plum"] = MediaColor.FromArgb(255, 221, 160, 221);
+            byName["PowderBlue"] = MediaColor.FromArgb(255, 176, 224, 230);
+            byName["Purple"] = MediaColor.FromArgb(255, 128, 0, 128);
+            byName["Red"] = MediaColor.FromArgb(255, 255, 0, 0);
+            byName["RosyBrown"] = MediaColor.FromArgb(255, 188, 143, 143);
+            byName["RoyalBlue"] = MediaColor.FromArgb(255, 65, 105, 225);
+            byName["SaddleBrown"] = MediaColor.FromArgb(255, 139, 69, 19);
+            byName["Salmon"] = MediaColor.FromArgb(255, 250, 128, 114);
+            byName["SandyBrown"] = MediaColor.FromArgb(255, 244, 164, 96);
+            byName["SeaGreen"] = MediaColor.FromArgb(255, 46, 139, 87);
+            byName["SeaShell"] = MediaColor.FromArgb(255, 255, 245, 238);
+            byName["Sienna"] = MediaColor.FromArgb(255, 160, 82, 45);
+            byName["Silver"] = MediaColor.FromArgb(255, 192, 192, 192);
+            byName["SkyBlue"] = MediaColor.FromArgb(255, 135, 206, 235);
+            byName["SlateBlue"] = MediaColor.FromArgb(255, 106, 90, 205);
+            byName["SlateGray"] = MediaColor.FromArgb(255, 112, 128, 144);
+            byName["Snow"] = MediaColor.FromArgb(255, 255, 250, 250);
+            byName["SpringGreen"] = MediaColor.FromArgb(255, 0, 255, 127);
+            byName["SteelBlue"] = MediaColor.FromArgb(255, 70, 130, 180);
+            byName["Tan"] = MediaColor.FromArgb(255, 210, 180, 140);
+            byName["Teal"] = MediaColor.FromArgb(255, 0, 128, 128);
+            byName["Thistle"] = MediaColor.FromArgb(255, 216, 191, 216);
+            byName["Tomato"] = MediaColor.FromArgb(255, 255, 99, 71);
+            byName["Turquoise"] = MediaColor.FromArgb(255, 64, 224, 208);
+            byName["Violet"] = MediaColor.FromArgb(255, 238, 130, 238);
+            byName["Wheat"] = MediaColor.FromArgb(255, 245, 222, 179);
+            byName["White"] = MediaColor.FromArgb(255, 255, 255, 255);
+            byName["WhiteSmoke"] = MediaColor.FromArgb(255, 245, 245, 245);
+            byName["Yellow"] = MediaColor.FromArgb(255, 255, 255, 0);
+            byName["YellowGreen"] = MediaColor.FromArgb(255, 154, 205, 50);
+            var byColor = new Dictionary<MediaColor, String>(byName.Count);
             foreach (var pair in byName)
             {
                 byColor[pair.Value] = pair.Key;
@@ -518,7 +520,7 @@ namespace Infragistics.Reports
             return contextExpression != null && contextExpression.Scope == scope;
         }
 
-        private static Color GetTaggedValue(String value)
+        private static MediaColor GetTaggedValue(String value)
         {
             if (_colorByName == null)
             {

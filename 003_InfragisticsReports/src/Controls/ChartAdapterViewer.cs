@@ -4,10 +4,10 @@ using Infragistics.Reports.Instance;
 using Infragistics.Models.Data;
 using System.Windows;
 using System.Windows.Media;
-using ModelAxis = Infragistics.Reports.Instance.Axis;
+using ModelAxis = Infragistics.Reports.Axis;
 using WpfAxis = Infragistics.Controls.Charts.Axis;
 using WpfSeries = Infragistics.Controls.Charts.Series;
-using ModelSeries = Infragistics.Reports.Instance.Series;
+using ModelSeries = Infragistics.Reports.Series;
 using WpfAxisLabelSettings = Infragistics.Controls.Charts.AxisLabelSettings;
 using WpfCategoryXAxis = Infragistics.Controls.Charts.CategoryXAxis;
 using WpfCategoryDateTimeXAxis = Infragistics.Controls.Charts.CategoryDateTimeXAxis;
@@ -148,7 +148,7 @@ namespace Infragistics.Reports.Controls
 			return brush;
 		}
 
-		private static WpfAxisLabelSettings CreateAxisLabelSettings(Instance.AxisLabelSettings labelSettings)
+		private static WpfAxisLabelSettings CreateAxisLabelSettings(Reports.AxisLabelSettings labelSettings)
 		{
 			if (labelSettings == null)
 			{
@@ -191,7 +191,7 @@ namespace Infragistics.Reports.Controls
 		private static WpfAxis CreateAxis(ModelAxis modelAxis)
 		{
 			WpfAxis axis = null;
-			Instance.CategoryXAxis xAxis = modelAxis as Instance.CategoryXAxis;
+			Reports.CategoryXAxis xAxis = modelAxis as Reports.CategoryXAxis;
 
 			if (xAxis != null)
 			{
@@ -201,7 +201,7 @@ namespace Infragistics.Reports.Controls
 				axis = categoryXAxis;
 			}
 
-			Instance.CategoryDateTimeXAxis xDTAxis = modelAxis as Instance.CategoryDateTimeXAxis;
+			Reports.CategoryDateTimeXAxis xDTAxis = modelAxis as Reports.CategoryDateTimeXAxis;
 
 			if (xDTAxis != null)
 			{
@@ -214,7 +214,7 @@ namespace Infragistics.Reports.Controls
 				axis = categoryXAxis;
 			}
 
-			Instance.NumericYAxis yAxis = modelAxis as Instance.NumericYAxis;
+			Reports.NumericYAxis yAxis = modelAxis as Reports.NumericYAxis;
 
 			if (yAxis != null)
 			{
@@ -252,7 +252,7 @@ namespace Infragistics.Reports.Controls
 			xmLegend.Orientation = modelLegend.HorizontalOrientation ? Orientation.Horizontal : Orientation.Vertical;
 			XamDock.SetEdge(xmLegend, Infragistics.Reports.DataMappings.DockEdgeMapping.ConvertValue(modelLegend.Location));
 
-			if (modelLegend.Location == Instance.DockEdge.Central)
+			if (modelLegend.Location == Reports.DockEdge.Central)
 			{
 				XamDock.SetHorizontalDockAlignment(xmLegend, System.Windows.HorizontalAlignment.Center);
 				XamDock.SetVerticalDockAlignment(xmLegend, System.Windows.VerticalAlignment.Center);
@@ -281,29 +281,29 @@ namespace Infragistics.Reports.Controls
 			{
 				WpfSeries xmSeries = null;
 
-				Instance.Series series = modelSeries.RelatedSeries;
-				Instance.AreaSeries areaSeries = series as Instance.AreaSeries;
+				Reports.Series series = modelSeries.RelatedSeries;
+				Reports.AreaSeries areaSeries = series as Reports.AreaSeries;
 
 				if (areaSeries != null)
 				{
 					xmSeries = UpdateAreaSeries(modelSeries, areaSeries);
 				}
 
-				Instance.LineSeries lineSeries = series as Instance.LineSeries;
+				Reports.LineSeries lineSeries = series as Reports.LineSeries;
 
 				if (lineSeries != null)
 				{
 					xmSeries = UpdateLineSeries(modelSeries, lineSeries);
 				}
 
-				Instance.ColumnSeries columnSeries = series as Instance.ColumnSeries;
+				Reports.ColumnSeries columnSeries = series as Reports.ColumnSeries;
 
 				if (columnSeries != null)
 				{
 					xmSeries = UpdateColumnSeries(modelSeries, columnSeries);
 				}
 
-				Instance.FinancialPriceSeries financialPriceSeries = series as Instance.FinancialPriceSeries;
+				Reports.FinancialPriceSeries financialPriceSeries = series as Reports.FinancialPriceSeries;
 
 				if (financialPriceSeries != null)
 				{
@@ -319,7 +319,7 @@ namespace Infragistics.Reports.Controls
 			}
 		}
 
-		private WpfSeries UpdateAreaSeries(Instance.ChartSeries modelSeries, Instance.AreaSeries areaSeries)
+		private WpfSeries UpdateAreaSeries(Instance.ChartSeries modelSeries, Reports.AreaSeries areaSeries)
 		{
 			WpfAreaSeries xmSeries = new WpfAreaSeries();
 			xmSeries.YAxis = _resultingChart.Axes[1] as WpfNumericYAxis;
@@ -335,7 +335,7 @@ namespace Infragistics.Reports.Controls
 			return xmSeries;
 		}
 
-		private WpfSeries UpdateLineSeries(Instance.ChartSeries modelSeries, Instance.LineSeries lineSeries)
+		private WpfSeries UpdateLineSeries(Instance.ChartSeries modelSeries, Reports.LineSeries lineSeries)
 		{
 			WpfLineSeries xmSeries = new WpfLineSeries();
 			xmSeries.YAxis = _resultingChart.Axes[1] as WpfNumericYAxis;
@@ -350,7 +350,7 @@ namespace Infragistics.Reports.Controls
 			return xmSeries;
 		}
 
-		private WpfSeries UpdateColumnSeries(Instance.ChartSeries modelSeries, Instance.ColumnSeries columnSeries)
+		private WpfSeries UpdateColumnSeries(Instance.ChartSeries modelSeries, Reports.ColumnSeries columnSeries)
 		{
 			WpfColumnSeries xmSeries = new WpfColumnSeries();
 			xmSeries.YAxis = _resultingChart.Axes[1] as WpfNumericYAxis;
@@ -365,12 +365,12 @@ namespace Infragistics.Reports.Controls
 			return xmSeries;
 		}
 
-		private WpfSeries UpdateFinancialPriceSeries(Instance.ChartSeries modelSeries, Instance.FinancialPriceSeries financialPriceSeries)
+		private WpfSeries UpdateFinancialPriceSeries(Instance.ChartSeries modelSeries, Reports.FinancialPriceSeries financialPriceSeries)
 		{
 			WpfFinancialPriceSeries xmSeries = new WpfFinancialPriceSeries();
 			xmSeries.YAxis = _resultingChart.Axes[1] as WpfNumericYAxis;
 			xmSeries.ItemsSource = modelSeries.DataSource;
-			xmSeries.DisplayType = financialPriceSeries.Display == Instance.PriceDisplayType.CandleStick ? Infragistics.Controls.Charts.PriceDisplayType.Candlestick : Infragistics.Controls.Charts.PriceDisplayType.OHLC;
+			xmSeries.DisplayType = financialPriceSeries.Display == Reports.FinancialPriceSeriesDisplayType.Candlestick ? Infragistics.Controls.Charts.PriceDisplayType.Candlestick : Infragistics.Controls.Charts.PriceDisplayType.OHLC;
 			xmSeries.Outline = GetBrush(financialPriceSeries.Outline);
 			xmSeries.Thickness = financialPriceSeries.OutlineThickness.InPixels;
 			xmSeries.NegativeBrush = GetBrush(financialPriceSeries.NegativeBrush);

@@ -8,7 +8,7 @@ namespace Infragistics.Reports.Controls
 {
     internal interface IBitmapRenderingService
     {
-        BitmapSource Render(ReportItem item);
+        BitmapSource Render(Instance.ReportItem item);
         bool RequiresUiThread { get; }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Infragistics.Reports.Instance;
+using Rectangle = System.Windows.Rect;
 
 namespace Infragistics.Reports.Engine
 {

@@ -1,4 +1,5 @@
 using Infragistics.Reports.Instance;
+using Rectangle = System.Windows.Rect;
 
 namespace Infragistics.Reports.Engine
 {

@@ -123,7 +123,7 @@ namespace Infragistics.Reports.Expressions
 			bool inAggregateFunction = _inAggregateFunction > 0;
 			ContextExpression innerExpression = expression.InnerExpression as ContextExpression;
 
-			if (!inAggregateFunction && innerExpression != null && innerExpression.Scope == ContextScopes.Row)
+			if (!inAggregateFunction && innerExpression != null && innerExpression.Scope == ContextScope.Fields)
 			{
 				ArgumentList arguments = new ArgumentList();
 				arguments.Add(expression);

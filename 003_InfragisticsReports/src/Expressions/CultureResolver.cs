@@ -67,7 +67,7 @@ namespace Infragistics.Reports.Expressions
             else
                 _defaultCultureInfo = GetLanguage(null);
 
-            if (_rootItem == null || _rootItem.Calendar == CalendarType.Inherit)
+            if (_rootItem == null || _rootItem.Calendar == CalendarType.Default)
             {
                 _defaultCalendarType = CalendarType.Default;
                 _defaultCalendar = Thread.CurrentThread.CurrentCulture.DateTimeFormat.Calendar;
@@ -154,7 +154,7 @@ namespace Infragistics.Reports.Expressions
 
 		private Calendar ResolveCalendar()
 		{
-			if (null != CurrentItem && CurrentItem.Calendar != CalendarType.Inherit)
+			if (null != CurrentItem && CurrentItem.Calendar != CalendarType.Default)
 			{
                 Func<Calendar> calendarCreator;
                 if (Calendars.TryGetValue(CurrentItem.Calendar, out calendarCreator))

@@ -8,7 +8,7 @@ namespace Infragistics.Reports.Expressions
         #region Properties
 
         internal IEnumerable<DataSource> DataSources { get; set; }
-        internal IEnumerable<Parameter> Parameters { get; set; }
+        internal IEnumerable<Engine.Parameter> Parameters { get; set; }
         internal IEnumerable<Variable> Variables { get; set; }
         internal IParserCache Cache { get; set; }
 
@@ -20,7 +20,7 @@ namespace Infragistics.Reports.Expressions
         #region Properties
 
         internal IEnumerable<DataSource> DataSources { get; set; }
-        internal IEnumerable<Parameter> Parameters { get; set; }
+        internal IEnumerable<Engine.Parameter> Parameters { get; set; }
         internal IEnumerable<Variable> Variables { get; set; }
         internal ILocalizableItem RootLocalizableItem { get; set; }
         internal IReportDataSourceAccessor DataSourceAccessor { get; set; }

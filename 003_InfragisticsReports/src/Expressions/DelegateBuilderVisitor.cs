@@ -427,7 +427,7 @@ namespace Infragistics.Reports.Expressions
 			Func<object, object> func = null;
 			DataContract.NotNull(expression, "expression");
 			innerExpression = expression.InnerExpression as ContextExpression;
-			if (innerExpression == null || innerExpression.Scope != ContextScopeKind.DataSource)
+			if (innerExpression == null || innerExpression.Scope != ContextScope.Fields)
 			{
 				return;
 			}

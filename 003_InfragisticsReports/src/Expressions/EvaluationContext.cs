@@ -378,9 +378,9 @@ namespace Infragistics.Reports.Expressions
         #endregion
 
         #region method AddParameter
-        public void AddParameter(Parameter parameter)
+        public void AddParameter(Engine.Parameter parameter)
         {
-            Parameter parameterCopy = parameter;
+            Engine.Parameter parameterCopy = parameter;
             var parameterVariable = new Variable
             {
                 Name = parameterCopy.Name,

@@ -7,7 +7,7 @@ namespace Infragistics.Reports.Expressions
     internal interface IEvaluationContext : IEngineService
     {
         void AddDataSource(DataSource dataSource);
-        void AddParameter(Parameter parameter);
+        void AddParameter(Engine.Parameter parameter);
         void AddVariable(ContextScope scope, Variable variable);
         void AddVariable(Variable variable);
 

@@ -3,7 +3,6 @@ using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using Infragistics.Models.Data;
 using Infragistics.Models.Data.Clone;
-using Infragistics.Reports.Serialization;
 using Infragistics.Models.Data.Serialization;
 namespace Infragistics.Reports.Instance
 {

@@ -2,7 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 using Infragistics.Models.Data;
 using Infragistics.Models.Data.Clone;
-using Infragistics.Reports.Serialization;
 using Infragistics.Models.Data.Serialization;
 namespace Infragistics.Reports.Instance
 {

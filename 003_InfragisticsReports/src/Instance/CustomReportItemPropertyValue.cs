@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using Infragistics.Models.Data;
 using Infragistics.Models.Data.Clone;
-using Infragistics.Reports.Serialization;
 using Infragistics.Models.Data.Serialization;
 namespace Infragistics.Reports.Instance
 {

@@ -5,7 +5,6 @@ using System.CodeDom.Compiler;
 using System.ComponentModel;
 using Infragistics.Models.Data.Serialization;
 using System.Diagnostics.CodeAnalysis;
-using Infragistics.Reports.Mapper;
 using DataObject = Infragistics.Models.Data.DataObject;
 
 namespace Infragistics.Reports.Instance

@@ -55,7 +55,7 @@ namespace Infragistics.Reports.Instance {
         /// </summary>
         public static readonly Infragistics.Models.Data.DataProperty RelatedTabularRowProperty = Infragistics.Models.Data.DataProperty.Create(DataTypeInstance, "RelatedTabularRow", typeof(global::Infragistics.Reports.Instance.TabularRow), null, Infragistics.Models.Data.DataPropertyFlags.IsReference | Infragistics.Models.Data.DataPropertyFlags.Rebindable);
 
-		public override ReportItem RelatedReportItem
+		public override Infragistics.Reports.ReportItem RelatedReportItem
 		{
 			get
 			{
@@ -360,7 +360,7 @@ namespace Infragistics.Reports.Instance {
 			visitor.PostProcessReportItem(this);
 		}
 
-		public override ReportItem RelatedReportItem
+		public override Infragistics.Reports.ReportItem RelatedReportItem
 		{
 			get
 			{

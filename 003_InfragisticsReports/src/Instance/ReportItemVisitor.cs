@@ -4,7 +4,6 @@ namespace Infragistics.Reports.Instance{
 	using System.Diagnostics.CodeAnalysis;
 	using System.Linq;
 	using Infragistics.Reports;
-	using Infragistics.Reports.Media;
 	using System.Windows;
 	using System.Collections;
 

@@ -59,7 +59,7 @@ namespace Infragistics.Reports.Logging
 
 		public static bool ShouldLogLevel(LogLevel level)
 		{
-			return LogLevel != LogLevel.Off && LogLevel >= level;
+			return LogLevel != LogLevel.None && LogLevel >= level;
 		}
 
 		public static void LogEvent(LogLevel level, string[] tags, string message)

@@ -35,7 +35,7 @@ namespace Infragistics.Reports.Model
 
 		#region Methods
 
-		public BitmapSource Render(ReportItem item)
+		public BitmapSource Render(Instance.ReportItem item)
 		{
 			RenderedObject renderedObject;
 			double width = item.WidthInPx;
