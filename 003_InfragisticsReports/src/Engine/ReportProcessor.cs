@@ -1,0 +1,561 @@
+/*
+ * Processes a report locally. ProcessReport runs on a worker: it takes the parameter values, builds
+ * the body of the report once from the data (ReportItemBuilder), then paginates it. Pagination
+ * places the body sections on pages of the requested size below the page header and above the page
+ * footer, starting a new page where a section does not fit or asks for a break, and then evaluates
+ * the page header and footer and every binding that reads the page number or page count for each
+ * page. Repaginate lays out the same sections again on other pages without touching the data.
+ * Every call answers through its callback on a worker thread; pages are numbered from 1.
+ */
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Infragistics.Reports.Client;
+using Infragistics.Reports.Engine.Data;
+using Infragistics.Reports.Expressions;
+using Infragistics.Reports.Instance;
+
+namespace Infragistics.Reports.Engine
+{
+    /// <summary>
+    /// Processes a report definition with its data into pages.
+    /// </summary>
+    internal sealed class ReportProcessor : IReportProcessor
+    {
+        #region Members
+        private readonly object _lock = new object();
+        private readonly object _startLock = new object();
+        private readonly IServiceModelManager _serviceModel;
+        private readonly ManualResetEvent _idle = new ManualResetEvent(true);
+        private IList<Instance.Section> _sections = new List<Instance.Section>();
+        private IList<Page> _pages = new List<Page>();
+        private ReportItemBuilder _builder;
+        private DataScope _reportScope;
+        private volatile bool _canceled;
+        private volatile bool _processing;
+        private volatile bool _repaginating;
+        private volatile bool _canceling;
+        #endregion // Members
+
+        #region Events
+        public event EventHandler<ReportProcessorEventArgs> ProcessReportStarted;
+        public event EventHandler<ReportProcessorEventArgs> ProcessReportCompleted;
+        public event EventHandler<ReportProcessorEventArgs> CancelProcessingCompleted;
+        public event EventHandler<ReportProcessorEventArgs> RepaginationCompleted;
+        public event EventHandler<PageAvailableEventArgs> PageAvailable;
+        #endregion // Events
+
+        #region Constructor
+        public ReportProcessor(IServiceModelManager serviceModel)
+        {
+            DataContract.NotNull(serviceModel, "serviceModel");
+            _serviceModel = serviceModel;
+
+            // The screen resolution is read once, on the thread that creates the processor, before
+            // any worker needs it.
+            DpiProvider.Instance.SystemDpi.ToString(CultureInfo.InvariantCulture);
+        }
+        #endregion // Constructor
+
+        #region Properties
+        public Report ReportDefinition
+        {
+            get { return ReportModel.ReportDefinition; }
+        }
+
+        private IReportModelManager ReportModel
+        {
+            get { return _serviceModel.GetService<IReportModelManager, IReportProcessor>(); }
+        }
+
+        private IEvaluationContext EvaluationContext
+        {
+            get { return _serviceModel.GetService<IEvaluationContext, IReportProcessor>(); }
+        }
+
+        private IReportInstanceSession Session
+        {
+            get { return _serviceModel.GetService<IReportInstanceSession, IReportProcessor>(); }
+        }
+        #endregion // Properties
+
+        #region Processing
+        public void ProcessReport(IDictionary<string, string> parameters, PageSettingsData pageSettingsData)
+        {
+            ProcessReport(parameters, pageSettingsData, null);
+        }
+
+        public void ProcessReport(IDictionary<string, string> parameters, PageSettingsData pageSettingsData, IAsyncReportProcessorAction<int> callback)
+        {
+            Start(false, () =>
+                {
+                    Raise(ProcessReportStarted, new ReportProcessorEventArgs());
+                    int pageCount;
+                    try
+                    {
+                        Session.Cleanup();
+                        Process(parameters, pageSettingsData);
+                        pageCount = Paginate(pageSettingsData);
+                        Session.ProcessingFinished = true;
+                    }
+                    catch (Exception ex)
+                    {
+                        if (!_canceled)
+                        {
+                            Fail(callback, ex, ProcessReportCompleted);
+                        }
+
+                        return;
+                    }
+
+                    if (callback != null && callback.Result != null)
+                    {
+                        callback.Result(pageCount);
+                    }
+
+                    Raise(ProcessReportCompleted, new ReportProcessorEventArgs());
+                });
+        }
+
+        /// <summary>
+        /// Sets the parameters and builds the body sections from the data.
+        /// </summary>
+        private void Process(IDictionary<string, string> parameters, PageSettingsData pageSettingsData)
+        {
+            Report report = ReportDefinition;
+            if (report == null)
+            {
+                throw new InvalidOperationException(SR.ProcessingReportErrorMsg);
+            }
+
+            IEvaluationContext context = EvaluationContext;
+            context.Globals.ExecutionStartTime = DateTime.Now;
+            context.Globals.CurrentPage = 0;
+            context.Globals.TotalPages = 0;
+            ReportModel.PageSettings = pageSettingsData == null ? null : pageSettingsData.ToPageSettings();
+
+            var data = new ReportDataProvider(_serviceModel, expression => _builder.Evaluate(expression, null, report));
+            _builder = new ReportItemBuilder(_serviceModel, data, () => _canceled);
+            SetParameters(report, parameters);
+            _reportScope = _builder.CreateScope(report, null, report);
+            _sections = _builder.BuildBody(report);
+            context.Globals.ExecutionEndTime = DateTime.Now;
+        }
+
+        /// <summary>
+        /// Gives each report parameter its selected value, converted to its type, or its default.
+        /// </summary>
+        private void SetParameters(Report report, IDictionary<string, string> selectedValues)
+        {
+            Reports.Parameter.ValidateParametersSelectedValues(selectedValues, report.Parameters);
+            foreach (Reports.Parameter definition in report.Parameters)
+            {
+                Type type = definition.DataType ?? typeof(string);
+                string text = null;
+                bool selected = selectedValues != null && selectedValues.TryGetValue(definition.Name, out text);
+                if (!selected)
+                {
+                    text = definition.DefaultValue.ToString();
+                }
+
+                object value;
+                if (!selected && text.StartsWith("=", StringComparison.Ordinal))
+                {
+                    value = _builder.Evaluate(text, null, report);
+                }
+                else if (text == null || !Reports.Parameter.ValidateSelectedValue(type, text, out value))
+                {
+                    value = null;
+                }
+
+                EvaluationContext.AddParameter(new Parameter
+                    {
+                        Name = definition.Name,
+                        DisplayName = definition.DisplayName,
+                        ParameterType = type,
+                        AllowBlank = definition.AllowBlank,
+                        Nullable = definition.Nullable,
+                        Hidden = definition.Hidden,
+                        DefaultValue = definition.DefaultValue.ToString(),
+                        SelectedValues = new List<object> { value }
+                    });
+            }
+        }
+        #endregion // Processing
+
+        #region Pagination
+        public void Repaginate(PageSettingsData pageSettingsData, IAsyncReportProcessorAction<int> callback)
+        {
+            Start(true, () =>
+                {
+                    int pageCount;
+                    try
+                    {
+                        pageCount = Paginate(pageSettingsData);
+                    }
+                    catch (Exception ex)
+                    {
+                        Fail(callback, ex, RepaginationCompleted);
+                        return;
+                    }
+
+                    if (callback != null && callback.Result != null)
+                    {
+                        callback.Result(pageCount);
+                    }
+
+                    Raise(RepaginationCompleted, new ReportProcessorEventArgs());
+                });
+        }
+
+        /// <summary>
+        /// Places the body sections on pages and announces each page.
+        /// </summary>
+        private int Paginate(PageSettingsData pageSettingsData)
+        {
+            IReportModelManager model = ReportModel;
+            if (pageSettingsData != null)
+            {
+                model.PageSettings = pageSettingsData.ToPageSettings();
+            }
+
+            foreach (Page page in _pages)
+            {
+                page.Sections.Clear();
+            }
+
+            Report report = ReportDefinition;
+            PageSection header = report.Sections.OfType<PageHeaderSection>().FirstOrDefault(s => s.Visible);
+            PageSection footer = report.Sections.OfType<PageFooterSection>().FirstOrDefault(s => s.Visible);
+            double headerHeight = header == null ? 0 : header.Height.InPixels;
+            double footerHeight = footer == null ? 0 : footer.Height.InPixels;
+            double pageHeight = model.PageSettings == null ? 0 : model.PageSettings.OrientedHeight.InPixels;
+            double pageWidth = model.PageSettings == null ? model.ReportWidth : model.PageSettings.OrientedWidth.InPixels;
+            double available = model.ContentHeight - headerHeight - footerHeight;
+
+            List<List<Instance.Section>> chunks = Split(_sections, available);
+            var pages = new List<Page>();
+            IEvaluationContext context = EvaluationContext;
+            context.Globals.TotalPages = chunks.Count;
+            for (int i = 0; i < chunks.Count; i++)
+            {
+                ThrowIfCanceled();
+                context.Globals.CurrentPage = i + 1;
+                var page = new Page
+                    {
+                        PageNumber = i + 1,
+                        Width = pageWidth,
+                        Height = Math.Max(pageHeight, model.TopMargin + headerHeight + chunks[i].Sum(s => s.HeightInPx) + footerHeight + model.BottomMargin),
+                        Background = new Color("White"),
+                        Visible = true
+                    };
+
+                var sections = new List<Instance.Section>();
+                double top = model.TopMargin;
+                if (header != null)
+                {
+                    sections.Add(_builder.BuildSection(header, _reportScope));
+                    top += headerHeight;
+                }
+
+                foreach (Instance.Section section in chunks[i])
+                {
+                    section.PositionYInPx = top;
+                    top += section.HeightInPx;
+                    sections.Add(section);
+                }
+
+                if (footer != null)
+                {
+                    Instance.Section footerSection = _builder.BuildSection(footer, _reportScope);
+                    footerSection.PositionYInPx = page.Height - model.BottomMargin - footerHeight;
+                    sections.Add(footerSection);
+                }
+
+                foreach (Instance.Section section in sections)
+                {
+                    section.PositionXInPx = model.LeftMargin;
+                    page.Sections.Add(section);
+                }
+
+                page.RequiresPostProcessing = _builder.PostProcess(sections);
+                pages.Add(page);
+            }
+
+            lock (_lock)
+            {
+                _pages = pages;
+            }
+
+            for (int i = 0; i < pages.Count; i++)
+            {
+                Raise(PageAvailable, new PageAvailableEventArgs(i + 1, null));
+            }
+
+            return pages.Count;
+        }
+
+        /// <summary>
+        /// Splits the body sections into the parts that fill one page each. A section that does
+        /// not fit below others starts a page; one taller than a page stands alone on its page.
+        /// </summary>
+        private static List<List<Instance.Section>> Split(IEnumerable<Instance.Section> sections, double available)
+        {
+            var chunks = new List<List<Instance.Section>> { new List<Instance.Section>() };
+            double used = 0;
+            bool breakAfter = false;
+            foreach (Instance.Section section in sections)
+            {
+                List<Instance.Section> current = chunks[chunks.Count - 1];
+                bool overflow = available > 0 && used + section.HeightInPx > available;
+                if (current.Count > 0 && (breakAfter || overflow || BreakBefore(section.RelatedSection)))
+                {
+                    current = new List<Instance.Section>();
+                    chunks.Add(current);
+                    used = 0;
+                }
+
+                current.Add(section);
+                used += section.HeightInPx;
+                breakAfter = BreakAfter(section.RelatedSection);
+            }
+
+            return chunks;
+        }
+
+        private static bool BreakBefore(Reports.Section section)
+        {
+            var group = section as GroupSection;
+            var detail = section as DetailSection;
+            var footer = section as ReportFooterSection;
+            return (group != null && group.InsertPageBreakBefore) || (detail != null && detail.InsertPageBreakBefore) || (footer != null && footer.InsertPageBreakBefore);
+        }
+
+        private static bool BreakAfter(Reports.Section section)
+        {
+            var group = section as GroupSection;
+            var detail = section as DetailSection;
+            var header = section as ReportHeaderSection;
+            return (group != null && group.InsertPageBreakAfter) || (detail != null && detail.InsertPageBreakAfter) || (header != null && header.InsertPageBreakAfter);
+        }
+        #endregion // Pagination
+
+        #region Pages
+        public void PageCount(IAsyncReportProcessorAction<int> callback)
+        {
+            Answer(callback, () => Pages.Count);
+        }
+
+        public void GetPage(int pageNumber, IAsyncReportProcessorAction<Page> callback)
+        {
+            GetPageRange(string.Format(CultureInfo.InvariantCulture, "{0}-{0}", pageNumber), new AsyncReportProcessorAction<IEnumerable<Page>>
+                {
+                    Result = pages => callback.Result(pages.FirstOrDefault()),
+                    AsyncError = callback.AsyncError
+                });
+        }
+
+        /// <summary>
+        /// Gives the pages of a range "n", "n-m" or "*"; a range that starts after the last page is
+        /// an invalid page range.
+        /// </summary>
+        public void GetPageRange(string range, IAsyncReportProcessorAction<IEnumerable<Page>> callback)
+        {
+            Answer(callback, () =>
+                {
+                    IList<Page> pages = Pages;
+                    int from, to;
+                    if (!Utilities.ValidatePageRange(range) || !Utilities.RetrieveFromAndToBoundariesFromPageRange(range, pages.Count, out from, out to) || from > to)
+                    {
+                        throw EngineErrors.Create(new InvalidPageRangeEngineError(ErrorSeverity.Fatal), null);
+                    }
+
+                    return (IEnumerable<Page>)pages.Skip(from - 1).Take(to - from + 1).ToList();
+                });
+        }
+
+        public void GetFragments(IAsyncReportProcessorAction<IEnumerable<Fragment>> callback)
+        {
+            Answer(callback, () => { throw new NotSupportedException(); });
+        }
+
+        public void GetParametersValues(IDictionary<string, string> parameters, IAsyncReportProcessorAction<IEnumerable<Parameter>> callback)
+        {
+            Answer(callback, () => { throw new NotSupportedException(); });
+        }
+
+        /// <summary>
+        /// The pages, once the running processing or repagination has ended.
+        /// </summary>
+        private IList<Page> Pages
+        {
+            get
+            {
+                _idle.WaitOne();
+                lock (_lock)
+                {
+                    return _pages;
+                }
+            }
+        }
+        #endregion // Pages
+
+        #region Cancel and state
+        public void CancelProcessing(bool cleanReportResources, IAsyncReportProcessorAction<bool> callback)
+        {
+            _canceling = true;
+            _canceled = true;
+            Session.Cancel();
+            Task.Factory.StartNew(() =>
+                {
+                    _idle.WaitOne();
+                    if (cleanReportResources)
+                    {
+                        lock (_lock)
+                        {
+                            _pages = new List<Page>();
+                            _sections = new List<Instance.Section>();
+                        }
+                    }
+
+                    _canceling = false;
+                    Raise(CancelProcessingCompleted, new ReportProcessorEventArgs());
+                    if (callback != null && callback.Result != null)
+                    {
+                        callback.Result(true);
+                    }
+                });
+        }
+
+        public bool HasEndedProcessing()
+        {
+            return !_processing;
+        }
+
+        public bool HasEndedRepaginating()
+        {
+            return !_repaginating;
+        }
+
+        public void HasEndedCancelProcessing(IAsyncReportProcessorAction<bool> callback)
+        {
+            callback.Result(!_canceling);
+        }
+
+        public void HasEndedProcessing(IAsyncReportProcessorAction<bool> callback)
+        {
+            callback.Result(HasEndedProcessing());
+        }
+
+        public void CloseProcessor()
+        {
+            CancelProcessing(true, null);
+        }
+
+        private void ThrowIfCanceled()
+        {
+            if (_canceled)
+            {
+                throw new OperationCanceledException();
+            }
+        }
+        #endregion // Cancel and state
+
+        #region Helpers
+        /// <summary>
+        /// Runs a processing or repagination on a worker, one at a time.
+        /// </summary>
+        private void Start(bool repaginating, Action work)
+        {
+            lock (_startLock)
+            {
+                _idle.WaitOne();
+                _idle.Reset();
+                _canceled = false;
+                _processing = !repaginating;
+                _repaginating = repaginating;
+            }
+
+            Task.Factory.StartNew(() =>
+                {
+                    try
+                    {
+                        work();
+                    }
+                    finally
+                    {
+                        _processing = false;
+                        _repaginating = false;
+                        _idle.Set();
+                    }
+                }, TaskCreationOptions.LongRunning);
+        }
+
+        /// <summary>
+        /// Answers a callback on a worker with the value of a function or the error it throws.
+        /// </summary>
+        private static void Answer<T>(IAsyncReportProcessorAction<T> callback, Func<T> value)
+        {
+            DataContract.NotNull(callback, "callback");
+            Task.Factory.StartNew(() =>
+                {
+                    T result;
+                    try
+                    {
+                        result = value();
+                    }
+                    catch (Exception ex)
+                    {
+                        if (callback.AsyncError != null)
+                        {
+                            callback.AsyncError(ex);
+                        }
+
+                        return;
+                    }
+
+                    callback.Result(result);
+                });
+        }
+
+        /// <summary>
+        /// Reports a failure to the callback, or through the completion event when there is none.
+        /// </summary>
+        private void Fail<T>(IAsyncReportProcessorAction<T> callback, Exception ex, EventHandler<ReportProcessorEventArgs> completed)
+        {
+            if (callback != null && callback.AsyncError != null)
+            {
+                callback.AsyncError(ex);
+            }
+            else
+            {
+                Raise(completed, new ReportProcessorEventArgs(ex));
+            }
+        }
+
+        private void Raise<TArgs>(EventHandler<TArgs> handler, TArgs args) where TArgs : EventArgs
+        {
+            if (handler != null)
+            {
+                handler(this, args);
+            }
+        }
+        #endregion // Helpers
+    }
+
+    /// <summary>
+    /// Wraps engine errors into the exception the engine throws.
+    /// </summary>
+    internal static class EngineErrors
+    {
+        public static InternalEngineException Create(EngineError error, Exception innerException)
+        {
+            var exception = new InternalEngineException(error.Message, innerException);
+            exception.AddError(error);
+            return exception;
+        }
+    }
+}
