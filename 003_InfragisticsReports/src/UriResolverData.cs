@@ -11,7 +11,7 @@ namespace Infragistics.Reports
         /// <summary>
         /// Gets or sets the uri the report definition can be read from.
         /// </summary>
-        public Uri ResolvedUri { get; set; }
+        public Uri ReportUri { get; set; }
 
         /// <summary>
         /// Gets or sets the error met while resolving, or null.
