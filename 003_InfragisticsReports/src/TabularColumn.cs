@@ -40,8 +40,6 @@ namespace Infragistics.Reports
             }
         }
 
-        public event PropertyChangedEventHandler PropertyChanged;
-
         public void ModifyWidth(double delta)
         {
 

@@ -19,12 +19,6 @@ namespace Infragistics.Reports
         /// </summary>
         public virtual RowType Type { get { return RowType.Detail; } }
 
-        #region INotifyPropertyChanged Members
-
-        public event PropertyChangedEventHandler PropertyChanged;
-
-        #endregion
-
         public Table Table { get { return this.Rows.Table; } }
 
 
