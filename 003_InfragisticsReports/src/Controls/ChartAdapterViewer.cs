@@ -176,7 +176,7 @@ namespace Infragistics.Reports.Controls
 								VerticalAlignment = Reports.DataMappings.VerticalTextAlignmentMapping.ConvertValue(labelSettings.VerticalTextAlignment),
 								TextAlignment = Reports.DataMappings.HorizontalTextAlignmentMapping.ConvertValue(labelSettings.HorizontalTextAlignment),
 								HorizontalAlignment = System.Windows.HorizontalAlignment.Stretch,
-								Visibility = labelSettings.Visible ? Visibility.Visible : Visibility.Collapsed,
+								Visibility = labelSettings.Visible ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed,
 							};
 			return converted;
 		}

@@ -237,7 +237,7 @@ namespace Infragistics.Reports.Controls
 			var gridLinesBorder = new Border()
 			{
 				Margin = this.BorderThickness,
-				BorderThickness = new Thickness(this.GridLinesThickness),
+				BorderThickness = new System.Windows.Thickness(this.GridLinesThickness),
 				BorderBrush = this.GridLinesBrush,
 				Width = this.Width - this.BorderThickness.Left - this.BorderThickness.Right,
 				Height = this.Height - this.BorderThickness.Top - this.BorderThickness.Bottom,
@@ -263,8 +263,8 @@ namespace Infragistics.Reports.Controls
 
 				var cellBorder = new Border()
 				{
-					Margin = new Thickness(-this.GridLinesThickness),
-					BorderThickness = new Thickness(this.GridLinesThickness),
+					Margin = new System.Windows.Thickness(-this.GridLinesThickness),
+					BorderThickness = new System.Windows.Thickness(this.GridLinesThickness),
 					BorderBrush = this.GridLinesBrush,
 					Width = cellRect.Width + 2 * this.GridLinesThickness,
 					Height = cellRect.Height + 2 * this.GridLinesThickness

@@ -65,7 +65,7 @@ namespace Infragistics.Reports.Controls
                     VerticalAlignment = VerticalTextAlignmentMapping.ConvertValue(labelSettings.VerticalTextAlignment),
                     TextAlignment = HorizontalTextAlignmentMapping.ConvertValue(labelSettings.HorizontalTextAlignment),
                     HorizontalAlignment = HorizontalAlignment.Stretch,
-                    Visibility = labelSettings.Visible ? Visibility.Visible : Visibility.Hidden
+                    Visibility = labelSettings.Visible ? System.Windows.Visibility.Visible : System.Windows.Visibility.Hidden
                 };
         }
 
@@ -181,7 +181,7 @@ namespace Infragistics.Reports.Controls
                         Outline = GetColorFromModel(financialSeries.Outline),
                         Thickness = financialSeries.OutlineThickness.InPixels,
                         Title = financialSeries.Title,
-                        DisplayType= financialSeries.Display == PriceDisplayType.Candle
+                        DisplayType= financialSeries.Display == FinancialPriceSeriesDisplayType.Candlestick
                             ? global::Infragistics.Controls.Charts.PriceDisplayType.Candle
                             : global::Infragistics.Controls.Charts.PriceDisplayType.OHLC,
                         OpenMemberPath = "Open",
@@ -534,7 +534,7 @@ namespace Infragistics.Reports.Controls
 
                 if ("Display" == e.Property.Name)
                 {
-                    financialSerie.DisplayType = financialSeries.Display == PriceDisplayType.Candle
+                    financialSerie.DisplayType = financialSeries.Display == FinancialPriceSeriesDisplayType.Candlestick
                                                      ? global::Infragistics.Controls.Charts.PriceDisplayType.Candle
                                                      : global::Infragistics.Controls.Charts.PriceDisplayType.OHLC;
                     return;
@@ -791,7 +791,7 @@ namespace Infragistics.Reports.Controls
 
             if ("Visible" == e.Property.Name)
             {
-                axis.LabelSettings.Visibility = (bool) e.NewValue ? Visibility.Visible : Visibility.Collapsed;
+                axis.LabelSettings.Visibility = (bool) e.NewValue ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
                 return;
             }
 
@@ -831,7 +831,7 @@ namespace Infragistics.Reports.Controls
 
             if ("LegendVisible" == e.Property.Name)
             {
-                child.Visibility = (bool) e.NewValue ? Visibility.Visible : Visibility.Collapsed;
+                child.Visibility = (bool) e.NewValue ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
                 return;
             }
 
@@ -962,7 +962,7 @@ namespace Infragistics.Reports.Controls
             if (null != modelChart.Legend)
             {
                 var legend = GetLegendFromModel(modelChart.Legend);
-                legend.Visibility = modelChart.Legend.LegendVisible ? Visibility.Visible : Visibility.Collapsed;
+                legend.Visibility = modelChart.Legend.LegendVisible ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
                 dataChart.Legend = legend;
                 _resultingObject.Children.Add(legend);
             }

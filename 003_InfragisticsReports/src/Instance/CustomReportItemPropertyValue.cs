@@ -135,7 +135,7 @@ namespace Infragistics.Reports.Instance
 		public static readonly DataProperty RelatedCustomReportItemPropertyProperty = DataProperty.Create(
 			type: CustomReportItemPropertyValue.DataTypeInstance,
 			name: "RelatedCustomReportItemProperty",
-			propType: typeof(Infragistics.Reports.Instance.CustomReportItemProperty),
+			propType: typeof(Infragistics.Reports.CustomReportItemProperty),
 			defaultValue: null
 		);
 		public override DataType GetDataType()

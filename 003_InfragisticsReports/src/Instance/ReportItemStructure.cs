@@ -53,7 +53,7 @@ namespace Infragistics.Reports.Instance {
 		/// <summary>
         /// The data property used to store the RelatedTabularRow for all instances.
         /// </summary>
-        public static readonly Infragistics.Models.Data.DataProperty RelatedTabularRowProperty = Infragistics.Models.Data.DataProperty.Create(DataTypeInstance, "RelatedTabularRow", typeof(global::Infragistics.Reports.Instance.TabularRow), null, Infragistics.Models.Data.DataPropertyFlags.IsReference | Infragistics.Models.Data.DataPropertyFlags.Rebindable);
+        public static readonly Infragistics.Models.Data.DataProperty RelatedTabularRowProperty = Infragistics.Models.Data.DataProperty.Create(DataTypeInstance, "RelatedTabularRow", typeof(global::Infragistics.Reports.TabularRow), null, Infragistics.Models.Data.DataPropertyFlags.IsReference | Infragistics.Models.Data.DataPropertyFlags.Rebindable);
 
 		public override Infragistics.Reports.ReportItem RelatedReportItem
 		{
