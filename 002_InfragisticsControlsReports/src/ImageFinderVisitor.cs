@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Infragistics.Reports;
 using Infragistics.Reports.Instance;
 using Image = Infragistics.Reports.Instance.Image;
+using VisitedBase = Infragistics.Reports.Instance.VisitedBase;
 
 namespace Infragistics.Controls.Reports
 {
