@@ -41,15 +41,6 @@ namespace Infragistics.Models.Data
 		{
 		}
 
-		/// <summary>
-		/// Returns the built-in type of a CLR type, or null.
-		/// </summary>
-		public static DataType Find(Type clrType)
-		{
-			DataType type = DataType.FromClrType(clrType);
-			return type != null && type.Namespace == "System" && type.IsPrimitive ? type : null;
-		}
-
 		private sealed class BuiltInType<T> : DataPrimitiveType<T>
 		{
 			private readonly Func<string, T> _parse;

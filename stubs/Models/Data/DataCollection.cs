@@ -60,22 +60,6 @@ namespace Infragistics.Models.Data
 
 		#region Properties
 
-		/// <summary>
-		/// The object the collection belongs to, or null.
-		/// </summary>
-		public DataObject Owner
-		{
-			get { return _owner; }
-		}
-
-		/// <summary>
-		/// The property of <see cref="Owner"/> that holds the collection, or null.
-		/// </summary>
-		public DataProperty OwnerProperty
-		{
-			get { return _property; }
-		}
-
 		public int Capacity
 		{
 			get { return _items.Capacity; }
@@ -208,11 +192,6 @@ namespace Infragistics.Models.Data
 		public void CopyTo(T[] array, int arrayIndex)
 		{
 			_items.CopyTo(array, arrayIndex);
-		}
-
-		public T[] ToArray()
-		{
-			return _items.ToArray();
 		}
 
 		public IEnumerator<T> GetEnumerator()

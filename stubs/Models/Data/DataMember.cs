@@ -39,14 +39,6 @@ namespace Infragistics.Models.Data
 			get { return _metadata ?? (_metadata = new List<object>()); }
 		}
 
-		/// <summary>
-		/// Returns the first metadata item of the given type, or null.
-		/// </summary>
-		public T GetMetadata<T>() where T : class
-		{
-			return _metadata == null ? null : _metadata.OfType<T>().FirstOrDefault();
-		}
-
 		internal void SetMetadataCapacity(int capacity)
 		{
 			if (_metadata == null)

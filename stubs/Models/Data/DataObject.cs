@@ -383,11 +383,6 @@ namespace Infragistics.Models.Data
 			return this.HasDefaultValue(prop);
 		}
 
-		internal void ResetProperty(DataProperty prop)
-		{
-			this.Reset(prop);
-		}
-
 		internal void WriteValuesTo(IDataPropertyWriter writer)
 		{
 			this.WriteValues(writer);

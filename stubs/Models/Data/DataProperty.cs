@@ -149,15 +149,6 @@ namespace Infragistics.Models.Data
 			return obj.HasPropertyDefaultValue(this);
 		}
 
-		/// <summary>
-		/// Puts the default value of this property back on <paramref name="obj"/>.
-		/// </summary>
-		public void ResetValue(DataObject obj)
-		{
-			DataContract.NotNull(obj, "obj");
-			obj.ResetProperty(this);
-		}
-
 		#endregion Methods
 	}
 }

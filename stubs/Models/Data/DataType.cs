@@ -355,37 +355,6 @@ namespace Infragistics.Models.Data
 		}
 
 		/// <summary>
-		/// Returns the member with the given name on this type or its bases, or null.
-		/// </summary>
-		public DataMember GetMember(string name)
-		{
-			for (DataType type = this; type != null; type = type.BaseType)
-			{
-				DataMember member = type.Members.FirstOrDefault(m => m.Name == name);
-				if (member != null)
-					return member;
-			}
-			return null;
-		}
-
-		/// <summary>
-		/// True when an instance of <paramref name="type"/> is an instance of this type.
-		/// </summary>
-		public bool IsAssignableFrom(DataType type)
-		{
-			if (type == null)
-				return false;
-			if (this.ClrType != null && type.ClrType != null)
-				return this.ClrType.IsAssignableFrom(type.ClrType);
-			for (DataType t = type; t != null; t = t.BaseType)
-			{
-				if (t == this)
-					return true;
-			}
-			return false;
-		}
-
-		/// <summary>
 		/// Creates a new instance through the type's factory.
 		/// </summary>
 		public object CreateInstance()
