@@ -5,6 +5,7 @@ using Infragistics.Reports;
 using Infragistics.Reports.Client;
 using Infragistics.Reports.Engine;
 using Infragistics.Reports.Instance;
+using Report = Infragistics.Reports.Report;
 
 namespace Infragistics.Controls.Reports
 {

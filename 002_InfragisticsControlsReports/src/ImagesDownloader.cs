@@ -17,6 +17,7 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Infragistics.Reports;
 using Infragistics.Reports.Instance;
+using Report = Infragistics.Reports.Report;
 using Instance = Infragistics.Reports.Instance;
 
 namespace Infragistics.Controls.Reports

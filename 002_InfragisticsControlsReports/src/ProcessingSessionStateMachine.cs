@@ -6,6 +6,7 @@ using Infragistics.Reports;
 using Infragistics.Reports.Client;
 using Infragistics.Reports.Engine;
 using Infragistics.Reports.Instance;
+using Report = Infragistics.Reports.Report;
 using Infragistics.Reports.Logging;
 
 namespace Infragistics.Controls.Reports

@@ -12,6 +12,7 @@ using Infragistics.Reports.Controls;
 using Infragistics.Reports.Engine;
 using Infragistics.Reports.Excel;
 using Infragistics.Reports.Instance;
+using Report = Infragistics.Reports.Report;
 using Infragistics.Reports.Pdf;
 
 namespace Infragistics.Controls.Reports

@@ -18,6 +18,7 @@ using Infragistics.Reports.Controls;
 using Infragistics.Reports.Engine;
 using Infragistics.Reports.Engine.Pagination;
 using Infragistics.Reports.Instance;
+using Report = Infragistics.Reports.Report;
 using Infragistics.Reports.Pdf;
 using Infragistics.Reports.Server;
 using Infragistics.Reports.Excel;
