@@ -150,6 +150,8 @@ namespace Infragistics.Models.Data
 		private DataCollection<DataMember> _members;
 		private DataType _baseType;
 		private List<object> _metadata;
+		private KeyValuePair<int, Dictionary<string, DataProperty>> _allProperties;
+		private static int _declarationVersion;
 
 		/// <summary>
 		/// Creates and registers a data type.
@@ -331,19 +333,9 @@ namespace Infragistics.Models.Data
 		/// </summary>
 		public IEnumerable<DataProperty> GetProperties(bool inherited)
 		{
-			List<DataProperty> result = this.Members.OfType<DataProperty>().ToList();
-			if (inherited)
-			{
-				for (DataType type = this.BaseType; type != null; type = type.BaseType)
-				{
-					foreach (DataProperty property in type.Members.OfType<DataProperty>())
-					{
-						if (!result.Contains(property))
-							result.Add(property);
-					}
-				}
-			}
-			return result;
+			if (!inherited)
+				return this.Members.OfType<DataProperty>().ToList();
+			return this.GetAllProperties().Values;
 		}
 
 		/// <summary>
@@ -351,7 +343,35 @@ namespace Infragistics.Models.Data
 		/// </summary>
 		public DataProperty GetProperty(string name, bool inherited = true)
 		{
-			return this.GetProperties(inherited).FirstOrDefault(p => p.Name == name);
+			if (!inherited)
+				return this.Members.OfType<DataProperty>().FirstOrDefault(p => p.Name == name);
+			DataProperty property;
+			this.GetAllProperties().TryGetValue(name, out property);
+			return property;
+		}
+
+		/// <summary>
+		/// The properties of this type and its bases by name (a derived type's property hides a
+		/// base's of the same name), kept until a property is declared anywhere.
+		/// </summary>
+		private Dictionary<string, DataProperty> GetAllProperties()
+		{
+			KeyValuePair<int, Dictionary<string, DataProperty>> cache = _allProperties;
+			int version = _declarationVersion;
+			if (cache.Value != null && cache.Key == version)
+				return cache.Value;
+
+			Dictionary<string, DataProperty> result = new Dictionary<string, DataProperty>(StringComparer.Ordinal);
+			for (DataType type = this; type != null; type = type.BaseType)
+			{
+				foreach (DataProperty property in type.Members.OfType<DataProperty>())
+				{
+					if (!result.ContainsKey(property.Name))
+						result.Add(property.Name, property);
+				}
+			}
+			_allProperties = new KeyValuePair<int, Dictionary<string, DataProperty>>(version, result);
+			return result;
 		}
 
 		/// <summary>
@@ -397,6 +417,7 @@ namespace Infragistics.Models.Data
 				_declaredProperties.Add(property);
 			}
 			_members = null;
+			System.Threading.Interlocked.Increment(ref _declarationVersion);
 		}
 
 		public override string ToString()
