@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Serialization;
 
 namespace Infragistics.Reports.Server
@@ -26,12 +27,22 @@ namespace Infragistics.Reports.Server
         public string Detail { get; set; }
 
         /// <summary>
-        /// The errors of the list are of the many types derived from <see cref="EngineError"/>.
+        /// The errors of the list are of the many types derived from <see cref="EngineError"/>. Types
+        /// of the assembly that cannot be loaded (where the WPF assemblies are missing) are skipped.
         /// </summary>
         private static IEnumerable<Type> GetKnownTypes()
         {
-            return typeof(EngineError).Assembly.GetTypes()
-                .Where(type => type.IsSubclassOf(typeof(EngineError)) && !type.IsGenericTypeDefinition);
+            Type[] types;
+            try
+            {
+                types = typeof(EngineError).Assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                types = ex.Types;
+            }
+
+            return types.Where(type => type != null && type.IsSubclassOf(typeof(EngineError)) && !type.IsGenericTypeDefinition);
         }
     }
 }
