@@ -18,7 +18,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Threading;
-using Infragistics.Models.Data;
 using Infragistics.Reports;
 using Infragistics.Reports.Engine;
 using Infragistics.Reports.Engine.Data;

@@ -45,7 +45,7 @@ namespace Infragistics.Controls.Reports
             get
             {
                 return _reportProcessor != null ?
-                    _reportProcessor.ReportDefinition.EmbeddedImages :
+                    (IEnumerable<EmbeddedImage>)_reportProcessor.ReportDefinition.EmbeddedImages :
                     new EmbeddedImage[0];
             }
         }

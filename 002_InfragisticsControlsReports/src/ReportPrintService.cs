@@ -314,7 +314,11 @@ namespace Infragistics.Controls.Reports
                                 {
                                     try
                                     {
-                                        foreach (Page page in pages)
+                                        var pagesToPrint = new List<Page>(pages);
+                                        UiThreadHelper.DoInUiThread(RaisePreparingStartedEvent, ex => ex);
+
+                                        int pageNumber = 0;
+                                        foreach (Page page in pagesToPrint)
                                         {
                                             if (_printCancelled)
                                             {
@@ -324,7 +328,13 @@ namespace Infragistics.Controls.Reports
                                             }
 
                                             _reportToPrint.AddPage(page);
+
+                                            int pagesReady = ++pageNumber;
+                                            Action raisePageReady = () => RaisePageReadyEvent(pagesReady, pagesToPrint.Count);
+                                            UiThreadHelper.DoInUiThread(raisePageReady, ex => ex);
                                         }
+                                        Action raisePreparingFinished = () => RaisePreparingFinishedEvent();
+                                        UiThreadHelper.DoInUiThread(raisePreparingFinished, ex => ex);
                                         Action press = DoPrint;
                                         UiThreadHelper.DoInUiThread(press, ex => ex);
                                     }
@@ -383,6 +393,39 @@ namespace Infragistics.Controls.Reports
             if (PrintStarted != null)
             {
                 PrintStarted(this, new PrintServiceStartedEventArgs());
+            }
+        }
+
+        void RaisePreparingStartedEvent()
+        {
+            if (_printCancelled)
+                return;
+
+            if (PreparingStarted != null)
+            {
+                PreparingStarted(this, new PrintServicePreparingStartedEventArgs());
+            }
+        }
+
+        void RaisePageReadyEvent(int pageNumber, int totalPages)
+        {
+            if (_printCancelled)
+                return;
+
+            if (PageReady != null)
+            {
+                PageReady(this, new PrintServicePageReadyEventArgs(pageNumber, totalPages));
+            }
+        }
+
+        void RaisePreparingFinishedEvent()
+        {
+            if (_printCancelled)
+                return;
+
+            if (PreparingFinished != null)
+            {
+                PreparingFinished(this, new PrintServicePreparingFinishedEventArgs(false));
             }
         }
 

@@ -196,6 +196,11 @@ namespace Infragistics.Controls.Reports
 
 		internal string PreviousState { get; set; }
 
+		internal string CurrentState
+		{
+			get { return _currentState; }
+		}
+
 		internal bool InPreview { get; set; }
 
 		internal bool SubmitClicked { get; private set; }
@@ -1797,10 +1802,26 @@ namespace Infragistics.Controls.Reports
 			foreach (var parameter in Parameters)
 			{
 				if (!parameter.ParameterNameSet || !parameter.ParameterValueSet)
+				{
+					// ParameterReady renders once every parameter has its value.
+					SubscribeParameterReadyNotification();
 					return false;
+				}
 			}
 
 			return true;
+		}
+
+		/// <summary>
+		/// Subscribe to ParameterReady notification.
+		/// </summary>
+		void SubscribeParameterReadyNotification()
+		{
+			foreach (var parameter in Parameters)
+			{
+				parameter.ParameterReady -= ParameterReady;
+				parameter.ParameterReady += ParameterReady;
+			}
 		}
 
 		void ViewerKeyDown(object sender, KeyEventArgs e)
