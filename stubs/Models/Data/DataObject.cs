@@ -124,16 +124,17 @@ namespace Infragistics.Models.Data
 		}
 
 		/// <summary>
-		/// Writes the values of the object; subclasses write their own values and call the base.
+		/// Writes the values of the object; subclasses write their own values and call the base,
+		/// which writes the id and the values of properties no subclass handles.
 		/// </summary>
 		protected virtual void WriteValues(IDataPropertyWriter writer)
 		{
 			writer.WriteGuid(UuidProperty, _uuid);
 			if (_values == null)
 				return;
-			foreach (KeyValuePair<DataProperty, object> pair in _values.ToList())
+			// Attached (extension) values are written by the writer itself, after the object's own.
+			foreach (KeyValuePair<DataProperty, object> pair in _values.Where(p => !p.Key.IsExtension).ToList())
 			{
-				DataPropertyFlags flags = pair.Key.Flags;
 				if (pair.Value is DataObject || pair.Key.IsCollection)
 					writer.WriteDataObject(pair.Key, pair.Value);
 				else if (pair.Key.GetDataType() is DataEnumType && pair.Value != null)

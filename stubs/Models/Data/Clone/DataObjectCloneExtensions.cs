@@ -22,7 +22,7 @@ namespace Infragistics.Models.Data.Clone
 			DataObject copy = (DataObject)type.CreateInstance();
 			foreach (DataProperty property in type.GetProperties(true))
 			{
-				if ((object)property == (object)DataObject.UuidProperty || property.IsParent || property.IsCalculated)
+				if ((object)property == (object)DataObject.UuidProperty || property.IsParent || property.IsCalculated || property.IsExtension)
 					continue;
 				if (property.IsCollection)
 				{
@@ -36,7 +36,7 @@ namespace Infragistics.Models.Data.Clone
 				}
 				if (property.IsReadOnly)
 					continue;
-				if (!property.IsExtension && property.HasDefaultValue(obj))
+				if (property.HasDefaultValue(obj))
 					continue;
 				property.SetValue(copy, CopyValue(obj, property.GetValue(obj)));
 			}
