@@ -36,9 +36,10 @@ namespace Infragistics.Models.Data.Clone
 				}
 				if (property.IsReadOnly)
 					continue;
-				if (property.HasDefaultValue(obj))
+				object value = property.GetValue(obj);
+				if (Equals(property.GetValue(copy), value))
 					continue;
-				property.SetValue(copy, CopyValue(obj, property.GetValue(obj)));
+				property.SetValue(copy, CopyValue(obj, value));
 			}
 			foreach (KeyValuePair<DataProperty, object> pair in obj.ExtensionValues)
 				pair.Key.SetValue(copy, CopyValue(obj, pair.Value));
