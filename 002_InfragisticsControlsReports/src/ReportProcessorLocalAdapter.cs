@@ -127,6 +127,11 @@ namespace Infragistics.Controls.Reports
         }
 
         #region ProcessReport
+        public void ProcessReport(IDictionary<string, string> parameters, PageSettingsData pageSettingsData)
+        {
+            ProcessReport(parameters, pageSettingsData, null);
+        }
+
         public void ProcessReport(IDictionary<string, string> parameters, PageSettingsData pageSettingsData, IAsyncReportProcessorAction<int> callback)
         {
             var action = new AsyncReportProcessorAction<int>
