@@ -16,7 +16,6 @@ using Infragistics.Reports;
 using Infragistics.Reports.Client;
 using Infragistics.Reports.Controls;
 using Infragistics.Reports.Engine;
-using Infragistics.Reports.Engine.Pagination;
 using Infragistics.Reports.Instance;
 using Report = Infragistics.Reports.Report;
 using Infragistics.Reports.Pdf;
