@@ -36,7 +36,7 @@ namespace Infragistics.Controls.Reports
         readonly ILogger _log;
         readonly IReportProcessor _reportProcessor;
         readonly Func<Page, RenderedObject> _renderingFunction;
-        readonly PrintDialog _printDialog;
+        PrintDialog _printDialog;
         bool _printCancelled;
         bool _scale;
         bool _overridePrinterSettings;
@@ -58,7 +58,6 @@ namespace Infragistics.Controls.Reports
 
             _reportProcessor = reportProcessor;
             _renderingFunction = renderingFunction;
-            _printDialog = new PrintDialog {UserPageRangeEnabled = true};
             _log = LogManager.GetLogger(new[] {"Viewer", "Print"});
         }
 
@@ -76,6 +75,7 @@ namespace Infragistics.Controls.Reports
         {
             try
             {
+                CreatePrintDialog();
                 _printCancelled = false;
                 _scale = false;
                 _overridePrinterSettings = false;
@@ -219,6 +219,7 @@ namespace Infragistics.Controls.Reports
         {
             try
             {
+                CreatePrintDialog();
                 _printCancelled = false;
                 _scale = false;
                 _overridePrinterSettings = false;
@@ -297,6 +298,16 @@ namespace Infragistics.Controls.Reports
                 _log.Error("Error ocurred before gettings pages", exception);
                 RaisePrintFinishedEvent(exception);
             }
+        }
+
+        /// <summary>
+        /// The dialog is made when printing starts, so that a service that never prints needs no WPF
+        /// at run time (the headless export creates one with its processing session).
+        /// </summary>
+        void CreatePrintDialog()
+        {
+            if (_printDialog == null)
+                _printDialog = new PrintDialog {UserPageRangeEnabled = true};
         }
 
         void DoPrint()
