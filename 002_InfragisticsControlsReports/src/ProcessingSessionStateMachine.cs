@@ -23,6 +23,7 @@ namespace Infragistics.Controls.Reports
         private IReportProcessor _reportProcessor;
         private ReportSource _reportSource;
         private IReportPrintService _reportPrintService;
+        private IReportProcessor _printServiceProcessor;
 
         #endregion
 
@@ -122,8 +123,6 @@ namespace Infragistics.Controls.Reports
                         .CreateLocalEngine(_reportSource, reportAssembly, externalDataSources) :
                     renderingEngineFactory
                         .CreateRemoteEngine(_reportSource, ServerUri);
-
-                RecreateReportPrintService(_reportProcessor);
 
                 return true;
             }
@@ -284,8 +283,9 @@ namespace Infragistics.Controls.Reports
 
         public void Print(PageSettingsData currentPageSettingsData)
         {
-            if (_reportProcessor != null && _reportPrintService != null)
+            if (_reportProcessor != null)
             {
+                EnsureReportPrintService();
                 _reportPrintService.PrintWithDialog(currentPageSettingsData);
             }
         }
@@ -296,6 +296,7 @@ namespace Infragistics.Controls.Reports
             if (_reportProcessor == null)
                 return;
 
+            EnsureReportPrintService();
             _reportPrintService.Print(currentPageSettingsData, printTicket, printer, range);
         }
 
@@ -305,7 +306,22 @@ namespace Infragistics.Controls.Reports
             if (_reportProcessor == null)
                 return;
 
+            EnsureReportPrintService();
             _reportPrintService.Print(currentPageSettingsData, paperSettings, printer, range);
+        }
+
+        /// <summary>
+        /// The print service of the current processor is made when it first prints: the WPF printing
+        /// types it holds are then needed at run time only by a session that prints (the headless
+        /// export runs a session too).
+        /// </summary>
+        private void EnsureReportPrintService()
+        {
+            if (_reportPrintService != null && _printServiceProcessor == _reportProcessor)
+                return;
+
+            RecreateReportPrintService(_reportProcessor);
+            _printServiceProcessor = _reportProcessor;
         }
 
         private void RecreateReportPrintService(IReportProcessor reportProcessor)

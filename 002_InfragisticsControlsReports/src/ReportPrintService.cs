@@ -36,7 +36,7 @@ namespace Infragistics.Controls.Reports
         readonly ILogger _log;
         readonly IReportProcessor _reportProcessor;
         readonly Func<Page, RenderedObject> _renderingFunction;
-        PrintDialog _printDialog;
+        readonly PrintDialog _printDialog;
         bool _printCancelled;
         bool _scale;
         bool _overridePrinterSettings;
@@ -58,6 +58,7 @@ namespace Infragistics.Controls.Reports
 
             _reportProcessor = reportProcessor;
             _renderingFunction = renderingFunction;
+            _printDialog = new PrintDialog {UserPageRangeEnabled = true};
             _log = LogManager.GetLogger(new[] {"Viewer", "Print"});
         }
 
@@ -75,7 +76,6 @@ namespace Infragistics.Controls.Reports
         {
             try
             {
-                CreatePrintDialog();
                 _printCancelled = false;
                 _scale = false;
                 _overridePrinterSettings = false;
@@ -219,7 +219,6 @@ namespace Infragistics.Controls.Reports
         {
             try
             {
-                CreatePrintDialog();
                 _printCancelled = false;
                 _scale = false;
                 _overridePrinterSettings = false;
@@ -298,16 +297,6 @@ namespace Infragistics.Controls.Reports
                 _log.Error("Error ocurred before gettings pages", exception);
                 RaisePrintFinishedEvent(exception);
             }
-        }
-
-        /// <summary>
-        /// The dialog is made when printing starts, so that a service that never prints needs no WPF
-        /// at run time (the headless export creates one with its processing session).
-        /// </summary>
-        void CreatePrintDialog()
-        {
-            if (_printDialog == null)
-                _printDialog = new PrintDialog {UserPageRangeEnabled = true};
         }
 
         void DoPrint()
