@@ -500,7 +500,6 @@ internal partial class Parameter : Infragistics.Models.Data.DataObject
     }
 
     #region Parameter Implementation
-    [System.CodeDom.Compiler.GeneratedCode("Infragistics.Models.Data.Language", "1.0.0.0")]
 internal partial class Parameter
     {
         #region MetaData

@@ -37,7 +37,6 @@ internal partial class ParameterDataSourceReference : Infragistics.Models.Data.D
     }
 
     #region ParameterDataSourceReference Implementation
-    [System.CodeDom.Compiler.GeneratedCode("Infragistics.Models.Data.Language", "1.0.0.0")]
 internal partial class ParameterDataSourceReference
     {
         #region MetaData
