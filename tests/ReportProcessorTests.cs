@@ -12,6 +12,7 @@ using Infragistics.Reports.Instance;
 using Microsoft.Data.Sqlite;
 using Xunit;
 using Page = Infragistics.Reports.Instance.Page;
+using Report = Infragistics.Reports.Report;
 
 namespace Tests
 {

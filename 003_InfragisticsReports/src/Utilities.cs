@@ -85,19 +85,24 @@ namespace Infragistics.Reports
             return GetReport(item.Parent as ReportItem);
         }
 
-        private static Dictionary<String, MediaColor> _colorByName;
-        private static Dictionary<MediaColor, String> _nameByColor;
+        // A nested class holds the WPF colours, so that loading Utilities does not load WPF, which
+        // the engine's runtime may lack.
+        private static class ColorMappings
+        {
+            internal static Dictionary<String, MediaColor> ByName;
+            internal static Dictionary<MediaColor, String> ByColor;
+        }
 
         public static String GetColorName(MediaColor color)
         {
-            if (_nameByColor == null)
+            if (ColorMappings.ByColor == null)
             {
                 CreateColorMappings();
             }
 
-            if (_nameByColor.ContainsKey(color))
+            if (ColorMappings.ByColor.ContainsKey(color))
             {
-                return _nameByColor[color];
+                return ColorMappings.ByColor[color];
             }
 
             return color.ToString();
@@ -510,8 +515,8 @@ namespace Infragistics.Reports
                 byColor[pair.Value] = pair.Key;
             }
 
-            _colorByName = byName;
-            _nameByColor = byColor;
+            ColorMappings.ByName = byName;
+            ColorMappings.ByColor = byColor;
         }
 
         private static Boolean WithScope(Expression expression, ContextScope scope)
@@ -522,15 +527,15 @@ namespace Infragistics.Reports
 
         private static MediaColor GetTaggedValue(String value)
         {
-            if (_colorByName == null)
+            if (ColorMappings.ByName == null)
             {
                 CreateColorMappings();
             }
 
             // Get the value from the tagged dictionary
-            if (_colorByName.ContainsKey(value))
+            if (ColorMappings.ByName.ContainsKey(value))
             {
-                return _colorByName[value];
+                return ColorMappings.ByName[value];
             }
 
             return Colors.Transparent;

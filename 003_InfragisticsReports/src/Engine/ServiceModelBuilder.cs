@@ -66,18 +66,29 @@ namespace Infragistics.Reports.Engine
         }
 
         /// <summary>
-        /// A MEF catalog of the exported classes of an assembly.
+        /// A MEF catalog of the classes of an assembly exported under a contract type. A class whose
+        /// members cannot all be read on this runtime (one that needs WPF under Mono) is left out.
         /// </summary>
-        internal static TypeCatalog CreateCatalog(Assembly assembly)
+        internal static TypeCatalog CreateCatalog(Assembly assembly, Type contractType)
         {
-            return new TypeCatalog(LoadableTypes(assembly).Where(type => !type.IsAbstract && IsExported(type)));
+            return new TypeCatalog(LoadableTypes(assembly).Where(type => !type.IsAbstract && IsExported(type, contractType)));
         }
 
-        private static bool IsExported(Type type)
+        private static bool IsExported(Type type, Type contractType)
         {
             try
             {
-                return type.GetCustomAttributes(typeof(ExportAttribute), true).Any();
+                if (!type.GetCustomAttributes(typeof(ExportAttribute), true).Cast<ExportAttribute>().Any(e => e.ContractType == contractType))
+                {
+                    return false;
+                }
+
+                foreach (MemberInfo member in type.GetMembers(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                {
+                    member.IsDefined(typeof(ExportAttribute), false);
+                }
+
+                return true;
             }
             catch (Exception)
             {
@@ -152,7 +163,7 @@ namespace Infragistics.Reports.Engine
                 {
                     if (_container == null)
                     {
-                        _container = new CompositionContainer(CreateCatalog(typeof(ServiceModelBuilder).Assembly));
+                        _container = new CompositionContainer(CreateCatalog(typeof(ServiceModelBuilder).Assembly, typeof(IEngineService)));
                         _container.ComposeExportedValue<IServiceModelManager>(this);
                     }
 

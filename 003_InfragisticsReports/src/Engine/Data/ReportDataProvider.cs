@@ -263,7 +263,7 @@ namespace Infragistics.Reports.Engine.Data
                 return Enumerable.Empty<IReportDbConnectionProvider>();
             }
 
-            using (var container = new CompositionContainer(ServiceModelBuilder.CreateCatalog(reportAssembly)))
+            using (var container = new CompositionContainer(ServiceModelBuilder.CreateCatalog(reportAssembly, typeof(IReportDbConnectionProvider))))
             {
                 return container.GetExportedValues<IReportDbConnectionProvider>().ToList();
             }
