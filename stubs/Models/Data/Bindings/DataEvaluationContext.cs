@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 
 namespace Infragistics.Models.Data.Bindings.Evaluation
 {
@@ -14,7 +15,7 @@ namespace Infragistics.Models.Data.Bindings.Evaluation
 	{
 		private readonly Action _changed;
 		private readonly List<Action> _unsubscribers = new List<Action>();
-		private readonly HashSet<KeyValuePair<object, string>> _registered = new HashSet<KeyValuePair<object, string>>();
+		private readonly HashSet<KeyValuePair<object, string>> _registered = new HashSet<KeyValuePair<object, string>>(new DependencyComparer());
 
 		/// <summary>
 		/// Creates a context whose dependencies call <paramref name="changed"/>.
@@ -96,6 +97,22 @@ namespace Infragistics.Models.Data.Bindings.Evaluation
 		{
 			this.Release();
 			_changed();
+		}
+
+		/// <summary>
+		/// Compares dependencies by object identity (data objects may define value equality).
+		/// </summary>
+		private sealed class DependencyComparer : IEqualityComparer<KeyValuePair<object, string>>
+		{
+			public bool Equals(KeyValuePair<object, string> x, KeyValuePair<object, string> y)
+			{
+				return ReferenceEquals(x.Key, y.Key) && x.Value == y.Value;
+			}
+
+			public int GetHashCode(KeyValuePair<object, string> pair)
+			{
+				return RuntimeHelpers.GetHashCode(pair.Key) ^ pair.Value.GetHashCode();
+			}
 		}
 	}
 }
