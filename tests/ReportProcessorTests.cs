@@ -129,6 +129,8 @@ namespace Tests
             Assert.Equal(new[] { "Sales", "Product", "Amount", "A", "10.00", "B", "20.00", "C", "5.00", "D", "7.50", "E", "2.50", "F", "1.00", "Total", "46.00", "Page 4 of 4" }, Texts(pages[3]));
             Assert.True(pages.All(p => p.Sections.First().RelatedSection is PageHeaderSection && p.Sections.Last().RelatedSection is PageFooterSection));
             Assert.Equal(new[] { 1, 2, 3, 4 }, pages.Select(p => p.PageNumber));
+            Assert.Equal(48, pages[0].Sections.First().PositionYInPx);
+            Assert.Equal(pages[0].Height - 48, pages[0].Sections.Last().PositionYInPx + pages[0].Sections.Last().HeightInPx, 3);
         }
 
         [Fact]

@@ -34,6 +34,7 @@ namespace Infragistics.Reports.Engine
         private readonly List<PostProcessingBinding> _postProcessing = new List<PostProcessingBinding>();
         private readonly Func<bool> _canceled;
         private ITextMeasurer _textMeasurer;
+        private bool _textMeasurerResolved;
         #endregion // Members
 
         #region Constructor
@@ -65,9 +66,27 @@ namespace Infragistics.Reports.Engine
             get { return _serviceModel.GetService<IReportModelManager, ReportItemBuilder>().ReportDefinition; }
         }
 
+        /// <summary>
+        /// The text measurer, or null where none can run (it needs WPF).
+        /// </summary>
         private ITextMeasurer TextMeasurer
         {
-            get { return _textMeasurer ?? (_textMeasurer = _serviceModel.GetService<ITextMeasurer, ReportItemBuilder>()); }
+            get
+            {
+                if (!_textMeasurerResolved)
+                {
+                    _textMeasurerResolved = true;
+                    try
+                    {
+                        _textMeasurer = _serviceModel.GetService<ITextMeasurer, ReportItemBuilder>();
+                    }
+                    catch (InvalidOperationException)
+                    {
+                    }
+                }
+
+                return _textMeasurer;
+            }
         }
 
         private CultureInfo Culture
@@ -517,10 +536,16 @@ namespace Infragistics.Reports.Engine
         }
 
         /// <summary>
-        /// Grows a label to the height its text needs at its width.
+        /// Grows a label to the height its text needs at its width; without a text measurer the
+        /// label keeps its height.
         /// </summary>
         private void Grow(Instance.Label item, Reports.Label definition)
         {
+            if (TextMeasurer == null)
+            {
+                return;
+            }
+
             double chrome = definition.Padding.Top.InPixels + definition.Padding.Bottom.InPixels + definition.BorderThickness.Top.InPixels + definition.BorderThickness.Bottom.InPixels;
             double width = definition.Width.InPixels;
             Measure fontSize = item.FontSize;

@@ -257,7 +257,9 @@ namespace Infragistics.Reports.Engine
                 double top = model.TopMargin;
                 if (header != null)
                 {
-                    sections.Add(_builder.BuildSection(header, _reportScope));
+                    Instance.Section headerSection = _builder.BuildSection(header, _reportScope);
+                    headerSection.PositionYInPx = top;
+                    sections.Add(headerSection);
                     top += headerHeight;
                 }
 
