@@ -93,30 +93,24 @@ namespace Infragistics.Reports.Engine
             Start(false, () =>
                 {
                     Raise(ProcessReportStarted, new ReportProcessorEventArgs());
-                    int pageCount;
                     try
                     {
                         Session.Cleanup();
                         Process(parameters, pageSettingsData);
-                        pageCount = Paginate(pageSettingsData);
+                        int pageCount = Paginate(pageSettingsData);
                         Session.ProcessingFinished = true;
+                        return () => Succeed(callback, pageCount, ProcessReportCompleted);
                     }
                     catch (Exception ex)
                     {
-                        if (!_canceled)
-                        {
-                            Fail(callback, ex, ProcessReportCompleted);
-                        }
-
-                        return;
+                        return () =>
+                            {
+                                if (!_canceled)
+                                {
+                                    Fail(callback, ex, ProcessReportCompleted);
+                                }
+                            };
                     }
-
-                    if (callback != null && callback.Result != null)
-                    {
-                        callback.Result(pageCount);
-                    }
-
-                    Raise(ProcessReportCompleted, new ReportProcessorEventArgs());
                 });
         }
 
@@ -191,28 +185,20 @@ namespace Infragistics.Reports.Engine
         {
             Start(true, () =>
                 {
-                    int pageCount;
                     try
                     {
-                        pageCount = Paginate(pageSettingsData);
+                        int pageCount = Paginate(pageSettingsData);
+                        return () => Succeed(callback, pageCount, RepaginationCompleted);
                     }
                     catch (Exception ex)
                     {
-                        Fail(callback, ex, RepaginationCompleted);
-                        return;
+                        return () => Fail(callback, ex, RepaginationCompleted);
                     }
-
-                    if (callback != null && callback.Result != null)
-                    {
-                        callback.Result(pageCount);
-                    }
-
-                    Raise(RepaginationCompleted, new ReportProcessorEventArgs());
                 });
         }
 
         /// <summary>
-        /// Places the body sections on pages and announces each page.
+        /// Places the body sections on pages.
         /// </summary>
         private int Paginate(PageSettingsData pageSettingsData)
         {
@@ -290,11 +276,6 @@ namespace Infragistics.Reports.Engine
             lock (_lock)
             {
                 _pages = pages;
-            }
-
-            for (int i = 0; i < pages.Count; i++)
-            {
-                Raise(PageAvailable, new PageAvailableEventArgs(i + 1, null));
             }
 
             return pages.Count;
@@ -468,9 +449,10 @@ namespace Infragistics.Reports.Engine
 
         #region Helpers
         /// <summary>
-        /// Runs a processing or repagination on a worker, one at a time.
+        /// Runs a processing or repagination on a worker, one at a time. What the work returns runs
+        /// once the processor is idle again, so that it may call the processor.
         /// </summary>
-        private void Start(bool repaginating, Action work)
+        private void Start(bool repaginating, Func<Action> work)
         {
             lock (_startLock)
             {
@@ -483,9 +465,10 @@ namespace Infragistics.Reports.Engine
 
             Task.Factory.StartNew(() =>
                 {
+                    Action then;
                     try
                     {
-                        work();
+                        then = work();
                     }
                     finally
                     {
@@ -493,6 +476,8 @@ namespace Infragistics.Reports.Engine
                         _repaginating = false;
                         _idle.Set();
                     }
+
+                    then();
                 }, TaskCreationOptions.LongRunning);
         }
 
@@ -521,6 +506,24 @@ namespace Infragistics.Reports.Engine
 
                     callback.Result(result);
                 });
+        }
+
+        /// <summary>
+        /// Announces the pages, gives the callback their count and raises the completion event.
+        /// </summary>
+        private void Succeed(IAsyncReportProcessorAction<int> callback, int pageCount, EventHandler<ReportProcessorEventArgs> completed)
+        {
+            for (int i = 0; i < pageCount; i++)
+            {
+                Raise(PageAvailable, new PageAvailableEventArgs(i + 1, null));
+            }
+
+            if (callback != null && callback.Result != null)
+            {
+                callback.Result(pageCount);
+            }
+
+            Raise(completed, new ReportProcessorEventArgs());
         }
 
         /// <summary>
