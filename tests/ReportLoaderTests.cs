@@ -32,9 +32,10 @@ namespace Tests
         public void LoadsTheSampleFromAFileUriAndFromBytes()
         {
             var fromUri = Load(new ReportLoader(new Uri(SamplePath), new LocalDefaultReportUriResolver()));
+            var fromRelativeUri = Load(new ReportLoader(new Uri("SalesReport.xml", UriKind.Relative), new LocalDefaultReportUriResolver()));
             var fromBytes = Load(new ReportLoader(File.ReadAllBytes(SamplePath)));
 
-            foreach (ReportDownloadCompletedEventArgs loaded in new[] { fromUri, fromBytes })
+            foreach (ReportDownloadCompletedEventArgs loaded in new[] { fromUri, fromRelativeUri, fromBytes })
             {
                 Assert.Null(loaded.Error);
                 Report report = loaded.Report;
