@@ -198,7 +198,7 @@ namespace Infragistics.Reports.Expressions
         /// </summary>
         public RightShiftExpression()
         {
-            Operator = Operators.Multiplication;
+            Operator = Operators.RightShift;
         } 
         #endregion
         #region CodeDom

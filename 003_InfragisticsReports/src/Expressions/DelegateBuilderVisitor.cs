@@ -31,7 +31,7 @@ namespace Infragistics.Reports.Expressions
 		private static T Negate<T>(T value)
 		{
 			ParameterExpression parameterExpression = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
-			System.Linq.Expressions.Expression<Func<T, T>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Negate(parameterExpression), new ParameterExpression[] { parameterExpression }) as System.Linq.Expressions.Expression<Func<T, T>>;
+			System.Linq.Expressions.Expression<Func<T, T>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Call(EvaluatorHelper.NegateMethod, parameterExpression), new ParameterExpression[] { parameterExpression }) as System.Linq.Expressions.Expression<Func<T, T>>;
 			if (lambda == null)
 			{
 				throw new InvalidOperationException();
@@ -44,7 +44,7 @@ namespace Infragistics.Reports.Expressions
 		{
 			ParameterExpression parameterExpression = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
 			ParameterExpression parameterExpression1 = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
-			System.Linq.Expressions.Expression<Func<T, T, bool>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Equal(parameterExpression, parameterExpression1), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, bool>>;
+			System.Linq.Expressions.Expression<Func<T, T, bool>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Convert(System.Linq.Expressions.Expression.Call(EvaluatorHelper.EqualMethod, parameterExpression, parameterExpression1), typeof(bool)), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, bool>>;
 			if (lambda == null)
 			{
 				throw new InvalidOperationException();
@@ -62,7 +62,7 @@ namespace Infragistics.Reports.Expressions
 		{
 			ParameterExpression parameterExpression = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
 			ParameterExpression parameterExpression1 = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
-			System.Linq.Expressions.Expression<Func<T, T, bool>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.GreaterThan(parameterExpression, parameterExpression1), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, bool>>;
+			System.Linq.Expressions.Expression<Func<T, T, bool>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Convert(System.Linq.Expressions.Expression.Call(EvaluatorHelper.GreaterThanMethod, parameterExpression, parameterExpression1), typeof(bool)), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, bool>>;
 			if (lambda == null)
 			{
 				throw new InvalidOperationException();
@@ -84,7 +84,7 @@ namespace Infragistics.Reports.Expressions
 		{
 			ParameterExpression parameterExpression = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
 			ParameterExpression parameterExpression1 = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
-			System.Linq.Expressions.Expression<Func<T, T, bool>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.LessThan(parameterExpression, parameterExpression1), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, bool>>;
+			System.Linq.Expressions.Expression<Func<T, T, bool>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Convert(System.Linq.Expressions.Expression.Call(EvaluatorHelper.LessThanMethod, parameterExpression, parameterExpression1), typeof(bool)), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, bool>>;
 			if (lambda == null)
 			{
 				throw new InvalidOperationException();
@@ -106,7 +106,7 @@ namespace Infragistics.Reports.Expressions
 		{
 			ParameterExpression parameterExpression = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
 			ParameterExpression parameterExpression1 = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
-			System.Linq.Expressions.Expression<Func<T, T, T>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Add(parameterExpression, parameterExpression1), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, T>>;
+			System.Linq.Expressions.Expression<Func<T, T, T>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Call(EvaluatorHelper.AddMethod, parameterExpression, parameterExpression1), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, T>>;
 			if (lambda == null)
 			{
 				throw new InvalidOperationException();
@@ -119,7 +119,7 @@ namespace Infragistics.Reports.Expressions
 		{
 			ParameterExpression parameterExpression = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
 			ParameterExpression parameterExpression1 = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
-			System.Linq.Expressions.Expression<Func<T, T, T>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Subtract(parameterExpression, parameterExpression1), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, T>>;
+			System.Linq.Expressions.Expression<Func<T, T, T>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Call(EvaluatorHelper.SubtractMethod, parameterExpression, parameterExpression1), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, T>>;
 			if (lambda == null)
 			{
 				throw new InvalidOperationException();
@@ -132,7 +132,7 @@ namespace Infragistics.Reports.Expressions
 		{
 			ParameterExpression parameterExpression = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
 			ParameterExpression parameterExpression1 = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
-			System.Linq.Expressions.Expression<Func<T, T, T>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Multiply(parameterExpression, parameterExpression1), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, T>>;
+			System.Linq.Expressions.Expression<Func<T, T, T>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Call(EvaluatorHelper.MultiplyMethod, parameterExpression, parameterExpression1), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, T>>;
 			if (lambda == null)
 			{
 				throw new InvalidOperationException();
@@ -145,7 +145,7 @@ namespace Infragistics.Reports.Expressions
 		{
 			ParameterExpression parameterExpression = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
 			ParameterExpression parameterExpression1 = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
-			System.Linq.Expressions.Expression<Func<T, T, T>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Divide(parameterExpression, parameterExpression1), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, T>>;
+			System.Linq.Expressions.Expression<Func<T, T, T>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Call(EvaluatorHelper.DivideMethod, parameterExpression, parameterExpression1), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, T>>;
 			if (lambda == null)
 			{
 				throw new InvalidOperationException();
@@ -158,7 +158,7 @@ namespace Infragistics.Reports.Expressions
 		{
 			ParameterExpression parameterExpression = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
 			ParameterExpression parameterExpression1 = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
-			System.Linq.Expressions.Expression<Func<T, T, T>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Modulo(parameterExpression, parameterExpression1), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, T>>;
+			System.Linq.Expressions.Expression<Func<T, T, T>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Call(EvaluatorHelper.ModuloMethod, parameterExpression, parameterExpression1), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, T>>;
 			if (lambda == null)
 			{
 				throw new InvalidOperationException();
@@ -171,7 +171,7 @@ namespace Infragistics.Reports.Expressions
 		{
 			ParameterExpression parameterExpression = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
 			ParameterExpression parameterExpression1 = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
-			System.Linq.Expressions.Expression<Func<T, T, bool>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.AndAlso(parameterExpression, parameterExpression1), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, bool>>;
+			System.Linq.Expressions.Expression<Func<T, T, bool>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Convert(System.Linq.Expressions.Expression.Call(EvaluatorHelper.AndMethod, parameterExpression, parameterExpression1), typeof(bool)), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, bool>>;
 			if (lambda == null)
 			{
 				throw new InvalidOperationException();
@@ -184,7 +184,7 @@ namespace Infragistics.Reports.Expressions
 		{
 			ParameterExpression parameterExpression = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
 			ParameterExpression parameterExpression1 = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
-			System.Linq.Expressions.Expression<Func<T, T, bool>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.OrElse(parameterExpression, parameterExpression1), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, bool>>;
+			System.Linq.Expressions.Expression<Func<T, T, bool>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Convert(System.Linq.Expressions.Expression.Call(EvaluatorHelper.OrMethod, parameterExpression, parameterExpression1), typeof(bool)), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, bool>>;
 			if (lambda == null)
 			{
 				throw new InvalidOperationException();
@@ -197,7 +197,7 @@ namespace Infragistics.Reports.Expressions
 		{
 			ParameterExpression parameterExpression = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
 			ParameterExpression parameterExpression1 = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
-			System.Linq.Expressions.Expression<Func<T, T, bool>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.ExclusiveOr(parameterExpression, parameterExpression1), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, bool>>;
+			System.Linq.Expressions.Expression<Func<T, T, bool>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Convert(System.Linq.Expressions.Expression.Call(EvaluatorHelper.XorMethod, parameterExpression, parameterExpression1), typeof(bool)), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, bool>>;
 			if (lambda == null)
 			{
 				throw new InvalidOperationException();
@@ -209,7 +209,7 @@ namespace Infragistics.Reports.Expressions
 		private static T Not<T>(T value)
 		{
 			ParameterExpression parameterExpression = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
-			System.Linq.Expressions.Expression<Func<T, T>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Not(parameterExpression), new ParameterExpression[] { parameterExpression }) as System.Linq.Expressions.Expression<Func<T, T>>;
+			System.Linq.Expressions.Expression<Func<T, T>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Call(EvaluatorHelper.NotMethod, parameterExpression), new ParameterExpression[] { parameterExpression }) as System.Linq.Expressions.Expression<Func<T, T>>;
 			if (lambda == null)
 			{
 				throw new InvalidOperationException();
@@ -222,7 +222,7 @@ namespace Infragistics.Reports.Expressions
 		{
 			ParameterExpression parameterExpression = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
 			ParameterExpression parameterExpression1 = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
-			System.Linq.Expressions.Expression<Func<T, T, T>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.LeftShift(parameterExpression, parameterExpression1), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, T>>;
+			System.Linq.Expressions.Expression<Func<T, T, T>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Call(EvaluatorHelper.LeftShiftMethod, parameterExpression, parameterExpression1), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, T>>;
 			if (lambda == null)
 			{
 				throw new InvalidOperationException();
@@ -235,7 +235,7 @@ namespace Infragistics.Reports.Expressions
 		{
 			ParameterExpression parameterExpression = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
 			ParameterExpression parameterExpression1 = System.Linq.Expressions.Expression.Parameter(typeof(T), string.Empty);
-			System.Linq.Expressions.Expression<Func<T, T, T>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.RightShift(parameterExpression, parameterExpression1), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, T>>;
+			System.Linq.Expressions.Expression<Func<T, T, T>> lambda = System.Linq.Expressions.Expression.Lambda(System.Linq.Expressions.Expression.Call(EvaluatorHelper.RightShiftMethod, parameterExpression, parameterExpression1), new ParameterExpression[] { parameterExpression, parameterExpression1 }) as System.Linq.Expressions.Expression<Func<T, T, T>>;
 			if (lambda == null)
 			{
 				throw new InvalidOperationException();
@@ -326,50 +326,50 @@ namespace Infragistics.Reports.Expressions
 
 		public override void VisitLeave(AddExpression expression)
 		{
-			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			Func<IReportDataSourceAccessor, object> right = this._expressionStack.Pop();
+			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			this._expressionStack.Push((IReportDataSourceAccessor accesor) => DelegateBuilderVisitor.Add<object>(left.Invoke(accesor), right.Invoke(accesor)));
 		}
 
 		public override void VisitLeave(AndExpression expression)
 		{
-			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			Func<IReportDataSourceAccessor, object> right = this._expressionStack.Pop();
+			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			this._expressionStack.Push((IReportDataSourceAccessor accesor) => DelegateBuilderVisitor.AndAlso<object>(left.Invoke(accesor), right.Invoke(accesor)));
 		}
 
 		public override void VisitLeave(DifferentExpression expression)
 		{
-			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			Func<IReportDataSourceAccessor, object> right = this._expressionStack.Pop();
+			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			this._expressionStack.Push((IReportDataSourceAccessor accesor) => DelegateBuilderVisitor.NotEqual<object>(left.Invoke(accesor), right.Invoke(accesor)));
 		}
 
 		public override void VisitLeave(DivideExpression expression)
 		{
-			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			Func<IReportDataSourceAccessor, object> right = this._expressionStack.Pop();
+			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			this._expressionStack.Push((IReportDataSourceAccessor accesor) => DelegateBuilderVisitor.Divide<object>(left.Invoke(accesor), right.Invoke(accesor)));
 		}
 
 		public override void VisitLeave(EqualExpression expression)
 		{
-			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			Func<IReportDataSourceAccessor, object> right = this._expressionStack.Pop();
+			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			this._expressionStack.Push((IReportDataSourceAccessor accesor) => DelegateBuilderVisitor.Equal<object>(left.Invoke(accesor), right.Invoke(accesor)));
 		}
 
 		public override void VisitLeave(EqualOrGreaterThanExpression expression)
 		{
-			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			Func<IReportDataSourceAccessor, object> right = this._expressionStack.Pop();
+			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			this._expressionStack.Push((IReportDataSourceAccessor accesor) => DelegateBuilderVisitor.GreaterThanOrEqual<object>(left.Invoke(accesor), right.Invoke(accesor)));
 		}
 
 		public override void VisitLeave(EqualOrLessThanExpression expression)
 		{
-			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			Func<IReportDataSourceAccessor, object> right = this._expressionStack.Pop();
+			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			this._expressionStack.Push((IReportDataSourceAccessor accesor) => DelegateBuilderVisitor.LessThanOrEqual<object>(left.Invoke(accesor), right.Invoke(accesor)));
 		}
 
@@ -394,8 +394,8 @@ namespace Infragistics.Reports.Expressions
 
 		public override void VisitLeave(GreaterThanExpression expression)
 		{
-			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			Func<IReportDataSourceAccessor, object> right = this._expressionStack.Pop();
+			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			this._expressionStack.Push((IReportDataSourceAccessor accesor) => DelegateBuilderVisitor.GreaterThan<object>(left.Invoke(accesor), right.Invoke(accesor)));
 		}
 
@@ -409,15 +409,15 @@ namespace Infragistics.Reports.Expressions
 
 		public override void VisitLeave(LeftShiftExpression expression)
 		{
-			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			Func<IReportDataSourceAccessor, object> right = this._expressionStack.Pop();
+			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			this._expressionStack.Push((IReportDataSourceAccessor accesor) => DelegateBuilderVisitor.LeftShift<object>(left.Invoke(accesor), right.Invoke(accesor)));
 		}
 
 		public override void VisitLeave(LessThanExpression expression)
 		{
-			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			Func<IReportDataSourceAccessor, object> right = this._expressionStack.Pop();
+			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			this._expressionStack.Push((IReportDataSourceAccessor accesor) => DelegateBuilderVisitor.LessThan<object>(left.Invoke(accesor), right.Invoke(accesor)));
 		}
 
@@ -442,15 +442,15 @@ namespace Infragistics.Reports.Expressions
 
 		public override void VisitLeave(ModulusExpression expression)
 		{
-			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			Func<IReportDataSourceAccessor, object> right = this._expressionStack.Pop();
+			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			this._expressionStack.Push((IReportDataSourceAccessor accesor) => DelegateBuilderVisitor.Modulo<object>(left.Invoke(accesor), right.Invoke(accesor)));
 		}
 
 		public override void VisitLeave(MultiplyExpression expression)
 		{
-			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			Func<IReportDataSourceAccessor, object> right = this._expressionStack.Pop();
+			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			this._expressionStack.Push((IReportDataSourceAccessor accesor) => DelegateBuilderVisitor.Multiply<object>(left.Invoke(accesor), right.Invoke(accesor)));
 		}
 
@@ -468,29 +468,29 @@ namespace Infragistics.Reports.Expressions
 
 		public override void VisitLeave(OrExpression expression)
 		{
-			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			Func<IReportDataSourceAccessor, object> right = this._expressionStack.Pop();
+			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			this._expressionStack.Push((IReportDataSourceAccessor accesor) => DelegateBuilderVisitor.OrElse<object>(left.Invoke(accesor), right.Invoke(accesor)));
 		}
 
 		public override void VisitLeave(RightShiftExpression expression)
 		{
-			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			Func<IReportDataSourceAccessor, object> right = this._expressionStack.Pop();
+			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			this._expressionStack.Push((IReportDataSourceAccessor accesor) => DelegateBuilderVisitor.RightShift<object>(left.Invoke(accesor), right.Invoke(accesor)));
 		}
 
 		public override void VisitLeave(SubstractExpression expression)
 		{
-			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			Func<IReportDataSourceAccessor, object> right = this._expressionStack.Pop();
+			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			this._expressionStack.Push((IReportDataSourceAccessor accesor) => DelegateBuilderVisitor.Subtract<object>(left.Invoke(accesor), right.Invoke(accesor)));
 		}
 
 		public override void VisitLeave(XorExpression expression)
 		{
-			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			Func<IReportDataSourceAccessor, object> right = this._expressionStack.Pop();
+			Func<IReportDataSourceAccessor, object> left = this._expressionStack.Pop();
 			this._expressionStack.Push((IReportDataSourceAccessor accesor) => DelegateBuilderVisitor.ExclusiveOr<object>(left.Invoke(accesor), right.Invoke(accesor)));
 		}
 	}

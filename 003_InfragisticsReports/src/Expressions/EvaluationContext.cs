@@ -317,7 +317,7 @@ namespace Infragistics.Reports.Expressions
                 var objectDataSource = dataSource as ObjectDataSource;
                 if (objectDataSource != null)
                 {
-                    IType type = _typeFactory.GetTypeFromTypeName(objectDataSource.ResultType);
+                    IType type = TypeFactory.GetTypeFromTypeName(objectDataSource.ResultType);
                     foreach (IPropertyInfo prop in type.GetProperties())
                     {
                         string fieldName = prop.Name;
@@ -360,7 +360,7 @@ namespace Infragistics.Reports.Expressions
                         var field = new Variable
                                         {
                                             Name = fieldName,
-                                            VariableType = _typeFactory.GetTypeFromTypeName(dataSourceField.FieldTypeString),
+                                            VariableType = TypeFactory.GetTypeFromTypeName(dataSourceField.FieldTypeString),
                                             Value = () =>
                                                         {
                                                             if (DataSourceAccessor == null)

@@ -497,12 +497,12 @@ namespace Infragistics.Reports.Expressions
 		protected static object RightShift(object left, object right)
 		{
 			if (left is uint)
-				return (uint)left >> (int)right;
+				return (uint)left >> (int)((long)right);
 			if (left is int)
-				return (int)left >> (int)right;
+				return (int)left >> (int)((long)right);
 			if (left is ulong)
-				return (ulong)left >> (int)right;
-			return (long)left >> (int)right;
+				return (ulong)left >> (int)((long)right);
+			return (long)left >> (int)((long)right);
 		}
 
 		#endregion // BITWISE
