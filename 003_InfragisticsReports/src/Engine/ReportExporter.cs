@@ -163,7 +163,7 @@ namespace Infragistics.Reports.Engine
         {
             try
             {
-                return !type.IsAbstract && typeof(IReportDocumentWriter).IsAssignableFrom(type);
+                return !type.IsAbstract && typeof(IReportDocumentWriter).IsAssignableFrom(type) && type.IsDefined(typeof(ReportDocumentExportAttribute), false);
             }
             catch (TypeLoadException)
             {
