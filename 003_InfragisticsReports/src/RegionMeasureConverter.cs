@@ -68,7 +68,7 @@ namespace Infragistics.Reports {
 				}
 
 				Unit defaultUnit = isMetric ? Unit.Centimeters : Unit.Inches;
-                var retMeasure = Infragistics.Reports.MeasureConverter.ConvertFromStringToMeasure(s, fallbackMeasure.ConvertTo(defaultUnit));
+                var retMeasure = (Measure)Infragistics.Reports.MeasureConverter.ConvertFromStringToMeasure(s, fallbackMeasure.ConvertTo(defaultUnit));
 				// always convert the value to make it consistent
 				return retMeasure.ConvertTo(defaultUnit);
 			}
