@@ -451,9 +451,14 @@ namespace Infragistics.Controls.Reports
 
             if (exporter == null && !_exportFinished)
             {
-                // The bitmap service could not be created; the error is already shown.
-                EndExport();
-                _viewer.NotifyExportCanceled(null, targetStream);
+                // The bitmap service could not be created; the error is already shown. Posted, so that
+                // it runs after the viewer has disabled the export buttons.
+                _exportFinished = true;
+                Post(() =>
+                {
+                    EndExport();
+                    _viewer.NotifyExportCanceled(null, targetStream);
+                });
                 return;
             }
 
