@@ -207,6 +207,9 @@ namespace Infragistics.Reports.Expressions
 				return parameterValues[2];
 			}
 
+			if (methodName.Equals("Like", StringComparison.OrdinalIgnoreCase))
+				return new LikeFunctionCall().Evaluate(parameterValues);
+
 			if (methodName.Equals("Remainder", StringComparison.OrdinalIgnoreCase))
 				methodName = "IEEERemainder";
 

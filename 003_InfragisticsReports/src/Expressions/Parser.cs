@@ -132,15 +132,21 @@ private readonly AstBuilder builder = new AstBuilder();
 
 	/// <summary>
 	/// Builds the call of the function named by the last of the names; the names before it and
-	/// the target, if any, give the object whose method is called.
+	/// the target, if any, give the object whose method is called. A function of the context that
+	/// does not exist is reported here, where its position is known.
 	/// </summary>
 	private Expression BuildCall(Expression target, IList<Token> names, ArgumentList arguments)
 	{
-		var functionName = (IdentifierLiteral)AstBuilder.BuildIdentifierLiteral(names[names.Count - 1]);
+		Token nameToken = names[names.Count - 1];
+		var functionName = (IdentifierLiteral)AstBuilder.BuildIdentifierLiteral(nameToken);
 		names.RemoveAt(names.Count - 1);
 		if (names.Count > 0)
 		{
 			target = BuildMemberAccess(target, names);
+		}
+		else if (target == null && !context.Functions.ContainsKey(functionName.Value.ToUpperInvariant()))
+		{
+			errors.SemErr(nameToken.line, nameToken.col, SR.InvalidFunctionErrorMsg(functionName.Value));
 		}
 
 		Expression call = AstBuilder.BuildFunctionCall(functionName, arguments);
@@ -414,6 +420,13 @@ private readonly AstBuilder builder = new AstBuilder();
 			}
 			break;
 		}
+		case 23: {
+			Get();
+			names = new List<Token> { t }; 
+			Arguments(out arguments);
+			exp = BuildCall(exp, names, arguments); names = null; 
+			break;
+		}
 		default: SynErr(42); break;
 		}
 		while (la.kind == 35) {
@@ -482,8 +495,8 @@ private readonly AstBuilder builder = new AstBuilder();
 		{x,x,x,x, x,x,x,x, x,x,x,x, x,x,x,x, x,T,T,T, T,T,T,T, T,x,x,x, x,x,x,x, x,x,x,x, x,x,x,x, x,x},
 		{x,x,x,x, x,x,x,x, x,x,x,x, x,x,x,x, x,T,T,T, T,T,T,T, x,x,x,x, x,x,x,x, x,x,x,x, x,x,x,x, x,x},
 		{x,x,x,x, x,x,x,x, x,x,x,x, T,T,T,T, x,x,x,x, x,x,x,x, x,x,x,x, x,x,x,x, x,x,x,x, x,x,x,x, x,x},
-		{x,T,T,T, x,x,x,x, x,x,x,x, x,x,x,x, x,x,x,x, x,x,x,x, x,x,x,T, x,x,x,T, x,x,x,x, T,T,T,T, x,x},
-		{x,T,T,T, x,x,x,T, x,x,x,T, x,x,x,x, x,x,x,x, x,x,x,x, x,x,x,T, x,x,x,T, x,x,x,x, T,T,T,T, x,x}
+		{x,T,T,T, x,x,x,x, x,x,x,x, x,x,x,x, x,x,x,x, x,x,x,T, x,x,x,T, x,x,x,T, x,x,x,x, T,T,T,T, x,x},
+		{x,T,T,T, x,x,x,T, x,x,x,T, x,x,x,x, x,x,x,x, x,x,x,T, x,x,x,T, x,x,x,T, x,x,x,x, T,T,T,T, x,x}
 
 	};
 
