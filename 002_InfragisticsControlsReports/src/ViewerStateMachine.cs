@@ -760,6 +760,8 @@ namespace Infragistics.Controls.Reports
                     return;
                 }
 
+                // Loaded: a cancel from now on is a cancel of the processing.
+                ReleaseLoader();
                 ReportLoaded(_session, e.Report, reportAssembly);
             });
         }
@@ -937,7 +939,7 @@ namespace Infragistics.Controls.Reports
             _viewer.DisableToolbar();
         }
 
-        private void CloseSession()
+        private void ReleaseLoader()
         {
             if (_reportLoader != null)
             {
@@ -951,6 +953,11 @@ namespace Infragistics.Controls.Reports
                 _localReportUriResolver.Dispose();
                 _localReportUriResolver = null;
             }
+        }
+
+        private void CloseSession()
+        {
+            ReleaseLoader();
 
             if (_session != null)
             {
