@@ -376,7 +376,7 @@ namespace Infragistics.Reports.Excel
                 }
                 else
                 {
-                    ((XSSFFont)font).SetColor(new XSSFColor(RgbBytes(look.Foreground)));
+                    ((XSSFFont)font).SetColor(new XSSFColor(ArgbBytes(look.Foreground)));
                 }
             }
             _fonts[key] = font;
@@ -392,7 +392,7 @@ namespace Infragistics.Reports.Excel
             var xssfStyle = style as XSSFCellStyle;
             if (xssfStyle != null)
             {
-                setRgb(xssfStyle, new XSSFColor(RgbBytes(rgb)));
+                setRgb(xssfStyle, new XSSFColor(ArgbBytes(rgb)));
             }
             else
             {
@@ -448,6 +448,14 @@ namespace Infragistics.Reports.Excel
         private static byte[] RgbBytes(int rgb)
         {
             return new[] { (byte)(rgb >> 16), (byte)(rgb >> 8), (byte)rgb };
+        }
+
+        /// <summary>
+        /// XLSX colours are written opaque, alpha first.
+        /// </summary>
+        private static byte[] ArgbBytes(int rgb)
+        {
+            return new byte[] { 255 }.Concat(RgbBytes(rgb)).ToArray();
         }
 
         #endregion // Styles

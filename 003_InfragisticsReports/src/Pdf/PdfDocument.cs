@@ -276,8 +276,7 @@ namespace Infragistics.Reports.Pdf
             }
             using (image)
             {
-                // The image's own size in pixels, from its size in points.
-                _graphics.DrawImage(image, ToXRect(ImageRect(box, image.PointWidth / Points(1), image.PointHeight / Points(1), sizing)));
+                _graphics.DrawImage(image, ToXRect(ImageRect(box, image.PixelWidth, image.PixelHeight, sizing)));
             }
         }
 
