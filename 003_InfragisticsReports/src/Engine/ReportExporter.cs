@@ -111,13 +111,15 @@ namespace Infragistics.Reports.Engine
             format = renderingFormat.Trim().ToUpper(CultureInfo.InvariantCulture);
 
             string wanted = format;
-            var container = new CompositionContainer(_catalog);
-            var export = container.GetExports<IReportDocumentWriter, IDictionary<string, object>>().FirstOrDefault(e => Formats(e.Metadata).Contains(wanted));
-            if (export == null)
+            using (var container = new CompositionContainer(_catalog))
             {
-                throw ToEngineException(new ArgumentOutOfRangeException("renderingFormat", renderingFormat, SR.ExporterErrorMsg));
+                var export = container.GetExports<IReportDocumentWriter, IDictionary<string, object>>().FirstOrDefault(e => Formats(e.Metadata).Contains(wanted));
+                if (export == null)
+                {
+                    throw ToEngineException(new ArgumentOutOfRangeException("renderingFormat", renderingFormat, SR.ExporterErrorMsg));
+                }
+                return export.Value;
             }
-            return export.Value;
         }
 
         private static IEnumerable<string> Formats(IDictionary<string, object> metadata)
