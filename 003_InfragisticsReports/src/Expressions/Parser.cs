@@ -8,9 +8,8 @@ using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Linq;
 
+
 namespace Infragistics.Reports.Expressions {
-
-
 
 /// <summary>
 /// Parses a report expression into its syntax tree.

@@ -7,6 +7,7 @@ using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
 
+
 namespace Infragistics.Reports.Expressions {
 
 /// <summary>
