@@ -299,6 +299,38 @@ namespace Infragistics.Reports.Engine
                 }
             }
         }
+
+        /// <summary>
+        /// The values a parameter may take, from its list or from the rows of the data source it
+        /// names; null when it may take any.
+        /// </summary>
+        public IEnumerable<ParameterValuePair> GetAvailableValues(Reports.Parameter parameter)
+        {
+            ValidParameterValues validValues = parameter.ValidValues;
+            if (validValues == null)
+            {
+                return null;
+            }
+
+            ParameterDataSourceReference reference = validValues.DataSourceReference;
+            if (reference == null || string.IsNullOrEmpty(reference.DataSourceName))
+            {
+                return validValues.ParameterValues.Select(v => new ParameterValuePair { Value = v.Value.ToString(), Label = v.Label }).ToList();
+            }
+
+            IList<object> rows = _data.GetRows(reference.DataSourceName);
+            if (rows == null)
+            {
+                throw EngineErrors.Create(new DataSourceNotFoundEngineError(reference.DataSourceName, parameter.Name, ErrorSeverity.Fatal), null);
+            }
+
+            string labelMember = string.IsNullOrEmpty(reference.LabelMember) ? reference.ValueMember : reference.LabelMember;
+            return rows.Select(row => new ParameterValuePair
+                {
+                    Value = Convert.ToString(DataScope.ReadMember(row, reference.ValueMember), CultureInfo.InvariantCulture),
+                    Label = Convert.ToString(DataScope.ReadMember(row, labelMember), Culture)
+                }).ToList();
+        }
         #endregion // Data
 
         #region Sections

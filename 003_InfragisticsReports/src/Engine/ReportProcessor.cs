@@ -131,8 +131,7 @@ namespace Infragistics.Reports.Engine
             context.Globals.TotalPages = 0;
             ReportModel.PageSettings = pageSettingsData == null ? null : pageSettingsData.ToPageSettings();
 
-            var data = new ReportDataProvider(_serviceModel, expression => _builder.Evaluate(expression, null, report));
-            _builder = new ReportItemBuilder(_serviceModel, data, () => _canceled);
+            CreateBuilder(report);
             SetParameters(report, parameters);
             _reportScope = _builder.CreateScope(report, null, report);
             _sections = _builder.BuildBody(report);
@@ -142,9 +141,11 @@ namespace Infragistics.Reports.Engine
         /// <summary>
         /// Gives each report parameter its selected value, converted to its type, or its default.
         /// </summary>
-        private void SetParameters(Report report, IDictionary<string, string> selectedValues)
+        /// <returns>The parameters with their values.</returns>
+        private IList<Parameter> SetParameters(Report report, IDictionary<string, string> selectedValues)
         {
             Reports.Parameter.ValidateParametersSelectedValues(selectedValues, report.Parameters);
+            var parameters = new List<Parameter>();
             foreach (Reports.Parameter definition in report.Parameters)
             {
                 Type type = definition.DataType ?? typeof(string);
@@ -165,7 +166,7 @@ namespace Infragistics.Reports.Engine
                     value = null;
                 }
 
-                EvaluationContext.AddParameter(new Parameter
+                var parameter = new Parameter
                     {
                         Name = definition.Name,
                         DisplayName = definition.DisplayName,
@@ -175,8 +176,21 @@ namespace Infragistics.Reports.Engine
                         Hidden = definition.Hidden,
                         DefaultValue = definition.DefaultValue.ToString(),
                         SelectedValues = new List<object> { value }
-                    });
+                    };
+                EvaluationContext.AddParameter(parameter);
+                parameters.Add(parameter);
             }
+
+            return parameters;
+        }
+
+        /// <summary>
+        /// Starts a new builder with a new data provider for the report.
+        /// </summary>
+        private void CreateBuilder(Report report)
+        {
+            var data = new ReportDataProvider(_serviceModel, expression => _builder.Evaluate(expression, null, report));
+            _builder = new ReportItemBuilder(_serviceModel, data, () => _canceled);
         }
         #endregion // Processing
 
@@ -365,9 +379,28 @@ namespace Infragistics.Reports.Engine
             Answer(callback, () => { throw new NotSupportedException(); });
         }
 
+        /// <summary>
+        /// Gives the report parameters with their selected or default values, and the values a
+        /// parameter may take: its own list, or the rows of the data source it names.
+        /// </summary>
         public void GetParametersValues(IDictionary<string, string> parameters, IAsyncReportProcessorAction<IEnumerable<Parameter>> callback)
         {
-            Answer(callback, () => { throw new NotSupportedException(); });
+            Answer(callback, () =>
+                {
+                    lock (_startLock)
+                    {
+                        _idle.WaitOne();
+                        Report report = ReportDefinition;
+                        CreateBuilder(report);
+                        IList<Parameter> result = SetParameters(report, parameters);
+                        foreach (Reports.Parameter definition in report.Parameters)
+                        {
+                            result[report.Parameters.IndexOf(definition)].AvailableValues = _builder.GetAvailableValues(definition);
+                        }
+
+                        return (IEnumerable<Parameter>)result;
+                    }
+                });
         }
 
         /// <summary>
