@@ -173,6 +173,10 @@ namespace Tests
                 Assert.Equal(pages, client.PageCount(report.Token));
                 Assert.Equal(2, client.GetPageRange(report.Token, "2-3").Pages.Count);
 
+                Infragistics.Reports.Engine.Parameter title = client.GetParametersValues(new ReportSource(new Uri("SalesReport.xml", UriKind.Relative)), new Dictionary<string, string> { { "Title", "Asked" } }).Single();
+                Assert.Equal("Title", title.Name);
+                Assert.Equal(new object[] { "Asked" }, title.SelectedValues);
+
                 client.Cancel(report.Token, true);
                 var fault = Assert.Throws<FaultException<ReportProcessorServiceErrorData>>(() => client.PageCount(report.Token));
                 Assert.IsType<InvalidSessionEngineError>(fault.Detail.EngineErrorsList.Single());
