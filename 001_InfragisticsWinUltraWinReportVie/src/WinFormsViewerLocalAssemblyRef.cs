@@ -16,6 +16,7 @@ using System.Runtime.InteropServices;
 [assembly: AssemblyInformationalVersion("12.1.20121.1014: CLR4x")]
 [assembly: ComVisible(false)]
 [assembly: CLSCompliant(false)]
+[assembly: InternalsVisibleTo("Tests")]
 
 internal static class WinFormsViewerLocalAssemblyRef
 {
