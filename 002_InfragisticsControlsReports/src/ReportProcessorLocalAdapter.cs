@@ -412,8 +412,8 @@ namespace Infragistics.Controls.Reports
 
         private void ReportProcessorRepaginationCompleted(object sender, ReportProcessorEventArgs e)
         {
-            if (ProcessReportCompleted != null)
-                ProcessReportCompleted(null, e);
+            if (RepaginationCompleted != null)
+                RepaginationCompleted(null, e);
         }
 
         private void ReportProcessorCancelProcessingCompleted(object sender, ReportProcessorEventArgs e)

@@ -869,9 +869,9 @@ namespace Infragistics.Controls.Reports
                     PageAvailable(this, new PageAvailableEventArgs(pageCount, null));
                 }
 
-                if (ProcessReportCompleted != null)
+                if (RepaginationCompleted != null)
                 {
-                    ProcessReportCompleted(this, new ReportProcessorEventArgs());
+                    RepaginationCompleted(this, new ReportProcessorEventArgs());
                 }
 
                 _repaginateCallback.Result(e.Result);

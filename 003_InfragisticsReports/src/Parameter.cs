@@ -345,13 +345,13 @@ internal partial class Parameter : Infragistics.Models.Data.DataObject
                     reportParametersArray.First(x => x.Name.Equals(parameterName, StringComparison.OrdinalIgnoreCase));
                 if (parameter.Value == null && !reportParameter.Nullable)
                 {
-                    throw new Infragistics.Reports.Engine.InternalEngineException(SR.ParameterValueErrorMsg(parameterName));
+                    throw Engine.EngineErrors.Create(new ParameterValueEngineError(parameterName, ErrorSeverity.Fatal), null);
                 }
 
                 if (reportParameter.DataType == typeof(string) && parameter.Value != null &&
                     parameter.Value.Length == 0 && !reportParameter.AllowBlank)
                 {
-                    throw new Infragistics.Reports.Engine.InternalEngineException(SR.ParameterValueErrorMsg(parameterName));
+                    throw Engine.EngineErrors.Create(new ParameterValueEngineError(parameterName, ErrorSeverity.Fatal), null);
                 }
                 
                 if (parameter.Value != null || !reportParameter.Nullable)
@@ -363,7 +363,7 @@ internal partial class Parameter : Infragistics.Models.Data.DataObject
                                             out convertedParameterValue);
                     if (!result)
                     {
-                        throw new Infragistics.Reports.Engine.InternalEngineException(SR.ParameterValueErrorMsg(parameterName));
+                        throw Engine.EngineErrors.Create(new ParameterValueEngineError(parameterName, ErrorSeverity.Fatal), null);
                     }
                 }
             }

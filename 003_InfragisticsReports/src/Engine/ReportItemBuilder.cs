@@ -318,18 +318,39 @@ namespace Infragistics.Reports.Engine
                 return validValues.ParameterValues.Select(v => new ParameterValuePair { Value = v.Value.ToString(), Label = v.Label }).ToList();
             }
 
-            IList<object> rows = _data.GetRows(reference.DataSourceName);
-            if (rows == null)
+            DataSource dataSource = _serviceModel.GetService<IReportModelManager, ReportItemBuilder>().GetDataSourceByName(reference.DataSourceName);
+            if (dataSource == null)
             {
                 throw EngineErrors.Create(new DataSourceNotFoundEngineError(reference.DataSourceName, parameter.Name, ErrorSeverity.Fatal), null);
             }
 
-            string labelMember = string.IsNullOrEmpty(reference.LabelMember) ? reference.ValueMember : reference.LabelMember;
-            return rows.Select(row => new ParameterValuePair
+            string valueMember = FieldMember(dataSource, reference.ValueMember);
+            if (valueMember == null)
+            {
+                throw EngineErrors.Create(new InvalidParameterValueMember(parameter.Name, dataSource.Name), null);
+            }
+
+            string labelMember = string.IsNullOrEmpty(reference.LabelMember) ? valueMember : FieldMember(dataSource, reference.LabelMember);
+            if (labelMember == null)
+            {
+                throw EngineErrors.Create(new InvalidParameterLabelMember(parameter.Name, dataSource.Name), null);
+            }
+
+            return _data.GetRows(dataSource).Select(row => new ParameterValuePair
                 {
-                    Value = Convert.ToString(DataScope.ReadMember(row, reference.ValueMember), CultureInfo.InvariantCulture),
+                    Value = Convert.ToString(DataScope.ReadMember(row, valueMember), CultureInfo.InvariantCulture),
                     Label = Convert.ToString(DataScope.ReadMember(row, labelMember), Culture)
                 }).ToList();
+        }
+
+        /// <summary>
+        /// The member of the rows that a field of a data source reads; null when the data source
+        /// has no such field.
+        /// </summary>
+        private static string FieldMember(DataSource dataSource, string fieldName)
+        {
+            Field field = dataSource.Fields.FirstOrDefault(f => string.Equals(f.Name, fieldName, StringComparison.OrdinalIgnoreCase));
+            return field == null ? null : (string.IsNullOrEmpty(field.DataField) ? field.Name : field.DataField);
         }
         #endregion // Data
 

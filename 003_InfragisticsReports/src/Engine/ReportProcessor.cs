@@ -4,7 +4,8 @@
  * places the body sections on pages of the requested size below the page header and above the page
  * footer, starting a new page where a section does not fit or asks for a break, and then evaluates
  * the page header and footer and every binding that reads the page number or page count for each
- * page. Repaginate lays out the same sections again on other pages without touching the data.
+ * page. Repaginate lays out the same sections again on other pages without touching the data;
+ * GetFragments cuts the same sections into page-sized parts for the designer's preview.
  * Every call answers through its callback on a worker thread; pages are numbered from 1.
  */
 using System;
@@ -13,6 +14,7 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Infragistics.Models.Data.Clone;
 using Infragistics.Reports.Client;
 using Infragistics.Reports.Engine.Data;
 using Infragistics.Reports.Expressions;
@@ -140,6 +142,7 @@ namespace Infragistics.Reports.Engine
 
         /// <summary>
         /// Gives each report parameter its selected value, converted to its type, or its default.
+        /// A default that is an expression is evaluated, and handed out as the text of its value.
         /// </summary>
         /// <returns>The parameters with their values.</returns>
         private IList<Parameter> SetParameters(Report report, IDictionary<string, string> selectedValues)
@@ -149,22 +152,10 @@ namespace Infragistics.Reports.Engine
             foreach (Reports.Parameter definition in report.Parameters)
             {
                 Type type = definition.DataType ?? typeof(string);
-                string text = null;
-                bool selected = selectedValues != null && selectedValues.TryGetValue(definition.Name, out text);
-                if (!selected)
-                {
-                    text = definition.DefaultValue.ToString();
-                }
-
-                object value;
-                if (!selected && text.StartsWith("=", StringComparison.Ordinal))
-                {
-                    value = _builder.Evaluate(text, null, report);
-                }
-                else if (text == null || !Reports.Parameter.ValidateSelectedValue(type, text, out value))
-                {
-                    value = null;
-                }
+                string defaultText = definition.DefaultValue.ToString();
+                object defaultValue = ConvertValue(type, defaultText, report);
+                string text;
+                object value = selectedValues != null && selectedValues.TryGetValue(definition.Name, out text) ? ConvertValue(type, text, null) : defaultValue;
 
                 var parameter = new Parameter
                     {
@@ -174,7 +165,7 @@ namespace Infragistics.Reports.Engine
                         AllowBlank = definition.AllowBlank,
                         Nullable = definition.Nullable,
                         Hidden = definition.Hidden,
-                        DefaultValue = definition.DefaultValue.ToString(),
+                        DefaultValue = defaultText.StartsWith("=", StringComparison.Ordinal) ? Convert.ToString(defaultValue, CultureInfo.InvariantCulture) : defaultText,
                         SelectedValues = new List<object> { value }
                     };
                 EvaluationContext.AddParameter(parameter);
@@ -182,6 +173,22 @@ namespace Infragistics.Reports.Engine
             }
 
             return parameters;
+        }
+
+        /// <summary>
+        /// Converts the text of a value to the type of its parameter; null when it does not convert.
+        /// With a report, a text that is an expression is evaluated first.
+        /// </summary>
+        private object ConvertValue(Type type, string text, Report report)
+        {
+            object value;
+            if (report != null && text != null && text.StartsWith("=", StringComparison.Ordinal))
+            {
+                value = _builder.Evaluate(text, null, report);
+                text = value == null ? null : Convert.ToString(value, CultureInfo.InvariantCulture);
+            }
+
+            return text != null && Reports.Parameter.ValidateSelectedValue(type, text, out value) ? value : null;
         }
 
         /// <summary>
@@ -374,14 +381,49 @@ namespace Infragistics.Reports.Engine
                 });
         }
 
+        /// <summary>
+        /// Gives the body of the processed report cut into the parts that fill one page each,
+        /// without page header and footer: each part holds copies of its sections, one below the
+        /// other from its top, and the room a page leaves for them.
+        /// </summary>
         public void GetFragments(IAsyncReportProcessorAction<IEnumerable<Fragment>> callback)
         {
-            Answer(callback, () => { throw new NotSupportedException(); });
+            Answer(callback, () =>
+                {
+                    _idle.WaitOne();
+                    IList<Instance.Section> sections;
+                    lock (_lock)
+                    {
+                        sections = _sections;
+                    }
+
+                    IReportModelManager model = ReportModel;
+                    double available = model.ContentHeight - new PageSection[] { model.PageHeader, model.PageFooter }.Where(s => s != null && s.Visible).Sum(s => s.Height.InPixels);
+                    var fragments = new List<Fragment>();
+                    foreach (List<Instance.Section> chunk in Split(sections, available))
+                    {
+                        var fragment = new Fragment { Position = fragments.Count, MaxWidth = model.ContentWidth, MaxHeight = available, WidthInPx = model.ContentWidth, Visible = true };
+                        foreach (Instance.Section section in chunk)
+                        {
+                            var copy = (Instance.Section)section.Clone();
+                            copy.PositionXInPx = 0;
+                            copy.PositionYInPx = fragment.HeightInPx;
+                            fragment.HeightInPx += copy.HeightInPx;
+                            fragment.Items.Add(copy);
+                        }
+
+                        fragments.Add(fragment);
+                    }
+
+                    return (IEnumerable<Fragment>)fragments;
+                });
         }
 
         /// <summary>
         /// Gives the report parameters with their selected or default values, and the values a
-        /// parameter may take: its own list, or the rows of the data source it names.
+        /// parameter may take: its own list, or the rows of the data source it names, read with
+        /// the values of the parameters that data source takes. The parameter is a child of those:
+        /// while one of them has no value or is disabled, it is disabled and offers no values.
         /// </summary>
         public void GetParametersValues(IDictionary<string, string> parameters, IAsyncReportProcessorAction<IEnumerable<Parameter>> callback)
         {
@@ -393,14 +435,59 @@ namespace Infragistics.Reports.Engine
                         Report report = ReportDefinition;
                         CreateBuilder(report);
                         IList<Parameter> result = SetParameters(report, parameters);
-                        foreach (Reports.Parameter definition in report.Parameters)
+                        var parents = new Dictionary<Parameter, List<Parameter>>();
+                        foreach (Parameter parameter in result)
                         {
-                            result[report.Parameters.IndexOf(definition)].AvailableValues = _builder.GetAvailableValues(definition);
+                            parameter.ChildParameters = new List<Parameter>();
+                        }
+
+                        for (int i = 0; i < result.Count; i++)
+                        {
+                            parents[result[i]] = ParentNames(report, report.Parameters[i])
+                                .Select(name => result.FirstOrDefault(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase)))
+                                .Where(parent => parent != null).ToList();
+                            parents[result[i]].ForEach(parent => ((List<Parameter>)parent.ChildParameters).Add(result[i]));
+                        }
+
+                        for (int i = 0; i < result.Count; i++)
+                        {
+                            result[i].Disabled = IsDisabled(result[i], parents);
+                            if (!result[i].Disabled)
+                            {
+                                result[i].AvailableValues = _builder.GetAvailableValues(report.Parameters[i]);
+                            }
                         }
 
                         return (IEnumerable<Parameter>)result;
                     }
                 });
+        }
+
+        /// <summary>
+        /// The names of the parameters whose values the data source of a parameter's available
+        /// values takes; a data source that leads back to the parameter is an error.
+        /// </summary>
+        private IList<string> ParentNames(Report report, Reports.Parameter definition)
+        {
+            ParameterDataSourceReference reference = definition.ValidValues == null ? null : definition.ValidValues.DataSourceReference;
+            DataSource dataSource = reference == null ? null : ReportModel.GetDataSourceByName(reference.DataSourceName);
+            if (dataSource == null)
+            {
+                return new List<string>();
+            }
+
+            IEvaluationContext context = EvaluationContext;
+            if (Utilities.CheckIfDataSourceCausesRecursion(definition.Name, context, report.Parameters, ReportModel.ReportDataSources, dataSource.Name))
+            {
+                throw EngineErrors.Create(new RecursiveParameterDefinitionEngineError(definition.Name, dataSource.Name), null);
+            }
+
+            return dataSource.Parameters.Select(p => Utilities.GetParameterName(p.Value, context)).Where(name => !string.IsNullOrEmpty(name)).ToList();
+        }
+
+        private static bool IsDisabled(Parameter parameter, IDictionary<Parameter, List<Parameter>> parents)
+        {
+            return parents[parameter].Any(parent => parent.SelectedValues.FirstOrDefault() == null || IsDisabled(parent, parents));
         }
 
         /// <summary>
