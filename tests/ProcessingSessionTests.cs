@@ -58,8 +58,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs <paramref name="start"/> and waits for the session to tell that processing (or
-        /// repagination, which the adapter reports the same way) ended.
+        /// Runs <paramref name="start"/> and waits for the session to tell that processing or
+        /// repagination ended.
         /// </summary>
         private static ReportProcessorEventArgs Complete(ProcessingSessionStateMachine session, Action start)
         {
