@@ -83,8 +83,8 @@ namespace Infragistics.Controls.Reports
 		{
 			DataId.GenerateUuid(reportDefinition);
 
-			var visitor = new Models.Data.Visitors.DataObjectVisitor(CalculateReportDefinitionGuids);
-			visitor.Visit(reportDefinition);
+			var visitor = new ReportingDataObjectVisitor(CalculateReportDefinitionGuids);
+			visitor.VisitItem(reportDefinition);
 
 			return reportDefinition;
 		}

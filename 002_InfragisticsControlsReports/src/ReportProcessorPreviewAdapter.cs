@@ -218,14 +218,18 @@ namespace Infragistics.Controls.Reports
 
         /// <summary>
         /// A callback the host can call from the preview's domain, which converts what crossed the boundary
-        /// and hands it to <paramref name="callback"/>.
+        /// and hands it to <paramref name="callback"/>; none when there is no callback, so that the engine
+        /// reports a failure through its completion event.
         /// </summary>
         private static PreviewCallback<TRemote> Callback<TRemote, TLocal>(IAsyncReportProcessorAction<TLocal> callback, Func<TRemote, TLocal> convert)
         {
+            if (callback == null)
+                return null;
+
             return new PreviewCallback<TRemote>(
                 value =>
                 {
-                    if (callback == null || callback.Result == null)
+                    if (callback.Result == null)
                         return;
 
                     TLocal converted;
@@ -244,7 +248,7 @@ namespace Infragistics.Controls.Reports
                 },
                 error =>
                 {
-                    if (callback != null && callback.AsyncError != null)
+                    if (callback.AsyncError != null)
                         callback.AsyncError(error);
                 });
         }
@@ -447,6 +451,9 @@ namespace Infragistics.Controls.Reports
         /// </summary>
         private static AsyncReportProcessorAction<TLocal> Forward<TLocal, TRemote>(ReportProcessorPreviewAdapter.PreviewCallback<TRemote> callback, Func<TLocal, TRemote> convert)
         {
+            if (callback == null)
+                return null;
+
             return new AsyncReportProcessorAction<TLocal>
                 {
                     Result = value =>
