@@ -171,11 +171,8 @@ namespace Infragistics.Models.Data
 			DataContract.NotNull(typeName, "typeName");
 			this.Namespace = namespaceName ?? string.Empty;
 			this.Name = typeName;
-			this.Kind = kind;
 			this.ClrType = clrType;
 			this.BaseClrType = baseType;
-			this.InnerTypes = innerTypes ?? Type.EmptyTypes;
-			this.Serializer = serializer;
 			_instanceFactory = instanceFactory;
 			_membersLoader = membersLoader;
 			Register(this);
@@ -192,15 +189,9 @@ namespace Infragistics.Models.Data
 			get { return this.Namespace.Length == 0 ? this.Name : this.Namespace + "." + this.Name; }
 		}
 
-		public DataTypeKind Kind { get; private set; }
-
 		public Type ClrType { get; private set; }
 
 		public Type BaseClrType { get; private set; }
-
-		public Type[] InnerTypes { get; private set; }
-
-		public DataSerializer Serializer { get; private set; }
 
 		/// <summary>
 		/// True for a descriptor made from the CLR type because no declared one was found.
@@ -218,22 +209,6 @@ namespace Infragistics.Models.Data
 					_baseType = FromClrType(this.BaseClrType);
 				return _baseType;
 			}
-		}
-
-		/// <summary>
-		/// True when the type is a <see cref="DataCollection{T}"/>.
-		/// </summary>
-		public bool IsCollection
-		{
-			get { return this.ClrType != null && this.ClrType.IsGenericType && this.ClrType.GetGenericTypeDefinition() == typeof(DataCollection<>); }
-		}
-
-		/// <summary>
-		/// The item type of a collection type; null for other types.
-		/// </summary>
-		public Type ItemType
-		{
-			get { return this.IsCollection ? this.InnerTypes[0] : null; }
 		}
 
 		/// <summary>
