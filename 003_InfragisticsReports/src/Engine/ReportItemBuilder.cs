@@ -53,14 +53,6 @@ namespace Infragistics.Reports.Engine
         #endregion // Constructor
 
         #region Properties
-        /// <summary>
-        /// The bindings that read the page number or the page count.
-        /// </summary>
-        public IList<PostProcessingBinding> PostProcessing
-        {
-            get { return _postProcessing; }
-        }
-
         private Report Report
         {
             get { return _serviceModel.GetService<IReportModelManager, ReportItemBuilder>().ReportDefinition; }
