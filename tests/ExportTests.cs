@@ -4,9 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using ExcelDataReader;
-using Infragistics.Controls.Reports;
 using Infragistics.Reports;
-using Infragistics.Reports.Client;
 using Infragistics.Reports.Engine;
 using UglyToad.PdfPig;
 using Xunit;
@@ -19,16 +17,6 @@ namespace Tests
     /// </summary>
     public class ExportTests
     {
-        private static readonly Sale[] Sales =
-        {
-            new Sale { Region = "North", Product = "A", Amount = 10 },
-            new Sale { Region = "North", Product = "B", Amount = 20 },
-            new Sale { Region = "South", Product = "C", Amount = 5 },
-            new Sale { Region = "East", Product = "D", Amount = 7.5 },
-            new Sale { Region = "East", Product = "E", Amount = 2.5 },
-            new Sale { Region = "East", Product = "F", Amount = 1 }
-        };
-
         private sealed class Notifier : IReportExporterEventsNotifier
         {
             public readonly List<Tuple<int, int, bool>> Progress = new List<Tuple<int, int, bool>>();
@@ -48,22 +36,6 @@ namespace Tests
             public void NotifyExportWarning(Exception warning)
             {
             }
-        }
-
-        private static IReportProcessor ProcessSample()
-        {
-            Report report = ReportLoaderTests.Load(new ReportLoader(File.ReadAllBytes(ReportLoaderTests.SamplePath))).Report;
-            IReportProcessor engine = new RenderingEngineFactory().CreateLocalEngine(new ReportSource(report), typeof(ExportTests).Assembly,
-                new IExternalDataSource[] { new EnumerableExternalDataSource("Sales", Sales) });
-            using (var done = new ManualResetEvent(false))
-            {
-                Exception error = null;
-                engine.ProcessReportCompleted += (sender, e) => { error = e.Error; done.Set(); };
-                engine.ProcessReport(null, null, new AsyncReportProcessorAction<int> { Result = count => { }, AsyncError = ex => { } });
-                Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "processing never completed");
-                Assert.Null(error);
-            }
-            return engine;
         }
 
         /// <summary>
@@ -92,7 +64,7 @@ namespace Tests
         {
             Exception error;
             var notifier = new Notifier();
-            byte[] pdf = Export(ProcessSample(), "pdf", notifier, out error);
+            byte[] pdf = Export(Reports.Process(Reports.Sample(), Reports.Sales), "pdf", notifier, out error);
             Assert.Null(error);
 
             using (var document = PdfDocument.Open(pdf))
@@ -118,7 +90,7 @@ namespace Tests
         public void ExcelHasASheetForEachPageWithTheTextInItsCells(string format)
         {
             Exception error;
-            byte[] workbook = Export(ProcessSample(), format, new Notifier(), out error);
+            byte[] workbook = Export(Reports.Process(Reports.Sample(), Reports.Sales), format, new Notifier(), out error);
             Assert.Null(error);
 
             var sheets = new List<List<Tuple<int, int, string>>>();
@@ -161,7 +133,7 @@ namespace Tests
         [InlineData("")]
         public void AnUnknownOrEmptyFormatIsAnError(string format)
         {
-            IReportProcessor engine = ProcessSample();
+            IReportProcessor engine = Reports.Process(Reports.Sample(), Reports.Sales);
             var action = new AsyncReportProcessorAction<Stream>();
             var error = Assert.Throws<EngineException>(() => ((IReportExporter)engine).Export(null, new MemoryStream(), format, new ExportCallback(null, action), null, 0));
             Assert.IsType<ExporterEngineError>(error.Errors.Single());
@@ -172,7 +144,7 @@ namespace Tests
         {
             Exception error;
             var notifier = new Notifier { CancelOnFirstPage = true };
-            byte[] pdf = Export(ProcessSample(), "PDF", notifier, out error);
+            byte[] pdf = Export(Reports.Process(Reports.Sample(), Reports.Sales), "PDF", notifier, out error);
             Assert.Null(pdf);
             Assert.IsType<OperationCanceledException>(error);
             Assert.Equal(new[] { Tuple.Create(1, 4, false) }, notifier.Progress);

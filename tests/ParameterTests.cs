@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Threading;
 using Infragistics.Controls.Reports;
 using Infragistics.Models.Data.Serialization;
@@ -54,10 +53,9 @@ namespace Tests
         /// </summary>
         private static Report Sample(string dataSources, string parameters)
         {
-            string xml = File.ReadAllText(ReportLoaderTests.SamplePath)
+            return Reports.Sample(File.ReadAllText(ReportLoaderTests.SamplePath)
                 .Replace("</Report.DataSources>", dataSources + "</Report.DataSources>")
-                .Replace("</Report.Parameters>", parameters + "</Report.Parameters>");
-            return ReportLoaderTests.Load(new ReportLoader(Encoding.UTF8.GetBytes(xml))).Report;
+                .Replace("</Report.Parameters>", parameters + "</Report.Parameters>"));
         }
 
         /// <summary>
@@ -85,31 +83,9 @@ namespace Tests
             return new ReportProcessorLocalAdapter(new ReportSource(report), typeof(ParameterTests).Assembly, new IExternalDataSource[] { new EnumerableExternalDataSource("Sales", Sales) });
         }
 
-        private static T Await<T>(Action<IAsyncReportProcessorAction<T>> call, out Exception error)
-        {
-            T result = default(T);
-            Exception failure = null;
-            using (var done = new ManualResetEvent(false))
-            {
-                call(new AsyncReportProcessorAction<T> { Result = value => { result = value; done.Set(); }, AsyncError = ex => { failure = ex; done.Set(); } });
-                Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "no answer");
-            }
-
-            error = failure;
-            return result;
-        }
-
-        private static T Await<T>(Action<IAsyncReportProcessorAction<T>> call)
-        {
-            Exception error;
-            T result = Await(call, out error);
-            Assert.Null(error);
-            return result;
-        }
-
         private static Dictionary<string, EngineParameter> Parameters(IReportProcessor engine, IDictionary<string, string> values)
         {
-            return Await<IEnumerable<EngineParameter>>(callback => engine.GetParametersValues(values, callback)).ToDictionary(p => p.Name);
+            return Reports.Await<IEnumerable<EngineParameter>>(callback => engine.GetParametersValues(values, callback)).ToDictionary(p => p.Name);
         }
 
         /// <summary>
@@ -118,19 +94,14 @@ namespace Tests
         private static EngineError Error<T>(Action<IAsyncReportProcessorAction<T>> call)
         {
             Exception error;
-            Await(call, out error);
+            Reports.Await(call, out error);
             return Assert.IsType<EngineException>(error).Errors.Single();
-        }
-
-        private static List<string> Texts(Page page)
-        {
-            return page.Sections.SelectMany(s => s.Items).OfType<Infragistics.Reports.Instance.Label>().Select(l => l.Text).ToList();
         }
 
         private static IList<Page> Process(IReportProcessor engine, IDictionary<string, string> values)
         {
-            int count = Await<int>(callback => engine.ProcessReport(values, null, callback));
-            List<Page> pages = Await<IEnumerable<Page>>(callback => engine.GetPageRange("*", callback)).ToList();
+            int count = Reports.Await<int>(callback => engine.ProcessReport(values, null, callback));
+            List<Page> pages = Reports.AllPages(engine);
             Assert.Equal(count, pages.Count);
             return pages;
         }
@@ -155,8 +126,8 @@ namespace Tests
                 Assert.Null(selected["Title"].AvailableValues);
                 Assert.False(selected["Title"].Disabled);
 
-                Assert.Contains("Sales by Region", Texts(Process(engine, null)[0]));
-                List<string> texts = Texts(Process(engine, values)[0]);
+                Assert.Contains("Sales by Region", Reports.Labels(Process(engine, null)[0]));
+                List<string> texts = Reports.Labels(Process(engine, values)[0]);
                 Assert.Contains("Quarterly Sales", texts);
                 Assert.DoesNotContain("Sales by Region", texts);
             }
@@ -195,14 +166,7 @@ namespace Tests
                 Assert.IsType<ParameterValueEngineError>(Error<IEnumerable<EngineParameter>>(callback => engine.GetParametersValues(notANumber, callback)));
                 Assert.IsType<ParameterValueEngineError>(Error<IEnumerable<EngineParameter>>(callback => engine.GetParametersValues(new Dictionary<string, string> { { "Title", string.Empty } }, callback)));
 
-                Exception error = null;
-                using (var done = new ManualResetEvent(false))
-                {
-                    engine.ProcessReportCompleted += (sender, e) => { error = e.Error; done.Set(); };
-                    engine.ProcessReport(notANumber, null);
-                    Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "processing never completed");
-                }
-
+                Exception error = Reports.Completed(engine, () => engine.ProcessReport(notANumber, null));
                 Assert.IsType<ParameterValueEngineError>(Assert.IsType<EngineException>(error).Errors.Single());
             }
         }
@@ -244,9 +208,9 @@ namespace Tests
                 Assert.True(portrait[0].Height > portrait[0].Width);
 
                 var landscape = new PageSettingsData { Width = portrait[0].Width, Height = portrait[0].Height, LeftMargin = 48, TopMargin = 48, RightMargin = 48, BottomMargin = 48, IsLandscape = true };
-                int count = Await<int>(callback => engine.Repaginate(landscape, callback));
+                int count = Reports.Await<int>(callback => engine.Repaginate(landscape, callback));
 
-                List<Page> pages = Await<IEnumerable<Page>>(callback => engine.GetPageRange("*", callback)).ToList();
+                List<Page> pages = Reports.AllPages(engine);
                 Assert.Equal(count, pages.Count);
                 Assert.True(count > portrait.Count);
                 Assert.Equal(portrait[0].Height, pages[0].Width);
@@ -265,7 +229,7 @@ namespace Tests
             {
                 IList<Page> pages = Process(engine, null);
                 List<double> tops = pages.SelectMany(p => p.Sections).Select(s => s.PositionYInPx).ToList();
-                List<Fragment> fragments = Await<IEnumerable<Fragment>>(engine.GetFragments).ToList();
+                List<Fragment> fragments = Reports.Await<IEnumerable<Fragment>>(engine.GetFragments).ToList();
 
                 Assert.Equal(pages.Count, fragments.Count);
                 Assert.Equal(Enumerable.Range(0, pages.Count), fragments.Select(f => f.Position));

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using Infragistics.Controls.Reports;
@@ -40,11 +39,6 @@ namespace Tests
 
         private readonly ErrorNotifier _notifier = new ErrorNotifier();
 
-        private static Report Sample()
-        {
-            return ReportLoaderTests.Load(new ReportLoader(File.ReadAllBytes(ReportLoaderTests.SamplePath))).Report;
-        }
-
         private ProcessingSessionStateMachine Session(Report report, IDictionary<string, string> parameterValues)
         {
             var session = new ProcessingSessionStateMachine(_notifier, page => null) { ProcessingMode = ReportProcessingMode.Local };
@@ -78,40 +72,21 @@ namespace Tests
             return result;
         }
 
-        private static T Await<T>(Action<IAsyncReportProcessorAction<T>> call)
-        {
-            T result = default(T);
-            Exception failure = null;
-            using (var done = new ManualResetEvent(false))
-            {
-                call(new AsyncReportProcessorAction<T> { Result = value => { result = value; done.Set(); }, AsyncError = ex => { failure = ex; done.Set(); } });
-                Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "no answer");
-            }
-
-            Assert.Null(failure);
-            return result;
-        }
-
-        private static IEnumerable<string> Texts(Page page)
-        {
-            return page.Sections.SelectMany(s => s.Items).OfType<Infragistics.Reports.Instance.Label>().Select(l => l.Text);
-        }
-
         [Fact]
         public void TheSessionProcessesWithTheSelectedValuesAndHandsOutEachPage()
         {
-            ProcessingSessionStateMachine session = Session(Sample(), new Dictionary<string, string> { { "Title", "Quarterly Sales" } });
+            ProcessingSessionStateMachine session = Session(Reports.Sample(), new Dictionary<string, string> { { "Title", "Quarterly Sales" } });
             var available = new List<int>();
             session.PageAvailable += (sender, e) => { lock (available) { available.Add(e.PageNumber); } };
 
             Assert.Null(Complete(session, () => session.ProcessReport(null)).Error);
 
             Assert.True(session.HasEndedProcessing());
-            int pageCount = Await<int>(session.PageCount);
+            int pageCount = Reports.Await<int>(session.PageCount);
             Assert.Equal(3, pageCount);
             Assert.Equal(Enumerable.Range(1, pageCount), available.Distinct().OrderBy(n => n));
-            Assert.Contains("Quarterly Sales", Texts(Await<Page>(callback => session.GetPage(1, callback))));
-            Assert.Contains("South", Texts(Await<Page>(callback => session.GetPage(2, callback))));
+            Assert.Contains("Quarterly Sales", Reports.Labels(Reports.Await<Page>(callback => session.GetPage(1, callback))));
+            Assert.Contains("South", Reports.Labels(Reports.Await<Page>(callback => session.GetPage(2, callback))));
             Assert.NotNull(session.GetReportExporter());
             Assert.Empty(_notifier.Errors);
         }
@@ -119,9 +94,9 @@ namespace Tests
         [Fact]
         public void TheSessionGivesTheParametersToAskFor()
         {
-            ProcessingSessionStateMachine session = Session(Sample(), null);
+            ProcessingSessionStateMachine session = Session(Reports.Sample(), null);
 
-            Infragistics.Reports.Engine.Parameter title = Await<IEnumerable<Infragistics.Reports.Engine.Parameter>>(callback => session.GetParametersValues(null, callback)).Single();
+            Infragistics.Reports.Engine.Parameter title = Reports.Await<IEnumerable<Infragistics.Reports.Engine.Parameter>>(callback => session.GetParametersValues(null, callback)).Single();
 
             Assert.Equal("Title", title.Name);
             Assert.Equal("Sales by Region", title.DefaultValue);
@@ -130,7 +105,7 @@ namespace Tests
         [Fact]
         public void ThePageSettingsAreReadInPixelsAndARepaginationWithOthersEnds()
         {
-            ProcessingSessionStateMachine session = Session(Sample(), null);
+            ProcessingSessionStateMachine session = Session(Reports.Sample(), null);
             Assert.Null(Complete(session, () => session.ProcessReport(null)).Error);
 
             var logic = new ViewerStateLogic(null, _notifier, null) { ProcessingSession = session };
@@ -145,14 +120,14 @@ namespace Tests
             Assert.Null(Complete(session, () => session.Repaginate(settings)).Error);
 
             Assert.True(session.HasEndedRepaginating());
-            Assert.True(Await<int>(session.PageCount) >= 1);
+            Assert.True(Reports.Await<int>(session.PageCount) >= 1);
             Assert.Empty(_notifier.Errors);
         }
 
         [Fact]
         public void AProcessingErrorEndsTheSessionWithIt()
         {
-            Report report = Sample();
+            Report report = Reports.Sample();
             report.DataSourceName = "Nowhere";
             ProcessingSessionStateMachine session = Session(report, null);
 
@@ -164,7 +139,7 @@ namespace Tests
         [Fact]
         public void ClosingLeavesNoProcessor()
         {
-            ProcessingSessionStateMachine session = Session(Sample(), null);
+            ProcessingSessionStateMachine session = Session(Reports.Sample(), null);
             Assert.Null(Complete(session, () => session.ProcessReport(null)).Error);
 
             session.Close();

@@ -3,10 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
-using Infragistics.Controls.Reports;
 using Infragistics.Reports;
-using Infragistics.Reports.Client;
 using Infragistics.Reports.Engine;
 using Infragistics.Reports.Instance;
 using Microsoft.Data.Sqlite;
@@ -16,72 +13,14 @@ using Report = Infragistics.Reports.Report;
 
 namespace Tests
 {
-    public class Sale
-    {
-        public string Region { get; set; }
-        public string Product { get; set; }
-        public double Amount { get; set; }
-    }
-
     public class ReportProcessorTests
     {
-        private static readonly Sale[] Sales =
-        {
-            new Sale { Region = "North", Product = "A", Amount = 10 },
-            new Sale { Region = "North", Product = "B", Amount = 20 },
-            new Sale { Region = "South", Product = "C", Amount = 5 },
-            new Sale { Region = "East", Product = "D", Amount = 7.5 },
-            new Sale { Region = "East", Product = "E", Amount = 2.5 },
-            new Sale { Region = "East", Product = "F", Amount = 1 }
-        };
-
-        private static Report Sample()
-        {
-            return ReportLoaderTests.Load(new ReportLoader(File.ReadAllBytes(ReportLoaderTests.SamplePath))).Report;
-        }
-
-        /// <summary>
-        /// Processes a report through the local adapter the viewer uses, with the data handed in
-        /// under the name "Sales" when there is some, and returns the engine once it is done.
-        /// </summary>
-        private static IReportProcessor Process(Report report, IEnumerable sales, out Exception error)
-        {
-            IExternalDataSource[] data = sales == null ? null : new IExternalDataSource[] { new EnumerableExternalDataSource("Sales", sales) };
-            IReportProcessor engine = new RenderingEngineFactory().CreateLocalEngine(new ReportSource(report), typeof(ReportProcessorTests).Assembly, data);
-            Exception failure = null;
-            using (var done = new ManualResetEvent(false))
-            {
-                engine.ProcessReportCompleted += (sender, e) => { failure = e.Error; done.Set(); };
-                engine.ProcessReport(null, null, new AsyncReportProcessorAction<int> { Result = count => { }, AsyncError = ex => { } });
-                Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "processing never completed");
-            }
-
-            error = failure;
-            return engine;
-        }
-
-        private static T Await<T>(Action<IAsyncReportProcessorAction<T>> call, out Exception error)
-        {
-            T result = default(T);
-            Exception failure = null;
-            using (var done = new ManualResetEvent(false))
-            {
-                call(new AsyncReportProcessorAction<T> { Result = value => { result = value; done.Set(); }, AsyncError = ex => { failure = ex; done.Set(); } });
-                Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "no answer");
-            }
-
-            error = failure;
-            return result;
-        }
-
         private static IList<Page> Pages(Report report, IEnumerable sales)
         {
+            IReportProcessor engine = Reports.Process(report, sales);
+            List<Page> pages = Reports.AllPages(engine);
             Exception error;
-            IReportProcessor engine = Process(report, sales, out error);
-            Assert.Null(error);
-            List<Page> pages = Await<IEnumerable<Page>>(callback => engine.GetPageRange("*", callback), out error).ToList();
-            Assert.Null(error);
-            Assert.Equal(pages.Count, Await<int>(engine.PageCount, out error));
+            Assert.Equal(pages.Count, Reports.Await<int>(engine.PageCount, out error));
             return pages;
         }
 
@@ -120,7 +59,7 @@ namespace Tests
         [Fact]
         public void TheSampleGivesItsPagesWithGroupsTotalsAndPageNumbers()
         {
-            IList<Page> pages = Pages(Sample(), Sales);
+            IList<Page> pages = Pages(Reports.Sample(), Reports.Sales);
 
             Assert.Equal(4, pages.Count);
             Assert.Equal(new[] { "Sales", "Sales by Region", "North", "A", "10.00", "B", "20.00", "30.00", "Page 1 of 4" }, Texts(pages[0]));
@@ -136,25 +75,25 @@ namespace Tests
         [Fact]
         public void AFilterDropsTheRowsItRejects()
         {
-            Report report = Sample();
+            Report report = Reports.Sample();
             report.Filters.Add(new Filter { FilterExpression = "=Fields.Region <> \"South\"" });
 
-            Assert.Equal(new[] { "North", "East" }, GroupHeaders(Pages(report, Sales)));
+            Assert.Equal(new[] { "North", "East" }, GroupHeaders(Pages(report, Reports.Sales)));
         }
 
         [Fact]
         public void ASortOrdersTheDetails()
         {
-            Report report = Sample();
+            Report report = Reports.Sample();
             report.Groups.Single().Children.Single().SortExpressions.Add(new SortExpression { Expression = "=Fields.Amount", IsDescending = true });
 
-            Assert.Equal(new[] { "Sales", "Sales by Region", "North", "B", "20.00", "A", "10.00", "30.00", "Page 1 of 4" }, Texts(Pages(report, Sales)[0]));
+            Assert.Equal(new[] { "Sales", "Sales by Region", "North", "B", "20.00", "A", "10.00", "30.00", "Page 1 of 4" }, Texts(Pages(report, Reports.Sales)[0]));
         }
 
         [Fact]
         public void AnEmptyDataSourceGivesOnePageWithoutGroups()
         {
-            IList<Page> pages = Pages(Sample(), new Sale[0]);
+            IList<Page> pages = Pages(Reports.Sample(), new Sale[0]);
 
             Assert.Equal(new[] { "Sales", "Sales by Region", "Product", "Amount", "Total", "0.00", "Page 1 of 1" }, Texts(pages.Single()));
         }
@@ -162,11 +101,11 @@ namespace Tests
         [Fact]
         public void AMissingDataSourceEndsProcessingWithItsError()
         {
-            Report report = Sample();
+            Report report = Reports.Sample();
             report.DataSourceName = "Nowhere";
 
             Exception error;
-            Process(report, Sales, out error);
+            Reports.Process(report, Reports.Sales, out error);
 
             Assert.Contains(Assert.IsAssignableFrom<BaseException>(error).Errors, e => e is DataSourceNotFoundEngineError);
         }
@@ -184,7 +123,7 @@ namespace Tests
                     SqliteCommand create = connection.CreateCommand();
                     create.CommandText = "CREATE TABLE Sales (Region TEXT, Product TEXT, Amount REAL)";
                     create.ExecuteNonQuery();
-                    foreach (Sale sale in Sales)
+                    foreach (Sale sale in Reports.Sales)
                     {
                         SqliteCommand insert = connection.CreateCommand();
                         insert.CommandText = "INSERT INTO Sales VALUES (@region, @product, @amount)";
@@ -195,7 +134,7 @@ namespace Tests
                     }
                 }
 
-                Report report = Sample();
+                Report report = Reports.Sample();
                 report.DataSources.Clear();
                 var sql = new SqlDataSource
                     {
@@ -223,9 +162,9 @@ namespace Tests
         public void APageRangeOutsideTheReportIsAnError()
         {
             Exception error;
-            IReportProcessor engine = Process(Sample(), Sales, out error);
+            IReportProcessor engine = Reports.Process(Reports.Sample(), Reports.Sales, out error);
 
-            Await<IEnumerable<Page>>(callback => engine.GetPageRange("9-10", callback), out error);
+            Reports.Await<IEnumerable<Page>>(callback => engine.GetPageRange("9-10", callback), out error);
 
             Assert.Contains(Assert.IsAssignableFrom<BaseException>(error).Errors, e => e is InvalidPageRangeEngineError);
         }

@@ -7,7 +7,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using System.Threading;
 using Infragistics.Controls.Reports;
 using Infragistics.Controls.Reports.ReportProcessorService;
 using Infragistics.Models.Data.Serialization;
@@ -22,23 +21,6 @@ using Report = Infragistics.Reports.Report;
 namespace Tests
 {
     /// <summary>
-    /// The data the sample reads on the server, named by its object data source.
-    /// </summary>
-    public static class ServerSalesData
-    {
-        public static Sale[] GetSales()
-        {
-            return new[]
-                {
-                    new Sale { Region = "North", Product = "A", Amount = 10 },
-                    new Sale { Region = "North", Product = "B", Amount = 20 },
-                    new Sale { Region = "South", Product = "C", Amount = 5 },
-                    new Sale { Region = "East", Product = "D", Amount = 7.5 }
-                };
-        }
-    }
-
-    /// <summary>
     /// The report server of stubs/server on loopback, called by the viewer's client side.
     /// </summary>
     public sealed class ReportServerTests : IDisposable
@@ -50,10 +32,7 @@ namespace Tests
         public ReportServerTests()
         {
             Directory.CreateDirectory(_folder);
-            string sample = File.ReadAllText(ReportLoaderTests.SamplePath)
-                .Replace("Example.SalesData, Example", "Tests.ServerSalesData, Tests")
-                .Replace("Example.Sale, Example", "Tests.Sale, Tests");
-            File.WriteAllText(Path.Combine(_folder, "SalesReport.xml"), sample);
+            File.WriteAllText(Path.Combine(_folder, "SalesReport.xml"), Reports.ServerSample());
 
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -67,20 +46,6 @@ namespace Tests
         {
             _host.Close();
             Directory.Delete(_folder, true);
-        }
-
-        private static T Await<T>(Action<IAsyncReportProcessorAction<T>> call, out Exception error)
-        {
-            T result = default(T);
-            Exception failure = null;
-            using (var done = new ManualResetEvent(false))
-            {
-                call(new AsyncReportProcessorAction<T> { Result = value => { result = value; done.Set(); }, AsyncError = ex => { failure = ex; done.Set(); } });
-                Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "no answer");
-            }
-
-            error = failure;
-            return result;
         }
 
         private ReportProcessorServiceClient Client()
@@ -97,23 +62,13 @@ namespace Tests
         public void TheServerAdapterReadsThePagesOfLocalProcessing()
         {
             var adapter = new ReportProcessorServerAdapter(new ReportSource(new Uri("SalesReport.xml", UriKind.Relative)), _address, 96);
-            Exception error;
-            int count = Await<int>(callback => adapter.ProcessReport(new Dictionary<string, string>(), null, callback), out error);
-            Assert.Null(error);
-            List<Page> served = Await<IEnumerable<Page>>(callback => adapter.GetPageRange("*", callback), out error).ToList();
-            Assert.Null(error);
-
-            // The same definition, ids included, processed here.
-            Report definition = DataXmlReader.LoadFromString<Report>(DataXmlWriter.SaveToString(adapter.ReportDefinition), null);
-            IReportProcessor local = new RenderingEngineFactory().CreateLocalEngine(new ReportSource(definition), typeof(ReportServerTests).Assembly, null);
-            Assert.Equal(count, Await<int>(callback => local.ProcessReport(null, null, callback), out error));
-            Assert.Null(error);
-            List<Page> processed = Await<IEnumerable<Page>>(callback => local.GetPageRange("*", callback), out error).ToList();
+            int count = Reports.Await<int>(callback => adapter.ProcessReport(new Dictionary<string, string>(), null, callback));
+            List<Page> served = Reports.AllPages(adapter);
+            Reports.AssertProcessedHereAlike(adapter.ReportDefinition, count, served);
 
             Assert.Equal(4, count);
             Assert.Equal("North", ((Infragistics.Reports.Instance.Label)served[0].Sections.First(s => s.RelatedSection is GroupHeaderSection).Items.Single()).Text);
             Assert.Same(adapter.ReportDefinition.Sections.OfType<PageHeaderSection>().Single(), served[0].Sections.First().RelatedSection);
-            Assert.Equal(processed.Select(page => DataXmlWriter.SaveToString(page)), served.Select(page => DataXmlWriter.SaveToString(page)));
             adapter.Dispose();
         }
 
@@ -124,11 +79,8 @@ namespace Tests
                 + "<Chart.ChartSeries><ColumnSeries ValueMemberPath=\"Amount\" /></Chart.ChartSeries></Chart>";
             File.WriteAllText(Path.Combine(_folder, "ChartReport.xml"), File.ReadAllText(Path.Combine(_folder, "SalesReport.xml")).Replace("</ReportFooterSection>", ChartXml + "</ReportFooterSection>"));
             var adapter = new ReportProcessorServerAdapter(new ReportSource(new Uri("ChartReport.xml", UriKind.Relative)), _address, 96);
-            Exception error;
-            Await<int>(callback => adapter.ProcessReport(null, null, callback), out error);
-            Assert.Null(error);
-            List<Page> pages = Await<IEnumerable<Page>>(callback => adapter.GetPageRange("*", callback), out error).ToList();
-            Assert.Null(error);
+            Reports.Await<int>(callback => adapter.ProcessReport(null, null, callback));
+            List<Page> pages = Reports.AllPages(adapter);
 
             var chart = pages.SelectMany(page => page.Sections).SelectMany(section => section.Items).OfType<Infragistics.Reports.Instance.Chart>().Single();
             Assert.Same(adapter.ReportDefinition.Sections.OfType<ReportFooterSection>().Single().Children.OfType<Chart>().Single(), chart.RelatedChart);
@@ -142,7 +94,7 @@ namespace Tests
         {
             var adapter = new ReportProcessorServerAdapter(new ReportSource(new Uri("Nowhere.xml", UriKind.Relative)), _address, 96);
             Exception error;
-            Await<int>(callback => adapter.ProcessReport(null, null, callback), out error);
+            Reports.Await<int>(callback => adapter.ProcessReport(null, null, callback), out error);
 
             Assert.Contains(Assert.IsType<EngineException>(error).Errors, e => e is ReportDefinitionNotFoundEngineError);
             adapter.Dispose();
