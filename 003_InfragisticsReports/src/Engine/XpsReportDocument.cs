@@ -71,7 +71,7 @@ namespace Infragistics.Reports.Engine
     /// <summary>
     /// Draws the pages for <see cref="XpsReportDocument"/> and saves them as XPS.
     /// </summary>
-    internal sealed class XpsPainter : ReportDocumentWriter
+    internal sealed class XpsPainter : PagePainter
     {
         private readonly Dictionary<ReportItem, byte[]> _bitmaps;
         private DrawingContext _context;
@@ -131,121 +131,42 @@ namespace Infragistics.Reports.Engine
             _context.DrawRectangle(Brush(page.Background) ?? Brushes.Transparent, null, new Rect(0, 0, page.Width, page.Height));
         }
 
-        public override void VisitEnter(Section section)
-        {
-            Rect bounds = Bounds(section);
-            Push(bounds);
-            if (section.Visible)
-            {
-                Fill(bounds, section.Background);
-            }
-            base.VisitEnter(section);
-        }
-
-        public override void VisitLeave(Section section)
-        {
-            base.VisitLeave(section);
-            Pop();
-        }
-
-        public override void VisitEnter(Table table)
-        {
-            Rect bounds = Bounds(table);
-            Push(bounds);
-            if (table.Visible)
-            {
-                DrawBorder(bounds, table.BorderThickness, table.BorderColor);
-                Brush brush = Brush(table.GridLinesColor);
-                double gridLines = table.GridLinesThickness.InPixels;
-                if (brush != null && gridLines > 0)
-                {
-                    var pen = new Pen(brush, gridLines);
-                    foreach (Rect cell in table.CellRects)
-                    {
-                        _context.DrawRectangle(null, pen, new Rect(bounds.X + cell.X - gridLines / 2, bounds.Y + cell.Y - gridLines / 2, cell.Width + gridLines, cell.Height + gridLines));
-                    }
-                }
-            }
-            base.VisitEnter(table);
-        }
-
-        public override void VisitLeave(Table table)
-        {
-            base.VisitLeave(table);
-            Pop();
-        }
-
         #endregion // Containers
-
-        #region Items
-
-        public override void VisitEnter(Label label)
-        {
-            if (!label.Visible)
-            {
-                return;
-            }
-            Rect bounds = Bounds(label);
-            Push(VisibleBounds(label));
-            Fill(bounds, label.Background);
-            DrawBorder(bounds, label.BorderThickness, label.BorderColor);
-            DrawText(label, Deflate(Deflate(bounds, label.BorderThickness), label.Padding));
-            Pop();
-        }
-
-        public override void VisitEnter(Image image)
-        {
-            if (!image.Visible)
-            {
-                return;
-            }
-            Rect bounds = Bounds(image);
-            Push(VisibleBounds(image));
-            Fill(bounds, image.Background);
-            DrawBorder(bounds, image.BorderThickness, image.BorderColor);
-            Rect box = Deflate(Deflate(bounds, image.BorderThickness), image.Padding);
-            Push(box);
-            DrawImage(ImageData(image), box, image.Sizing);
-            Pop();
-            Pop();
-        }
-
-        public override void VisitEnter(Chart chart)
-        {
-            if (!chart.Visible)
-            {
-                return;
-            }
-            Rect bounds = Bounds(chart);
-            Push(VisibleBounds(chart));
-            Fill(bounds, chart.Background);
-            byte[] bitmap;
-            if (_bitmaps.TryGetValue(chart, out bitmap))
-            {
-                DrawImage(bitmap, bounds, ImageSizing.Fit);
-            }
-            Pop();
-        }
-
-        public override void VisitEnter(HorizontalLine horizontalLine)
-        {
-            Brush brush = Brush(horizontalLine.LineColor);
-            double thickness = horizontalLine.LineThickness.InPixels;
-            if (brush == null || !horizontalLine.Visible || thickness <= 0)
-            {
-                return;
-            }
-            Rect bounds = Bounds(horizontalLine);
-            var pen = new Pen(brush, thickness) { DashStyle = DashStyle(horizontalLine.LineStyle) };
-            double y = bounds.Y + bounds.Height / 2;
-            _context.DrawLine(pen, new Point(bounds.Left, y), new Point(bounds.Right, y));
-        }
-
-        #endregion // Items
 
         #region Drawing
 
-        private void DrawText(Label label, Rect box)
+        protected override byte[] ChartBitmap(Chart chart)
+        {
+            byte[] bitmap;
+            return _bitmaps.TryGetValue(chart, out bitmap) ? bitmap : null;
+        }
+
+        protected override void StrokeRectangles(IEnumerable<Rect> rects, double thickness, Color color)
+        {
+            Brush brush = Brush(color);
+            if (brush == null)
+            {
+                return;
+            }
+            var pen = new Pen(brush, thickness);
+            foreach (Rect rect in rects)
+            {
+                _context.DrawRectangle(null, pen, rect);
+            }
+        }
+
+        protected override void DrawHorizontalLine(double left, double right, double y, double thickness, Color color, LineStyle lineStyle)
+        {
+            Brush brush = Brush(color);
+            if (brush == null)
+            {
+                return;
+            }
+            var pen = new Pen(brush, thickness) { DashStyle = DashStyle(lineStyle) };
+            _context.DrawLine(pen, new Point(left, y), new Point(right, y));
+        }
+
+        protected override void DrawText(Label label, Rect box)
         {
             Brush brush = Brush(label.Foreground);
             double size = label.FontSize.InPixels;
@@ -278,7 +199,7 @@ namespace Infragistics.Reports.Engine
             _context.DrawText(text, new Point(box.X, y));
         }
 
-        private void DrawImage(byte[] data, Rect box, ImageSizing sizing)
+        protected override void DrawImage(byte[] data, Rect box, ImageSizing sizing)
         {
             if (data == null || box.Width <= 0 || box.Height <= 0)
             {
@@ -302,7 +223,7 @@ namespace Infragistics.Reports.Engine
             _context.DrawImage(bitmap, ImageRect(box, bitmap.Width, bitmap.Height, sizing));
         }
 
-        private void DrawBorder(Rect bounds, Thickness thickness, Color color)
+        protected override void DrawBorder(Rect bounds, Thickness thickness, Color color)
         {
             Brush brush = Brush(color);
             if (brush == null)
@@ -316,7 +237,7 @@ namespace Infragistics.Reports.Engine
             _context.DrawRectangle(brush, null, new Rect(bounds.X, bounds.Bottom - bottom, bounds.Width, bottom));
         }
 
-        private void Fill(Rect rect, Color color)
+        protected override void Fill(Rect rect, Color color)
         {
             Brush brush = Brush(color);
             if (brush != null)
@@ -325,12 +246,12 @@ namespace Infragistics.Reports.Engine
             }
         }
 
-        private void Push(Rect clip)
+        protected override void PushClip(Rect clip)
         {
             _context.PushClip(new RectangleGeometry(clip));
         }
 
-        private void Pop()
+        protected override void PopClip()
         {
             _context.Pop();
         }

@@ -17,7 +17,7 @@ namespace Infragistics.Reports.Pdf
     /// fonts are embedded (see <see cref="PdfFontResolver"/>).
     /// </summary>
     [ReportDocumentExport("PDF")]
-    internal class PdfDocument : ReportDocumentWriter
+    internal class PdfDocument : PagePainter
     {
         private PdfSharp.Pdf.PdfDocument _document;
         private XGraphics _graphics;
@@ -55,116 +55,41 @@ namespace Infragistics.Reports.Pdf
             _graphics = null;
         }
 
-        public override void VisitEnter(Section section)
-        {
-            Rect bounds = Bounds(section);
-            Push(bounds);
-            if (section.Visible)
-            {
-                Fill(bounds, section.Background);
-            }
-            base.VisitEnter(section);
-        }
-
-        public override void VisitLeave(Section section)
-        {
-            base.VisitLeave(section);
-            _graphics.Restore(_states.Pop());
-        }
-
-        public override void VisitEnter(Table table)
-        {
-            Rect bounds = Bounds(table);
-            Push(bounds);
-            if (table.Visible)
-            {
-                DrawBorder(bounds, table.BorderThickness, table.BorderColor);
-                double gridLines = table.GridLinesThickness.InPixels;
-                XColor color;
-                if (gridLines > 0 && TryGetXColor(table.GridLinesColor, out color))
-                {
-                    var pen = new XPen(color, gridLines);
-                    foreach (Rect cell in table.CellRects)
-                    {
-                        _graphics.DrawRectangle(pen, bounds.X + cell.X - gridLines / 2, bounds.Y + cell.Y - gridLines / 2, cell.Width + gridLines, cell.Height + gridLines);
-                    }
-                }
-            }
-            base.VisitEnter(table);
-        }
-
-        public override void VisitLeave(Table table)
-        {
-            base.VisitLeave(table);
-            _graphics.Restore(_states.Pop());
-        }
-
         #endregion // Containers
-
-        #region Items
-
-        public override void VisitEnter(Label label)
-        {
-            if (!label.Visible)
-            {
-                return;
-            }
-            Rect bounds = Bounds(label);
-            Push(VisibleBounds(label));
-            Fill(bounds, label.Background);
-            DrawBorder(bounds, label.BorderThickness, label.BorderColor);
-            DrawText(label, Deflate(Deflate(bounds, label.BorderThickness), label.Padding));
-            _graphics.Restore(_states.Pop());
-        }
-
-        public override void VisitEnter(Image image)
-        {
-            if (!image.Visible)
-            {
-                return;
-            }
-            Rect bounds = Bounds(image);
-            Push(VisibleBounds(image));
-            Fill(bounds, image.Background);
-            DrawBorder(bounds, image.BorderThickness, image.BorderColor);
-            Rect box = Deflate(Deflate(bounds, image.BorderThickness), image.Padding);
-            _graphics.IntersectClip(ToXRect(box));
-            DrawImage(ImageData(image), box, image.Sizing);
-            _graphics.Restore(_states.Pop());
-        }
-
-        public override void VisitEnter(Chart chart)
-        {
-            if (!chart.Visible)
-            {
-                return;
-            }
-            Rect bounds = Bounds(chart);
-            Push(VisibleBounds(chart));
-            Fill(bounds, chart.Background);
-            DrawImage(RenderToPng(chart), bounds, ImageSizing.Fit);
-            _graphics.Restore(_states.Pop());
-        }
-
-        public override void VisitEnter(HorizontalLine horizontalLine)
-        {
-            XColor color;
-            double thickness = horizontalLine.LineThickness.InPixels;
-            if (!horizontalLine.Visible || thickness <= 0 || !TryGetXColor(horizontalLine.LineColor, out color))
-            {
-                return;
-            }
-            Rect bounds = Bounds(horizontalLine);
-            var pen = new XPen(color, thickness) { DashStyle = DashStyle(horizontalLine.LineStyle) };
-            double y = bounds.Y + bounds.Height / 2;
-            _graphics.DrawLine(pen, bounds.Left, y, bounds.Right, y);
-        }
-
-        #endregion // Items
 
         #region Drawing
 
-        private void DrawText(Label label, Rect box)
+        protected override byte[] ChartBitmap(Chart chart)
+        {
+            return RenderToPng(chart);
+        }
+
+        protected override void StrokeRectangles(IEnumerable<Rect> rects, double thickness, Color color)
+        {
+            XColor xcolor;
+            if (!TryGetXColor(color, out xcolor))
+            {
+                return;
+            }
+            var pen = new XPen(xcolor, thickness);
+            foreach (Rect rect in rects)
+            {
+                _graphics.DrawRectangle(pen, rect.X, rect.Y, rect.Width, rect.Height);
+            }
+        }
+
+        protected override void DrawHorizontalLine(double left, double right, double y, double thickness, Color color, LineStyle lineStyle)
+        {
+            XColor xcolor;
+            if (!TryGetXColor(color, out xcolor))
+            {
+                return;
+            }
+            var pen = new XPen(xcolor, thickness) { DashStyle = DashStyle(lineStyle) };
+            _graphics.DrawLine(pen, left, y, right, y);
+        }
+
+        protected override void DrawText(Label label, Rect box)
         {
             XColor color;
             if (string.IsNullOrEmpty(label.Text) || box.Width <= 0 || !TryGetXColor(label.Foreground, out color))
@@ -258,7 +183,7 @@ namespace Infragistics.Reports.Pdf
             return lines;
         }
 
-        private void DrawImage(byte[] data, Rect box, ImageSizing sizing)
+        protected override void DrawImage(byte[] data, Rect box, ImageSizing sizing)
         {
             if (data == null || box.Width <= 0 || box.Height <= 0)
             {
@@ -280,7 +205,7 @@ namespace Infragistics.Reports.Pdf
             }
         }
 
-        private void DrawBorder(Rect bounds, Thickness thickness, Color color)
+        protected override void DrawBorder(Rect bounds, Thickness thickness, Color color)
         {
             XColor xcolor;
             if (!TryGetXColor(color, out xcolor))
@@ -307,7 +232,7 @@ namespace Infragistics.Reports.Pdf
             }
         }
 
-        private void Fill(Rect rect, Color color)
+        protected override void Fill(Rect rect, Color color)
         {
             XColor xcolor;
             if (TryGetXColor(color, out xcolor) && rect.Width > 0 && rect.Height > 0)
@@ -319,10 +244,15 @@ namespace Infragistics.Reports.Pdf
         /// <summary>
         /// Saves the graphics state and clips what follows to the rectangle.
         /// </summary>
-        private void Push(Rect clip)
+        protected override void PushClip(Rect clip)
         {
             _states.Push(_graphics.Save());
             _graphics.IntersectClip(ToXRect(clip));
+        }
+
+        protected override void PopClip()
+        {
+            _graphics.Restore(_states.Pop());
         }
 
         private static XDashStyle DashStyle(LineStyle lineStyle)
