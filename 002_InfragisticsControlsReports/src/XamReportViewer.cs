@@ -285,6 +285,7 @@ namespace Infragistics.Controls.Reports
 			if (IsInDesignMode())
 				return;
 
+			UiThreadHelper.UiThreadDispatcher = Dispatcher;
 			ViewerStateMachine = new ViewerStateMachine(this);
 
 			RegisterMappings.RegisterViewerMappings();
