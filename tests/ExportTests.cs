@@ -84,6 +84,24 @@ namespace Tests
             Assert.Equal(Tuple.Create(4, 4, true), notifier.Progress.Last());
         }
 
+        [Fact]
+        public void PdfHasAnImageNamingAnEmbeddedImage()
+        {
+            const string Png = "iVBORw0KGgoAAAANSUhEUgAAABQAAAAKCAIAAAA7N+mxAAAAFUlEQVR42mP4z8BANmIY1TyqmRACADFExzlExWpRAAAAAElFTkSuQmCC";
+            Report report = Reports.Sample(File.ReadAllText(ReportLoaderTests.SamplePath)
+                .Replace("<Report.DataSources>", "<Report.EmbeddedImages><EmbeddedImage Name=\"logo\" MimeType=\"image/png\" ImageData=\"" + Png + "\" /></Report.EmbeddedImages><Report.DataSources>")
+                .Replace("</ReportHeaderSection>", "<Image Name=\"Logo\" ImageName=\"logo\" Left=\"5.5in\" Top=\"0in\" Width=\"1in\" Height=\"0.4in\" /></ReportHeaderSection>"));
+            Exception error;
+            byte[] pdf = Export(Reports.Process(report, Reports.Sales), "pdf", new Notifier(), out error);
+            Assert.Null(error);
+
+            using (var document = PdfDocument.Open(pdf))
+            {
+                var image = document.GetPage(1).GetImages().Single();
+                Assert.Equal(Tuple.Create(20, 10), Tuple.Create(image.WidthInSamples, image.HeightInSamples));
+            }
+        }
+
         [Theory]
         [InlineData("XLS")]
         [InlineData("XLSX")]

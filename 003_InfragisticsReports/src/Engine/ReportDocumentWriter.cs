@@ -244,14 +244,26 @@ namespace Infragistics.Reports.Engine
         }
 
         /// <summary>
-        /// Gets the bytes of the image: those it holds, else those at its absolute URL; null with a
-        /// warning when they cannot be had.
+        /// Gets the bytes of the image: those it holds, else those at its absolute URL, else those of
+        /// the report's embedded image it names (as the viewer finds it); null with a warning when
+        /// they cannot be had.
         /// </summary>
         protected byte[] ImageData(Image image)
         {
             if (image.ImageBytes != null)
             {
                 return image.ImageBytes;
+            }
+            if (string.IsNullOrEmpty(image.ImageUrl) && !string.IsNullOrEmpty(image.ImageName))
+            {
+                Reports.Report report = Utilities.GetReport(image.RelatedImage);
+                EmbeddedImage embedded = report == null ? null : report.GetEmbeddedImage(image.ImageName);
+                if (embedded == null || embedded.ImageData == null)
+                {
+                    Warn(new ArgumentOutOfRangeException("ImageName", image.ImageName, SR.ExporterErrorMsg));
+                    return null;
+                }
+                return embedded.ImageData;
             }
             Uri uri;
             if (string.IsNullOrEmpty(image.ImageUrl) || !Uri.TryCreate(image.ImageUrl, UriKind.Absolute, out uri))
