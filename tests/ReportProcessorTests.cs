@@ -91,11 +91,59 @@ namespace Tests
         }
 
         [Fact]
-        public void AnEmptyDataSourceGivesOnePageWithoutGroups()
+        public void AnEmptyDataSourceShowsTheNoRowsMessagesInThePlaceOfTheRows()
         {
-            IList<Page> pages = Pages(Reports.Sample(), new Sale[0]);
+            Report report = Reports.Sample();
+            report.NoRowsMessage = "No sales";
+            report.Sections.OfType<ReportFooterSection>().Single().Children.OfType<Tabular>().Single().NoRowsMessage = "=\"None for \" + Parameters.Title";
 
-            Assert.Equal(new[] { "Sales", "Sales by Region", "Product", "Amount", "Total", "0.00", "Page 1 of 1" }, Texts(pages.Single()));
+            IList<Page> pages = Pages(report, new Sale[0]);
+
+            Assert.Equal(new[] { "Sales", "Sales by Region", "No sales", "Product", "Amount", "None for Sales by Region", "Total", "0.00", "Page 1 of 1" }, Texts(pages.Single()));
+        }
+
+        [Fact]
+        public void ATableTallerThanThePageGoesOnBetweenItsRecordsOnPagesOfThePapersHeight()
+        {
+            string xml = Reports.ServerSample().Replace("Width=\"8.5in\" Height=\"11in\"", "Width=\"210mm\" Height=\"148mm\"")
+                .Replace("Left=\"0.5in\" Top=\"0.5in\" Right=\"0.5in\" Bottom=\"0.5in\"", "Left=\"10mm\" Top=\"10mm\" Right=\"10mm\" Bottom=\"10mm\"")
+                .Replace("<DetailRow GroupName=\"Detail_Collection\" Height=\"0.25in\" />", "<DetailRow GroupName=\"Detail_Collection\" Height=\"7mm\" />");
+            Sale[] sales = Enumerable.Range(0, 31).Select(i => new Sale { Region = "North", Product = "#" + i, Amount = i }).ToArray();
+
+            IList<Page> pages = Pages(Reports.Sample(xml), sales);
+
+            Assert.All(pages, page => Assert.Equal(148 / 25.4 * 96, page.Height, 3));
+            List<Infragistics.Reports.Instance.Table> parts = pages.SelectMany(p => p.Sections).SelectMany(s => s.Items).OfType<Infragistics.Reports.Instance.Table>().ToList();
+            Assert.True(parts.Count > 1);
+            Assert.All(parts, part => Assert.True(part.Records.First().IsTableHeader && part.PositionYInPx + part.HeightInPx <= ((Infragistics.Reports.Instance.Section)part.Parent).HeightInPx + 0.001));
+            Assert.Equal(sales.Select(s => s.Product), pages.SelectMany(Texts).Where(t => t.StartsWith("#")).Skip(31));
+        }
+
+        [Fact]
+        public void AChartThatDoesNotFitInTheRestOfAPageStartsTheNextAndALabelIsClipped()
+        {
+            Report report = Reports.Sample(@"<Report xmlns=""Infragistics.Reports"" Name=""Tall"">
+  <Report.PageSettings><PageSettings><PageSettings.PaperSize><PaperSize Width=""100mm"" Height=""100mm"" /></PageSettings.PaperSize></PageSettings></Report.PageSettings>
+  <Report.Sections>
+    <ReportHeaderSection Name=""Header"" Width=""100mm"" Height=""150mm"">
+      <Chart Name=""Chart"" Left=""0mm"" Top=""70mm"" Width=""50mm"" Height=""50mm"" />
+      <Label Name=""Tall"" Text=""tall"" Left=""60mm"" Top=""50mm"" Width=""40mm"" Height=""100mm"" />
+    </ReportHeaderSection>
+  </Report.Sections>
+</Report>");
+            double mm = 96 / 25.4;
+            Func<double[], IEnumerable<double>> round = values => values.Select(v => Math.Round(v, 3));
+
+            IList<Page> pages = Pages(report, null);
+
+            Assert.Equal(2, pages.Count);
+            Assert.Empty(pages[0].Sections.Single().Items.OfType<Infragistics.Reports.Instance.Chart>());
+            Assert.Equal(0, pages[1].Sections.Single().Items.OfType<Infragistics.Reports.Instance.Chart>().Single().PositionYInPx);
+            var above = pages[0].Sections.Single().Items.OfType<Infragistics.Reports.Instance.Label>().Single();
+            var below = pages[1].Sections.Single().Items.OfType<Infragistics.Reports.Instance.Label>().Single();
+            Assert.Equal(round(new[] { 50 * mm, 0, 50 * mm }), round(new[] { above.PositionYInPx, above.ClipY, above.ClipH }));
+            Assert.Equal(round(new[] { -50 * mm, 50 * mm, 50 * mm }), round(new[] { below.PositionYInPx, below.ClipY, below.ClipH }));
+            Assert.True(below.Continuation);
         }
 
         [Fact]

@@ -32,6 +32,7 @@ namespace Infragistics.Reports.Engine
         private readonly IEvaluationContext _context;
         private readonly Dictionary<string, Expressions.Expression> _parsed = new Dictionary<string, Expressions.Expression>();
         private readonly List<PostProcessingBinding> _postProcessing = new List<PostProcessingBinding>();
+        private readonly List<PostProcessingBinding> _copies = new List<PostProcessingBinding>();
         private readonly Func<bool> _canceled;
         private ITextMeasurer _textMeasurer;
         private bool _textMeasurerResolved;
@@ -363,6 +364,14 @@ namespace Infragistics.Reports.Engine
                 (name, s) => add(sections.OfType<GroupHeaderSection>().Where(g => g.GroupName == name), s),
                 (name, s) => add(sections.OfType<DetailSection>().Where(d => name == null || string.IsNullOrEmpty(d.GroupName) || d.GroupName == name), s),
                 (name, s) => add(sections.OfType<GroupFooterSection>().Where(g => g.GroupName == name), s));
+            DetailSection detail = sections.OfType<DetailSection>().FirstOrDefault();
+            if (scope.CurrentDataSource != null && scope.Rows.Count == 0 && !string.IsNullOrEmpty(report.NoRowsMessage) && detail != null)
+            {
+                var message = new Instance.Section(detail) { WidthInPx = detail.Width.InPixels, HeightInPx = detail.Height.InPixels };
+                message.Items.Add(NoRowsLabel(report.NoRowsMessage, scope, report, message.WidthInPx, message.HeightInPx));
+                result.Add(message);
+            }
+
             add(sections.OfType<ReportFooterSection>(), scope);
             return result;
         }
@@ -429,7 +438,7 @@ namespace Infragistics.Reports.Engine
         /// <returns>Whether any binding was evaluated.</returns>
         public bool PostProcess(ICollection<Instance.Section> sections)
         {
-            List<PostProcessingBinding> bindings = _postProcessing.Where(b => sections.Contains(b.Section)).ToList();
+            List<PostProcessingBinding> bindings = _postProcessing.Concat(_copies).Where(b => sections.Contains(b.Section)).ToList();
             foreach (PostProcessingBinding binding in bindings)
             {
                 ApplyBinding(binding.Item, binding.Definition, binding.Binding, binding.Scope);
@@ -437,6 +446,38 @@ namespace Infragistics.Reports.Engine
 
             _postProcessing.RemoveAll(b => bindings.Contains(b) && (b.Section.BelongsToPageHeader || b.Section.BelongsToPageFooter));
             return bindings.Count > 0;
+        }
+
+        /// <summary>
+        /// Gives the copy of an item, made for a part of a section split between pages, the
+        /// bindings of the item and of the items in it that read the page number or page count.
+        /// </summary>
+        public void AddCopy(Instance.ReportItem item, Instance.ReportItem copy, Instance.Section part)
+        {
+            foreach (var pair in Enumerable.Zip(Tree(item), Tree(copy), (original, target) => new { original, target }))
+            {
+                _copies.AddRange(_postProcessing.Concat(_copies).Where(b => b.Item == pair.original).ToList()
+                    .Select(b => new PostProcessingBinding(pair.target, b.Definition, b.Binding, b.Scope) { Section = part }));
+            }
+        }
+
+        /// <summary>
+        /// Forgets the copies of the last pagination.
+        /// </summary>
+        public void ForgetCopies()
+        {
+            _copies.Clear();
+        }
+
+        /// <summary>
+        /// An item and the items in it: the records of a table and the items of their fields.
+        /// </summary>
+        private static IEnumerable<Instance.ReportItem> Tree(Instance.ReportItem item)
+        {
+            var table = item as Instance.Table;
+            var record = item as TableRecord;
+            IEnumerable<Instance.ReportItem> children = table != null ? table.Records : record != null ? record.Fields.Select(f => f.Item) : Enumerable.Empty<Instance.ReportItem>();
+            return new[] { item }.Concat(children.SelectMany(Tree));
         }
         #endregion // Sections
 
@@ -634,6 +675,15 @@ namespace Infragistics.Reports.Engine
                 (name, s) => add(r => r.Type == RowType.GroupHeader && r.GroupName == name, s),
                 (name, s) => add(r => r.Type == RowType.Detail && (name == null || r.GroupName == name || string.IsNullOrEmpty(r.GroupName)), s),
                 (name, s) => add(r => r.Type == RowType.GroupFooter && r.GroupName == name, s));
+            if (scope.Rows.Count == 0 && !string.IsNullOrEmpty(definition.NoRowsMessage))
+            {
+                double height = rows.Where(r => r.Type == RowType.Detail).Select(r => r.Height.InPixels).FirstOrDefault();
+                var record = new TableRecord { Row = table.Records.Count, ColumnsCount = widths.Count, WidthInPx = widths.Sum(), HeightInPx = height, PositionYInPx = table.Records.Sum(r => r.HeightInPx) };
+                record.Fields.Add(new TableRecordField { ColumnSpan = widths.Count, RowSpan = 1, WidthInPx = record.WidthInPx, HeightInPx = height, Item = NoRowsLabel(definition.NoRowsMessage, scope, definition, record.WidthInPx, height) });
+                table.RowHeights.Add(height);
+                table.Records.Add(record);
+            }
+
             add(r => r.Type == RowType.Footer, scope);
 
             table.WidthInPx = widths.Sum();
@@ -686,6 +736,23 @@ namespace Infragistics.Reports.Engine
 
             record.maxHeight = record.HeightInPx;
             return record;
+        }
+
+        /// <summary>
+        /// The label that shows, in the place of the rows, the message of a data region or report
+        /// whose data gives none.
+        /// </summary>
+        private Instance.Label NoRowsLabel(string message, DataScope scope, Reports.ReportItem item, double width, double height)
+        {
+            return new Instance.Label
+                {
+                    Text = Convert.ToString(Evaluate(message, scope, item), Culture),
+                    FontFamily = SR.LabelDefaultFontFamily,
+                    FontSize = new Measure(double.Parse(SR.LabelDefaultFontSize, CultureInfo.InvariantCulture), Unit.Points),
+                    WidthInPx = width,
+                    HeightInPx = height,
+                    Visible = true
+                };
         }
         #endregion // Tables
 

@@ -2,7 +2,8 @@
  * Processes a report locally. ProcessReport runs on a worker: it takes the parameter values, builds
  * the body of the report once from the data (ReportItemBuilder), then paginates it. Pagination
  * places the body sections on pages of the requested size below the page header and above the page
- * footer, starting a new page where a section does not fit or asks for a break, and then evaluates
+ * footer, starting a new page where a section does not fit or asks for a break and cutting a section
+ * taller than a page into parts that go on to the next pages, and then evaluates
  * the page header and footer and every binding that reads the page number or page count for each
  * page. Repaginate lays out the same sections again on other pages without touching the data;
  * GetFragments cuts the same sections into page-sized parts for the designer's preview.
@@ -243,7 +244,8 @@ namespace Infragistics.Reports.Engine
             double pageWidth = model.PageSettings == null ? model.ReportWidth : model.PageSettings.OrientedWidth.InPixels;
             double available = model.ContentHeight - headerHeight - footerHeight;
 
-            List<List<Instance.Section>> chunks = Split(_sections, available);
+            _builder.ForgetCopies();
+            List<List<Instance.Section>> chunks = Split(_sections, available, _builder.AddCopy);
             var pages = new List<Page>();
             IEvaluationContext context = EvaluationContext;
             context.Globals.TotalPages = chunks.Count;
@@ -304,9 +306,11 @@ namespace Infragistics.Reports.Engine
 
         /// <summary>
         /// Splits the body sections into the parts that fill one page each. A section that does
-        /// not fit below others starts a page; one taller than a page stands alone on its page.
+        /// not fit below others starts a page; one taller than a page starts in the room left and
+        /// is cut into parts that go on to the next pages. <paramref name="copied"/>, when given,
+        /// hears of each item copied into a part.
         /// </summary>
-        private static List<List<Instance.Section>> Split(IEnumerable<Instance.Section> sections, double available)
+        private static List<List<Instance.Section>> Split(IEnumerable<Instance.Section> sections, double available, Action<Instance.ReportItem, Instance.ReportItem, Instance.Section> copied)
         {
             var chunks = new List<List<Instance.Section>> { new List<Instance.Section>() };
             double used = 0;
@@ -314,7 +318,7 @@ namespace Infragistics.Reports.Engine
             foreach (Instance.Section section in sections)
             {
                 List<Instance.Section> current = chunks[chunks.Count - 1];
-                bool overflow = available > 0 && used + section.HeightInPx > available;
+                bool overflow = available > 0 && used + section.HeightInPx > available && section.HeightInPx <= available;
                 if (current.Count > 0 && (breakAfter || overflow || BreakBefore(section.RelatedSection)))
                 {
                     current = new List<Instance.Section>();
@@ -322,12 +326,148 @@ namespace Infragistics.Reports.Engine
                     used = 0;
                 }
 
-                current.Add(section);
-                used += section.HeightInPx;
+                Instance.Section rest = section;
+                while (available > 0 && used + rest.HeightInPx > available)
+                {
+                    current.Add(Cut(rest, available - used, available, copied, out rest));
+                    current = new List<Instance.Section>();
+                    chunks.Add(current);
+                    used = 0;
+                }
+
+                current.Add(rest);
+                used += rest.HeightInPx;
                 breakAfter = BreakAfter(section.RelatedSection);
             }
 
             return chunks;
+        }
+
+        /// <summary>
+        /// Cuts a section at a height: returns the part above the cut, which stays on this page,
+        /// and gives the rest, which goes on, its items moved up by the cut. A table that crosses
+        /// the cut is cut between its records, its header records heading the part that goes on; a
+        /// chart or image that keeps together and fits on a page goes on whole; any other item
+        /// that crosses the cut is clipped, a part on each side. What goes on lower than it stood
+        /// pushes the items below it down as far.
+        /// </summary>
+        private static Instance.Section Cut(Instance.Section section, double cut, double available, Action<Instance.ReportItem, Instance.ReportItem, Instance.Section> copied, out Instance.Section rest)
+        {
+            var part = (Instance.Section)section.CreateNewEmptyReportItemBasedOn();
+            var next = (Instance.Section)section.CreateNewEmptyReportItemBasedOn();
+            part.HeightInPx = cut;
+            part.SplittedItem = next.SplittedItem = next.Continuation = true;
+            var growths = new List<KeyValuePair<double, double>>();
+            Func<Instance.Section, Instance.ReportItem, double, Instance.ReportItem> add = (target, item, y) =>
+                {
+                    var copy = (Instance.ReportItem)item.Clone();
+                    copy.PositionYInPx = y;
+                    target.Items.Add(copy);
+                    if (copied != null)
+                    {
+                        copied(item, copy, target);
+                    }
+
+                    return copy;
+                };
+
+            foreach (Instance.ReportItem item in section.Items.OrderBy(i => i.PositionYInPx).ToList())
+            {
+                double top = item.PositionYInPx;
+                double bottom = top + item.HeightInPx;
+                if (bottom <= cut || top >= cut)
+                {
+                    add(bottom <= cut ? part : next, item, bottom <= cut ? top : top - cut + growths.Where(g => g.Key <= top).Sum(g => g.Value));
+                    continue;
+                }
+
+                var table = item as Instance.Table;
+                List<TableRecord> headers = table == null ? null : table.Records.TakeWhile(r => r.IsTableHeader).ToList();
+                List<TableRecord> records = table == null ? null : table.Records.Skip(headers.Count).ToList();
+                if (table != null && records.Count > 0 && headers.Sum(r => r.HeightInPx) + records[0].HeightInPx <= available)
+                {
+                    List<TableRecord> stay = records.TakeWhile(r => top + r.PositionYInPx + r.HeightInPx <= cut).ToList();
+                    if (stay.Count > 0)
+                    {
+                        part.Items.Add(TablePart(table, headers.Concat(stay), top, part, copied));
+                    }
+
+                    Instance.Table goOn = TablePart(table, headers.Concat(records.Skip(stay.Count)), 0, next, copied);
+                    goOn.Continuation |= stay.Count > 0;
+                    next.Items.Add(goOn);
+                    growths.Add(new KeyValuePair<double, double>(bottom, goOn.HeightInPx - (bottom - cut)));
+                    continue;
+                }
+
+                var chart = item as Instance.Chart;
+                var image = item as Instance.Image;
+                if (((chart != null && chart.RelatedChart.KeepTogether) || (image != null && image.RelatedImage.KeepTogether)) && item.HeightInPx <= available)
+                {
+                    add(next, item, 0);
+                    growths.Add(new KeyValuePair<double, double>(bottom, cut - top));
+                    continue;
+                }
+
+                double from = item.ClipH > 0 ? item.ClipY : 0;
+                double to = item.ClipH > 0 ? item.ClipY + item.ClipH : item.HeightInPx;
+                if (cut - top > from)
+                {
+                    Clip(add(part, item, top), from, Math.Min(to, cut - top)).SplittedItem = true;
+                }
+
+                if (to > cut - top)
+                {
+                    Instance.ReportItem below = Clip(add(next, item, top - cut), Math.Max(from, cut - top), to);
+                    below.SplittedItem = below.Continuation = true;
+                }
+            }
+
+            next.HeightInPx = Math.Max(section.HeightInPx - cut + growths.Sum(g => g.Value), next.Items.Select(i => i.PositionYInPx + i.HeightInPx).DefaultIfEmpty(0).Max());
+            rest = next;
+            return part;
+        }
+
+        /// <summary>
+        /// A part of a table: a copy of it that holds copies of the records, one below the other.
+        /// </summary>
+        private static Instance.Table TablePart(Instance.Table table, IEnumerable<TableRecord> records, double y, Instance.Section target, Action<Instance.ReportItem, Instance.ReportItem, Instance.Section> copied)
+        {
+            var part = (Instance.Table)table.CreateNewEmptyReportItemBasedOn();
+            part.PositionYInPx = y;
+            part.HeightInPx = 0;
+            part.SplittedItem = true;
+            part.Continuation = table.Continuation;
+            part.RowHeights.Clear();
+            foreach (TableRecord record in records)
+            {
+                var copy = (TableRecord)record.Clone();
+                copy.PositionYInPx = part.HeightInPx;
+                part.HeightInPx += copy.HeightInPx;
+                part.RowHeights.Add(copy.HeightInPx);
+                part.Records.Add(copy);
+                if (copied != null)
+                {
+                    copied(record, copy, target);
+                }
+            }
+
+            return part;
+        }
+
+        /// <summary>
+        /// Shows only the rows of a copied item between two heights from its top.
+        /// </summary>
+        private static Instance.ReportItem Clip(Instance.ReportItem item, double from, double to)
+        {
+            if (item.ClipW <= 0)
+            {
+                item.ClipX = 0;
+                item.ClipW = item.WidthInPx;
+            }
+
+            item.ClipY = from;
+            item.ClipH = to - from;
+            return item;
         }
 
         private static bool BreakBefore(Reports.Section section)
@@ -400,7 +540,7 @@ namespace Infragistics.Reports.Engine
                     IReportModelManager model = ReportModel;
                     double available = model.ContentHeight - new PageSection[] { model.PageHeader, model.PageFooter }.Where(s => s != null && s.Visible).Sum(s => s.Height.InPixels);
                     var fragments = new List<Fragment>();
-                    foreach (List<Instance.Section> chunk in Split(sections, available))
+                    foreach (List<Instance.Section> chunk in Split(sections, available, null))
                     {
                         var fragment = new Fragment { Position = fragments.Count, MaxWidth = model.ContentWidth, MaxHeight = available, WidthInPx = model.ContentWidth, Visible = true };
                         foreach (Instance.Section section in chunk)
