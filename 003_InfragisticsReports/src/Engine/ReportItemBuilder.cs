@@ -454,7 +454,7 @@ namespace Infragistics.Reports.Engine
         /// </summary>
         public void AddCopy(Instance.ReportItem item, Instance.ReportItem copy, Instance.Section part)
         {
-            foreach (var pair in Enumerable.Zip(Tree(item), Tree(copy), (original, target) => new { original, target }))
+            foreach (var pair in Enumerable.Zip(Tree(item), Tree(copy), (original, target) => new { original, target }).Where(p => p.original.RequiresPostProcessing))
             {
                 _copies.AddRange(_postProcessing.Concat(_copies).Where(b => b.Item == pair.original).ToList()
                     .Select(b => new PostProcessingBinding(pair.target, b.Definition, b.Binding, b.Scope) { Section = part }));
@@ -658,15 +658,18 @@ namespace Infragistics.Reports.Engine
             }
 
             List<TabularRow> rows = definition.RowsDefinition.Items.ToList();
+            Action<TableRecord> append = record =>
+                {
+                    record.Row = table.Records.Count;
+                    record.PositionYInPx = table.Records.Sum(r => r.HeightInPx);
+                    table.RowHeights.Add(record.HeightInPx);
+                    table.Records.Add(record);
+                };
             Action<Func<TabularRow, bool>, DataScope> add = (match, s) =>
                 {
                     foreach (TabularRow row in rows.Where(match))
                     {
-                        TableRecord record = BuildRecord(definition, row, rows.IndexOf(row), widths, s);
-                        record.Row = table.Records.Count;
-                        record.PositionYInPx = table.Records.Sum(r => r.HeightInPx);
-                        table.RowHeights.Add(record.HeightInPx);
-                        table.Records.Add(record);
+                        append(BuildRecord(definition, row, rows.IndexOf(row), widths, s));
                     }
                 };
 
@@ -678,10 +681,9 @@ namespace Infragistics.Reports.Engine
             if (scope.Rows.Count == 0 && !string.IsNullOrEmpty(definition.NoRowsMessage))
             {
                 double height = rows.Where(r => r.Type == RowType.Detail).Select(r => r.Height.InPixels).FirstOrDefault();
-                var record = new TableRecord { Row = table.Records.Count, ColumnsCount = widths.Count, WidthInPx = widths.Sum(), HeightInPx = height, PositionYInPx = table.Records.Sum(r => r.HeightInPx) };
+                var record = new TableRecord { ColumnsCount = widths.Count, WidthInPx = widths.Sum(), HeightInPx = height };
                 record.Fields.Add(new TableRecordField { ColumnSpan = widths.Count, RowSpan = 1, WidthInPx = record.WidthInPx, HeightInPx = height, Item = NoRowsLabel(definition.NoRowsMessage, scope, definition, record.WidthInPx, height) });
-                table.RowHeights.Add(height);
-                table.Records.Add(record);
+                append(record);
             }
 
             add(r => r.Type == RowType.Footer, scope);

@@ -360,14 +360,8 @@ namespace Infragistics.Reports.Engine
             var growths = new List<KeyValuePair<double, double>>();
             Func<Instance.Section, Instance.ReportItem, double, Instance.ReportItem> add = (target, item, y) =>
                 {
-                    var copy = (Instance.ReportItem)item.Clone();
-                    copy.PositionYInPx = y;
+                    Instance.ReportItem copy = Copy(item, y, target, copied);
                     target.Items.Add(copy);
-                    if (copied != null)
-                    {
-                        copied(item, copy, target);
-                    }
-
                     return copy;
                 };
 
@@ -440,18 +434,29 @@ namespace Infragistics.Reports.Engine
             part.RowHeights.Clear();
             foreach (TableRecord record in records)
             {
-                var copy = (TableRecord)record.Clone();
-                copy.PositionYInPx = part.HeightInPx;
+                TableRecord copy = Copy(record, part.HeightInPx, target, copied);
                 part.HeightInPx += copy.HeightInPx;
                 part.RowHeights.Add(copy.HeightInPx);
                 part.Records.Add(copy);
-                if (copied != null)
-                {
-                    copied(record, copy, target);
-                }
             }
 
             return part;
+        }
+
+        /// <summary>
+        /// A copy of an item for a part of a split section, at a height; <paramref name="copied"/>,
+        /// when given, hears of it.
+        /// </summary>
+        private static T Copy<T>(T item, double y, Instance.Section target, Action<Instance.ReportItem, Instance.ReportItem, Instance.Section> copied) where T : Instance.ReportItem
+        {
+            var copy = (T)item.Clone();
+            copy.PositionYInPx = y;
+            if (copied != null)
+            {
+                copied(item, copy, target);
+            }
+
+            return copy;
         }
 
         /// <summary>
