@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using Infragistics.Controls.Reports;
 using Infragistics.Reports;
@@ -20,7 +21,7 @@ namespace Tests
         public void ThePreviewEngineGivesThePagesOfLocalProcessingFromItsOwnDomain()
         {
             // The sample reads its rows from a type of the previewed project: here, the tests.
-            Report definition = Reports.Sample(Reports.ServerSample());
+            Report definition = Reports.Sample(Reports.WithChart(Reports.ServerSample()));
             var connectionStrings = new Dictionary<string, ConnectionStringData> { { "Sales", new ConnectionStringData { ConnectionString = "Data Source=sales.db", ProviderName = "Microsoft.Data.Sqlite" } } };
 
             using (var factory = new PreviewRenderingEngineFactory(AppDomain.CurrentDomain.BaseDirectory, new[] { new Uri(typeof(PreviewTests).Assembly.CodeBase).LocalPath }, connectionStrings))
@@ -32,6 +33,8 @@ namespace Tests
 
                 Assert.Equal(4, count);
                 Assert.Same(definition.Sections.OfType<PageHeaderSection>().Single(), previewed[0].Sections.First().RelatedSection);
+                var chart = previewed.SelectMany(page => page.Sections).SelectMany(section => section.Items).OfType<Infragistics.Reports.Instance.Chart>().Single();
+                Assert.Equal(ServerSalesData.GetSales().Select(sale => sale.Amount), ((DataView)chart.ChartSeries.Single().DataSource).Cast<DataRowView>().Select(row => (double)row["Amount"]));
                 preview.CloseProcessor();
             }
         }

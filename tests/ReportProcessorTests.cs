@@ -124,9 +124,10 @@ namespace Tests
         {
             Report report = Reports.Sample(@"<Report xmlns=""Infragistics.Reports"" Name=""Tall"">
   <Report.PageSettings><PageSettings><PageSettings.PaperSize><PaperSize Width=""100mm"" Height=""100mm"" /></PageSettings.PaperSize></PageSettings></Report.PageSettings>
+  <Report.DataSources><ObjectDataSource Name=""Sales"" /></Report.DataSources>
   <Report.Sections>
     <ReportHeaderSection Name=""Header"" Width=""100mm"" Height=""150mm"">
-      <Chart Name=""Chart"" Left=""0mm"" Top=""70mm"" Width=""50mm"" Height=""50mm"" />
+      <Chart Name=""Chart"" DataSourceName=""Sales"" Left=""0mm"" Top=""70mm"" Width=""50mm"" Height=""50mm""><Chart.ChartSeries><ColumnSeries ValueMemberPath=""Amount"" /></Chart.ChartSeries></Chart>
       <Label Name=""Tall"" Text=""tall"" Left=""60mm"" Top=""50mm"" Width=""40mm"" Height=""100mm"" />
     </ReportHeaderSection>
   </Report.Sections>
@@ -134,11 +135,13 @@ namespace Tests
             double mm = 96 / 25.4;
             Func<double[], IEnumerable<double>> round = values => values.Select(v => Math.Round(v, 3));
 
-            IList<Page> pages = Pages(report, null);
+            IList<Page> pages = Pages(report, Reports.Sales);
 
             Assert.Equal(2, pages.Count);
             Assert.Empty(pages[0].Sections.Single().Items.OfType<Infragistics.Reports.Instance.Chart>());
-            Assert.Equal(0, pages[1].Sections.Single().Items.OfType<Infragistics.Reports.Instance.Chart>().Single().PositionYInPx);
+            var chart = pages[1].Sections.Single().Items.OfType<Infragistics.Reports.Instance.Chart>().Single();
+            Assert.Equal(0, chart.PositionYInPx);
+            Assert.Equal(Reports.Sales, chart.ChartSeries.Single().DataSource.Cast<Sale>());
             var above = pages[0].Sections.Single().Items.OfType<Infragistics.Reports.Instance.Label>().Single();
             var below = pages[1].Sections.Single().Items.OfType<Infragistics.Reports.Instance.Label>().Single();
             Assert.Equal(round(new[] { 50 * mm, 0, 50 * mm }), round(new[] { above.PositionYInPx, above.ClipY, above.ClipH }));

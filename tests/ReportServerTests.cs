@@ -75,9 +75,7 @@ namespace Tests
         [Fact]
         public void AChartGetsTheRowsOfItsSeriesFromTheServer()
         {
-            const string ChartXml = "<Chart Name=\"SalesChart\" DataSourceName=\"Sales\" Left=\"4.6in\" Top=\"0.1in\" Width=\"2.5in\" Height=\"0.8in\">"
-                + "<Chart.ChartSeries><ColumnSeries ValueMemberPath=\"Amount\" /></Chart.ChartSeries></Chart>";
-            File.WriteAllText(Path.Combine(_folder, "ChartReport.xml"), File.ReadAllText(Path.Combine(_folder, "SalesReport.xml")).Replace("</ReportFooterSection>", ChartXml + "</ReportFooterSection>"));
+            File.WriteAllText(Path.Combine(_folder, "ChartReport.xml"), Reports.WithChart(File.ReadAllText(Path.Combine(_folder, "SalesReport.xml"))));
             var adapter = new ReportProcessorServerAdapter(new ReportSource(new Uri("ChartReport.xml", UriKind.Relative)), _address, 96);
             Reports.Await<int>(callback => adapter.ProcessReport(null, null, callback));
             List<Page> pages = Reports.AllPages(adapter);

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Infragistics.Controls.Reports;
 using Infragistics.Models.Data.Serialization;
@@ -72,6 +73,15 @@ namespace Tests
         }
 
         /// <summary>
+        /// A definition's text with a chart of the amounts of its data source "Sales" in its report footer.
+        /// </summary>
+        internal static string WithChart(string xml)
+        {
+            return xml.Replace("</ReportFooterSection>", "<Chart Name=\"SalesChart\" DataSourceName=\"Sales\" Left=\"4.6in\" Top=\"0.1in\" Width=\"2.5in\" Height=\"0.8in\">"
+                + "<Chart.ChartSeries><ColumnSeries ValueMemberPath=\"Amount\" /></Chart.ChartSeries></Chart></ReportFooterSection>");
+        }
+
+        /// <summary>
         /// Runs <paramref name="start"/> and waits for the engine to tell that processing ended;
         /// returns the error it told.
         /// </summary>
@@ -137,14 +147,17 @@ namespace Tests
 
         /// <summary>
         /// Processes the definition here, as a copy with the same ids, and checks that it gives
-        /// <paramref name="count"/> pages, the same as <paramref name="pages"/>.
+        /// <paramref name="count"/> pages, the same as <paramref name="pages"/> but for the ids
+        /// that each processing gives the rows of its chart series, and the empty data mapping
+        /// that a series read from XML holds.
         /// </summary>
         internal static void AssertProcessedHereAlike(Report definition, int count, IEnumerable<Page> pages)
         {
             Report copy = DataXmlReader.LoadFromString<Report>(DataXmlWriter.SaveToString(definition), null);
             IReportProcessor local = new RenderingEngineFactory().CreateLocalEngine(new ReportSource(copy), typeof(Reports).Assembly, null);
             Assert.Equal(count, Await<int>(callback => local.ProcessReport(null, null, callback)));
-            Assert.Equal(AllPages(local).Select(page => DataXmlWriter.SaveToString(page)), pages.Select(page => DataXmlWriter.SaveToString(page)));
+            Func<Page, string> xml = page => Regex.Replace(DataXmlWriter.SaveToString(page), " (ReportDataSourceId=\"[^\"]*\"|DataMapping=\"\")", string.Empty);
+            Assert.Equal(AllPages(local).Select(xml), pages.Select(xml));
         }
 
         /// <summary>

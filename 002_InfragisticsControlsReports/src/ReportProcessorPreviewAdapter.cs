@@ -6,13 +6,16 @@
  * in that domain, which loads the project's assemblies and runs a ReportProcessor in preview mode.
  * Calls go to the host; results come back through callback objects that live in this domain. Pages
  * and fragments cross the boundary as DataXml whose references point, by id, at the objects of the
- * definition this side holds (the factory gives every definition object an id before).
+ * definition this side holds (the factory gives every definition object an id before); the rows of
+ * their charts, which the XML doesn't hold, cross beside them and are put back as the server
+ * adapter puts back those the report server sends.
  */
 using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using Infragistics.Models.Data.Serialization;
 using Infragistics.Reports;
 using Infragistics.Reports.Client;
@@ -152,17 +155,17 @@ namespace Infragistics.Controls.Reports
         public void GetPage(int pageNumber, IAsyncReportProcessorAction<Page> callback)
         {
             string range = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}-{0}", pageNumber);
-            _host.GetPageRange(range, Callback<string[], Page>(callback, pages => ReadAll<Page>(pages).FirstOrDefault()));
+            _host.GetPageRange(range, Callback<PreviewItems, Page>(callback, pages => ReadPages(pages).FirstOrDefault()));
         }
 
         public void GetPageRange(string range, IAsyncReportProcessorAction<IEnumerable<Page>> callback)
         {
-            _host.GetPageRange(range, Callback<string[], IEnumerable<Page>>(callback, pages => ReadAll<Page>(pages)));
+            _host.GetPageRange(range, Callback<PreviewItems, IEnumerable<Page>>(callback, ReadPages));
         }
 
         public void GetFragments(IAsyncReportProcessorAction<IEnumerable<Fragment>> callback)
         {
-            _host.GetFragments(Callback<string[], IEnumerable<Fragment>>(callback, fragments => ReadAll<Fragment>(fragments)));
+            _host.GetFragments(Callback<PreviewItems, IEnumerable<Fragment>>(callback, fragments => ReadAll<Fragment>(fragments, (fragment, dataSources) => new FragmentDataSourceMergeVisitor(fragment, dataSources))));
         }
 
         public void CancelProcessing(bool cleanReportResources, IAsyncReportProcessorAction<bool> callback)
@@ -209,11 +212,24 @@ namespace Infragistics.Controls.Reports
             return parameters != null ? new Dictionary<string, string>(parameters) : null;
         }
 
-        private IEnumerable<T> ReadAll<T>(IEnumerable<string> xmls) where T : class
+        private IEnumerable<Page> ReadPages(PreviewItems pages)
         {
-            return xmls == null
+            return ReadAll<Page>(pages, (page, dataSources) => new DataSourceMergeVisitor(page, dataSources));
+        }
+
+        /// <summary>
+        /// Reads the pages or fragments that crossed the boundary and gives their charts the rows that came beside them.
+        /// </summary>
+        private IEnumerable<T> ReadAll<T>(PreviewItems items, Func<T, IDictionary<Guid, byte[]>, DataSourceMergeVisitor> merge) where T : class
+        {
+            return items == null
                 ? Enumerable.Empty<T>()
-                : xmls.Select(xml => DataXmlReader.LoadFromString<T>(xml, _readerSettings)).ToList();
+                : items.Items.Select(xml =>
+                    {
+                        T item = DataXmlReader.LoadFromString<T>(xml, _readerSettings);
+                        merge(item, items.DataSources).VisitEnter();
+                        return item;
+                    }).ToList();
         }
 
         /// <summary>
@@ -262,6 +278,17 @@ namespace Infragistics.Controls.Reports
         #endregion // Helpers
 
         #region Cross-domain objects
+
+        /// <summary>
+        /// Pages or fragments as DataXml, with the rows of their charts' series by the ids the series keep.
+        /// </summary>
+        [Serializable]
+        internal sealed class PreviewItems
+        {
+            public string[] Items { get; set; }
+
+            public Dictionary<Guid, byte[]> DataSources { get; set; }
+        }
 
         /// <summary>
         /// The result or the error of one call, raised in this domain by the host.
@@ -394,14 +421,14 @@ namespace Infragistics.Controls.Reports
             _processor.PageCount(Forward<int, int>(callback, count => count));
         }
 
-        public void GetPageRange(string range, ReportProcessorPreviewAdapter.PreviewCallback<string[]> callback)
+        public void GetPageRange(string range, ReportProcessorPreviewAdapter.PreviewCallback<ReportProcessorPreviewAdapter.PreviewItems> callback)
         {
-            _processor.GetPageRange(range, Forward<IEnumerable<Page>, string[]>(callback, pages => pages.Select(page => DataXmlWriter.SaveToString(page)).ToArray()));
+            _processor.GetPageRange(range, Forward<IEnumerable<Page>, ReportProcessorPreviewAdapter.PreviewItems>(callback, Items));
         }
 
-        public void GetFragments(ReportProcessorPreviewAdapter.PreviewCallback<string[]> callback)
+        public void GetFragments(ReportProcessorPreviewAdapter.PreviewCallback<ReportProcessorPreviewAdapter.PreviewItems> callback)
         {
-            _processor.GetFragments(Forward<IEnumerable<Fragment>, string[]>(callback, fragments => fragments.Select(fragment => DataXmlWriter.SaveToString(fragment)).ToArray()));
+            _processor.GetFragments(Forward<IEnumerable<Fragment>, ReportProcessorPreviewAdapter.PreviewItems>(callback, Items));
         }
 
         public void CancelProcessing(bool cleanReportResources, ReportProcessorPreviewAdapter.PreviewCallback<bool> callback)
@@ -444,6 +471,19 @@ namespace Infragistics.Controls.Reports
         {
             // The adapter holds the host for the whole preview.
             return null;
+        }
+
+        /// <summary>
+        /// Pages or fragments as they cross the boundary: their XML, and the rows of their charts serialized as the report server sends them.
+        /// </summary>
+        private static ReportProcessorPreviewAdapter.PreviewItems Items<T>(IEnumerable<T> items) where T : Infragistics.Models.Data.DataObject
+        {
+            List<T> list = items.ToList();
+            return new ReportProcessorPreviewAdapter.PreviewItems
+                {
+                    Items = list.Select(item => DataXmlWriter.SaveToString(item)).ToArray(),
+                    DataSources = DataSourceMergeVisitor.Serialize(list).ToDictionary(d => d.ReportDataSourceId, d => Encoding.UTF8.GetBytes(d.ReportDataSource))
+                };
         }
 
         /// <summary>

@@ -3,11 +3,8 @@
 // session token, definitions loaded from a folder, pages and fragments sent as the model framework's
 // XML whose references name the objects of the definition sent with the session, by id.
 using System;
-using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Data;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -93,7 +90,7 @@ namespace Infragistics.Reports.Server
                     return new ReportPageRange
                         {
                             Pages = pages.Select(page => DataXmlWriter.SaveToString(page)).ToList(),
-                            SerializedReportDataSources = SerializeDataSources(pages)
+                            SerializedReportDataSources = DataSourceMergeVisitor.Serialize(pages)
                         };
                 }, e => new GetPageRangeEngineError(e, ErrorSeverity.Fatal));
         }
@@ -137,7 +134,7 @@ namespace Infragistics.Reports.Server
                     return new ReportFragments
                         {
                             Fragments = fragments.Select(fragment => Deflate(Encoding.UTF8.GetBytes(DataXmlWriter.SaveToString(fragment)))).ToList(),
-                            SerializedReportDataSources = SerializeDataSources(fragments)
+                            SerializedReportDataSources = DataSourceMergeVisitor.Serialize(fragments)
                         };
                 }, e => new GetFragmentsEngineError(e, ErrorSeverity.Fatal));
         }
@@ -385,81 +382,6 @@ namespace Infragistics.Reports.Server
                     };
                 throw new FaultException<ReportProcessorServiceErrorData>(data, new FaultReason(engineException != null ? ex.Message : errors[0].Message));
             }
-        }
-
-        /// <summary>
-        /// The rows of the chart series of pages or fragments, by the id the series keep in their XML:
-        /// each data source as the XML of a DataTable with its schema (read back by DataSourceMergeVisitor).
-        /// </summary>
-        private static List<SerializedReportDataSource> SerializeDataSources(IEnumerable<DataObject> roots)
-        {
-            var dataSources = new List<SerializedReportDataSource>();
-            var visitor = new DataObjectVisitor((v, item) =>
-                {
-                    var series = item as ChartSeries;
-                    if (series != null && series.DataSource != null)
-                    {
-                        dataSources.Add(new SerializedReportDataSource { ReportDataSourceId = series.ReportDataSourceId, ReportDataSource = ToXml(series.DataSource) });
-                    }
-
-                    return true;
-                });
-            foreach (DataObject root in roots)
-            {
-                visitor.Visit(root);
-            }
-
-            return dataSources;
-        }
-
-        private static string ToXml(IEnumerable rows)
-        {
-            List<object> list = rows.Cast<object>().ToList();
-            DataTable table;
-            var rowView = list.FirstOrDefault() as DataRowView;
-            if (rowView != null)
-            {
-                table = rowView.Row.Table.Clone();
-                foreach (DataRowView row in list.OfType<DataRowView>())
-                {
-                    table.ImportRow(row.Row);
-                }
-            }
-            else
-            {
-                table = new DataTable();
-                PropertyDescriptor[] properties = list.Count == 0 ? new PropertyDescriptor[0] : TypeDescriptor.GetProperties(list[0]).Cast<PropertyDescriptor>().ToArray();
-                foreach (PropertyDescriptor property in properties)
-                {
-                    Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
-                    table.Columns.Add(property.Name, IsPlain(type) ? type : typeof(string));
-                }
-
-                foreach (object row in list)
-                {
-                    table.Rows.Add(properties.Select((property, i) =>
-                        {
-                            object value = property.GetValue(row);
-                            return value == null ? DBNull.Value : (table.Columns[i].DataType == typeof(string) ? value.ToString() : value);
-                        }).ToArray());
-                }
-            }
-
-            if (string.IsNullOrEmpty(table.TableName))
-            {
-                table.TableName = "DataSource";
-            }
-
-            using (var writer = new StringWriter())
-            {
-                table.WriteXml(writer, XmlWriteMode.WriteSchema);
-                return writer.ToString();
-            }
-        }
-
-        private static bool IsPlain(Type type)
-        {
-            return type.IsPrimitive || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime) || type == typeof(TimeSpan) || type == typeof(Guid);
         }
 
         private static byte[] Deflate(byte[] data)

@@ -1,14 +1,21 @@
 /*
- * Puts the data back into the charts of a page that came from the report server. The page's XML
- * keeps only the id of each chart series' data source (ReportDataSourceId); the rows come beside
- * the pages, each data source serialized as a DataTable's XML with its schema, which this visitor
- * reads back into a table whose view the series binds to by its member paths.
+ * Puts the data back into the charts of a page that came from the report server or the preview's
+ * domain. The page's XML keeps only the id of each chart series' data source (ReportDataSourceId);
+ * the rows come beside the pages, each data source serialized (by Serialize) as a DataTable's XML
+ * with its schema, which this visitor reads back into a table whose view the series binds to by
+ * its member paths.
  */
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.IO;
+using System.Linq;
+using Infragistics.Models.Data;
+using Infragistics.Models.Data.Visitors;
 using Infragistics.Reports.Instance;
+using Infragistics.Reports.Server;
 
 namespace Infragistics.Reports.Engine
 {
@@ -52,6 +59,81 @@ namespace Infragistics.Reports.Engine
                     series.DataSource = Read(serialized);
                 }
             }
+        }
+
+        /// <summary>
+        /// The rows of the chart series of pages or fragments, once for each id the series keep in
+        /// their XML: each data source as the XML of a DataTable with its schema.
+        /// </summary>
+        internal static List<SerializedReportDataSource> Serialize(IEnumerable<DataObject> roots)
+        {
+            var dataSources = new List<SerializedReportDataSource>();
+            var visitor = new DataObjectVisitor((v, item) =>
+                {
+                    var series = item as ChartSeries;
+                    if (series != null && series.DataSource != null && dataSources.All(d => d.ReportDataSourceId != series.ReportDataSourceId))
+                    {
+                        dataSources.Add(new SerializedReportDataSource { ReportDataSourceId = series.ReportDataSourceId, ReportDataSource = ToXml(series.DataSource) });
+                    }
+
+                    return true;
+                });
+            foreach (DataObject root in roots)
+            {
+                visitor.Visit(root);
+            }
+
+            return dataSources;
+        }
+
+        private static string ToXml(IEnumerable rows)
+        {
+            List<object> list = rows.Cast<object>().ToList();
+            DataTable table;
+            var rowView = list.FirstOrDefault() as DataRowView;
+            if (rowView != null)
+            {
+                table = rowView.Row.Table.Clone();
+                foreach (DataRowView row in list.OfType<DataRowView>())
+                {
+                    table.ImportRow(row.Row);
+                }
+            }
+            else
+            {
+                table = new DataTable();
+                PropertyDescriptor[] properties = list.Count == 0 ? new PropertyDescriptor[0] : TypeDescriptor.GetProperties(list[0]).Cast<PropertyDescriptor>().ToArray();
+                foreach (PropertyDescriptor property in properties)
+                {
+                    Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                    table.Columns.Add(property.Name, IsPlain(type) ? type : typeof(string));
+                }
+
+                foreach (object row in list)
+                {
+                    table.Rows.Add(properties.Select((property, i) =>
+                        {
+                            object value = property.GetValue(row);
+                            return value == null ? DBNull.Value : (table.Columns[i].DataType == typeof(string) ? value.ToString() : value);
+                        }).ToArray());
+                }
+            }
+
+            if (string.IsNullOrEmpty(table.TableName))
+            {
+                table.TableName = "DataSource";
+            }
+
+            using (var writer = new StringWriter())
+            {
+                table.WriteXml(writer, XmlWriteMode.WriteSchema);
+                return writer.ToString();
+            }
+        }
+
+        private static bool IsPlain(Type type)
+        {
+            return type.IsPrimitive || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime) || type == typeof(TimeSpan) || type == typeof(Guid);
         }
 
         private static DataView Read(byte[] serialized)

@@ -470,13 +470,14 @@ namespace Infragistics.Reports.Engine
         }
 
         /// <summary>
-        /// An item and the items in it: the records of a table and the items of their fields.
+        /// An item and the items in it: the items of a section, the records of a table and the items of their fields.
         /// </summary>
-        private static IEnumerable<Instance.ReportItem> Tree(Instance.ReportItem item)
+        internal static IEnumerable<Instance.ReportItem> Tree(Instance.ReportItem item)
         {
+            var section = item as Instance.Section;
             var table = item as Instance.Table;
             var record = item as TableRecord;
-            IEnumerable<Instance.ReportItem> children = table != null ? table.Records : record != null ? record.Fields.Select(f => f.Item) : Enumerable.Empty<Instance.ReportItem>();
+            IEnumerable<Instance.ReportItem> children = section != null ? section.Items : table != null ? table.Records : record != null ? record.Fields.Select(f => f.Item) : Enumerable.Empty<Instance.ReportItem>();
             return new[] { item }.Concat(children.SelectMany(Tree));
         }
         #endregion // Sections

@@ -445,12 +445,21 @@ namespace Infragistics.Reports.Engine
 
         /// <summary>
         /// A copy of an item for a part of a split section, at a height; <paramref name="copied"/>,
-        /// when given, hears of it.
+        /// when given, hears of it. The chart series in it keep their rows, which the clone, copying
+        /// data properties only, leaves out.
         /// </summary>
         private static T Copy<T>(T item, double y, Instance.Section target, Action<Instance.ReportItem, Instance.ReportItem, Instance.Section> copied) where T : Instance.ReportItem
         {
             var copy = (T)item.Clone();
             copy.PositionYInPx = y;
+            foreach (var charts in Enumerable.Zip(ReportItemBuilder.Tree(item), ReportItemBuilder.Tree(copy), (original, clone) => new { original = original as Instance.Chart, clone = clone as Instance.Chart }).Where(p => p.original != null))
+            {
+                for (int i = 0; i < charts.original.ChartSeries.Count; i++)
+                {
+                    charts.clone.ChartSeries[i].DataSource = charts.original.ChartSeries[i].DataSource;
+                }
+            }
+
             if (copied != null)
             {
                 copied(item, copy, target);
@@ -550,9 +559,8 @@ namespace Infragistics.Reports.Engine
                         var fragment = new Fragment { Position = fragments.Count, MaxWidth = model.ContentWidth, MaxHeight = available, WidthInPx = model.ContentWidth, Visible = true };
                         foreach (Instance.Section section in chunk)
                         {
-                            var copy = (Instance.Section)section.Clone();
+                            Instance.Section copy = Copy(section, fragment.HeightInPx, null, null);
                             copy.PositionXInPx = 0;
-                            copy.PositionYInPx = fragment.HeightInPx;
                             fragment.HeightInPx += copy.HeightInPx;
                             fragment.Items.Add(copy);
                         }
