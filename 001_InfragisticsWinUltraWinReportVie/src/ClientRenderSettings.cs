@@ -31,7 +31,10 @@ namespace Infragistics.Win.UltraWinReportViewer
         {
             DefinitionUri = settings.DefinitionUri;
 
-            DataSources = settings.DataSources;
+            foreach (DataSource dataSource in settings.DataSources)
+            {
+                DataSources.Add(dataSource);
+            }
 
         }
 
