@@ -66,7 +66,11 @@ namespace Infragistics.Win.UltraWinReportViewer
             WeakReference wr;
             if (SharedDictionaries.TryGetValue(dictionaryPath, out wr))
             {
-                return wr.Target as ResourceDictionary;
+                ResourceDictionary cached = wr.Target as ResourceDictionary;
+                if (cached != null)
+                {
+                    return cached;
+                }
             }
 
             try
