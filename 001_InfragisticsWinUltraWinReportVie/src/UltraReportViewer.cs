@@ -453,6 +453,8 @@ namespace Infragistics.Win.UltraWinReportViewer
                     // any ItemRemoved events raised by Clear still remove those items from the
                     // viewer. The handlers are detached only afterwards, and the old collection is
                     // left empty.
+                    if (ReferenceEquals(_parameters, value))
+                        return;
                     if (_parameters != null)
                     {
                         _parameters.Clear();
