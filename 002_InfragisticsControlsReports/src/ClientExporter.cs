@@ -189,6 +189,15 @@ namespace Infragistics.Controls.Reports
 
                 try
                 {
+                    if (ProcessingSession != null)
+                    {
+                        ProcessingSession.Close();
+                        ProcessingSession.PageAvailable -= PageAvailable;
+                        ProcessingSession.ProcessingCompleted -= ProcessingCompleted;
+                    }
+
+                    _totalPages = 0;
+
                     // A new session is created for each run that needs processing; the notifier
                     // routes its events back to this exporter.
                     ProcessingSession = new ProcessingSessionStateMachine(_clientExporterEventNotifier, page => null)
@@ -219,6 +228,18 @@ namespace Infragistics.Controls.Reports
                     }
                     else
                     {
+                        if (_reportLoader != null)
+                        {
+                            _reportLoader.Dispose();
+                            _reportLoader = null;
+                        }
+
+                        if (_localReportUriResolver != null)
+                        {
+                            _localReportUriResolver.Dispose();
+                            _localReportUriResolver = null;
+                        }
+
                         // Or the report is local to the client, so we should download it here and load it into the report
                         if (_definitionBuffer != null)
                         {
@@ -564,6 +585,7 @@ namespace Infragistics.Controls.Reports
 
                     processingSession.Close();
                     ProcessingSession = null;
+                    _needsReportProcessing = true;
                     _viewerStateLogic.ProcessingSession = null;
 
                     processingSession.PageAvailable -= PageAvailable;
@@ -615,6 +637,11 @@ namespace Infragistics.Controls.Reports
             }
 
             bool fireCanceledEvent;            
+            if (disposing)
+            {
+                UnsubscribeFromApplicationExit();
+            }
+
             lock (_lock)
             {
                 fireCanceledEvent = State != ClientExporterState.Idle && State != ClientExporterState.Canceling;
@@ -752,6 +779,7 @@ namespace Infragistics.Controls.Reports
                     _exporter.CancelExport(null);
                 }
 
+                UnsubscribeFromApplicationExit();
                 State = ClientExporterState.Idle;
                 NotifyExportCanceled(new ExportCanceledEventArgs
                     {
