@@ -116,6 +116,9 @@ namespace Infragistics.Controls.Reports
 				detail = this.Errors.Aggregate(detail, (current, e) => current + Environment.NewLine + e.Detail);
 			}
 
+			if (string.IsNullOrEmpty(detail) && string.IsNullOrEmpty(this.ExceptionDetail))
+				return string.Empty;
+
 			return detail + Environment.NewLine + Environment.NewLine + this.ExceptionDetail;
 		}
 	}
