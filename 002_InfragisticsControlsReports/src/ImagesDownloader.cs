@@ -408,9 +408,7 @@ namespace Infragistics.Controls.Reports
         private void TimeoutOccurred(object state)
         {
             BitmapSource bitmapSource = (BitmapSource)state;
-            // A frame that no longer appears as a value in _modelImagesToResult belongs to a batch
-            // cleared by CleanDownloadedImages, so it is ignored.
-            if (bitmapSource == null || !this._modelImagesToResult.Values.Any(x => x == bitmapSource))
+            if (bitmapSource == null)
             {
                 return;
             }
@@ -419,6 +417,14 @@ namespace Infragistics.Controls.Reports
             // count the same image a second time.
             Action timeOutAction = delegate
             {
+                // A frame that no longer appears as a value in _modelImagesToResult belongs to a batch
+                // cleared by CleanDownloadedImages, so it is ignored. A frame that already has a
+                // result was counted when it reported.
+                if (!this._modelImagesToResult.Values.Any(x => x == bitmapSource) ||
+                    this._imageDownloadResults.ContainsKey(bitmapSource))
+                {
+                    return;
+                }
                 if (!bitmapSource.IsFrozen)
                 {
                     bitmapSource.DecodeFailed -= BitmapImageDecodeFailed;
