@@ -35,7 +35,7 @@ namespace Infragistics.Controls.Reports
                 ParameterValuePropertyName,
                 typeof(object),
                 typeof(Parameter),
-                new PropertyMetadata(null, null, CoerceParameterValueCallback));
+                new PropertyMetadata(null, ParameterValueChangedCallback, CoerceParameterValueCallback));
 
         #endregion
         #region Public and internal properties
@@ -95,17 +95,29 @@ namespace Infragistics.Controls.Reports
         {   
             var parameter = (Parameter)d;
 
+            // A first value of null equals the default, so no change callback reports it.
+            if (value == null && !parameter.ParameterValueSet)
+            {
+                parameter.ParameterValueSet = true;
+                parameter.RaiseParameterReady();
+            }
+
+            return value;
+        }
+
+        private static void ParameterValueChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var parameter = (Parameter)d;
+
             parameter.RaisePropertyChangedEvent(ParameterValuePropertyName);
 
             if (parameter.ParameterValueSet)
             {
-                return value;
+                return;
             }
 
             parameter.ParameterValueSet = true;
             parameter.RaiseParameterReady();
-
-            return value;
         }
         #endregion
 
