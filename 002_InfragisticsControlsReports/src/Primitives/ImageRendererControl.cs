@@ -249,7 +249,8 @@ namespace Infragistics.Controls.Reports.Primitives
 		/// </summary>
 		private static BitmapSource AdjustDpiImage(BitmapSource source)
 		{
-            var renderRect = new Rect(0, 0, source.PixelWidth, source.PixelHeight);
+            double dpi =  DpiProvider.Instance.SystemDpi;
+            var renderRect = new Rect(0, 0, source.PixelWidth * 96.0 / dpi, source.PixelHeight * 96.0 / dpi);
 			var drawingVisual = new DrawingVisual();
 		    // The drawing context must be closed, here by disposing it, before the visual can be
 		    // rendered into the bitmap.
@@ -257,9 +258,8 @@ namespace Infragistics.Controls.Reports.Primitives
 		    {
 		        drawingContext.DrawImage(source, renderRect);
 		    }
-            double dpi =  DpiProvider.Instance.SystemDpi;
             // The target keeps the source's pixel dimensions; only the DPI changes.
-            var renderTargetBitmap = new RenderTargetBitmap((int)renderRect.Width, (int)renderRect.Height, dpi, dpi, PixelFormats.Default);
+            var renderTargetBitmap = new RenderTargetBitmap(source.PixelWidth, source.PixelHeight, dpi, dpi, PixelFormats.Default);
             renderTargetBitmap.Render(drawingVisual);
 
             return renderTargetBitmap;
