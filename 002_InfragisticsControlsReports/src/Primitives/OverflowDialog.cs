@@ -1198,7 +1198,7 @@ namespace Infragistics.Controls.Reports.Primitives
 			InitializeInnerParts();
 			_popup.Width = HostActualWidth;
 			_popup.Height = HostActualHeight;
-			_previouslyFocusedControl = null;
+			_previouslyFocusedControl = Keyboard.FocusedElement as Control;
 			UpdateOpenDialogsOnOpening();
 			_popup.Show();
 
@@ -1263,8 +1263,8 @@ namespace Infragistics.Controls.Reports.Primitives
 				return;
 			if (!IsFocusInsidePopup())
 			{
-				IsOpen = false;
 				_closedByFocusLost = true;
+				IsOpen = false;
 			}
 		}
 		#endregion PopupLostFocus
