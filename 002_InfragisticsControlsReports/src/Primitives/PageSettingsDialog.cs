@@ -40,6 +40,7 @@ namespace Infragistics.Controls.Reports.Primitives
                 throw new ReportViewerException(SR.MissingMainPanelErrorMsg);
             }
 
+            KeyDown -= PageSettingsKeyDown;
             KeyDown += PageSettingsKeyDown;
         }
 
