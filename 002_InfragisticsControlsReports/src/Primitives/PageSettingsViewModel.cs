@@ -237,6 +237,8 @@ namespace Infragistics.Controls.Reports.Primitives
                     _settingsChanged = true;
 
                     CheckMarginsWidth("MarginLeft");
+                    CheckMarginsWidth("MarginRight");
+                    RaiseNotifyPropertyChanged("MarginRight");
                 }
 
                 OkCommand.RaiseCanExecuteChanged();
@@ -265,6 +267,8 @@ namespace Infragistics.Controls.Reports.Primitives
                     _settingsChanged = true;
 
                     CheckMarginsHeight("MarginTop");
+                    CheckMarginsHeight("MarginBottom");
+                    RaiseNotifyPropertyChanged("MarginBottom");
                 }
 
                 OkCommand.RaiseCanExecuteChanged();
@@ -293,6 +297,8 @@ namespace Infragistics.Controls.Reports.Primitives
                     _settingsChanged = true;
 
                     CheckMarginsWidth("MarginRight");
+                    CheckMarginsWidth("MarginLeft");
+                    RaiseNotifyPropertyChanged("MarginLeft");
                 }
 
                 OkCommand.RaiseCanExecuteChanged();
@@ -321,6 +327,8 @@ namespace Infragistics.Controls.Reports.Primitives
                     _settingsChanged = true;
 
                     CheckMarginsHeight("MarginBottom");
+                    CheckMarginsHeight("MarginTop");
+                    RaiseNotifyPropertyChanged("MarginTop");
                 }
 
                 OkCommand.RaiseCanExecuteChanged();
