@@ -133,6 +133,7 @@ namespace Infragistics.Controls.Reports.Primitives
                     else
                     {
                         ParameterSelectedValue = _previousSelectedValue;
+                        ValidateData(_previousSelectedValue);
                     }
 
                     IsEnabled = !_nullChecked && !_disabled;
