@@ -11,7 +11,7 @@ namespace Infragistics.Controls.Reports.Primitives
     /// </summary>
     public class WrapPanel : Panel
     {
-        public static readonly DependencyProperty OrientationProperty = DependencyProperty.Register("Orientation", typeof(Orientation), typeof(WrapPanel), null);
+        public static readonly DependencyProperty OrientationProperty = DependencyProperty.Register("Orientation", typeof(Orientation), typeof(WrapPanel), new PropertyMetadata((d, e) => ((WrapPanel)d).InvalidateMeasure()));
 
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace Infragistics.Controls.Reports.Primitives
                     }
                 }
                 maxHeight = currentPoint.Y + lineHeight;
-                maxWidth = currentPoint.Y > 0 ? maxWidth : currentPoint.X;
+                maxWidth = currentPoint.Y > 0 ? Math.Max(maxWidth, currentPoint.X) : currentPoint.X;
             }
             else
             {
@@ -93,7 +93,7 @@ namespace Infragistics.Controls.Reports.Primitives
                         currentPoint.Y = currentPoint.Y + element.DesiredSize.Height;
                     }
                 }
-                maxHeight = currentPoint.X > 0 ? maxRenderHeight : maxHeight;
+                maxHeight = currentPoint.X > 0 ? maxRenderHeight : Math.Max(maxHeight, currentPoint.Y);
                 maxWidth = currentPoint.X + maxColumnWidth;
             }
 
