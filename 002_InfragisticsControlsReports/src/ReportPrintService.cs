@@ -244,6 +244,7 @@ namespace Infragistics.Controls.Reports
                         _log.WarnFormatted("Printer Print Ticket:{0}{1}", Environment.NewLine, GetPrintTicketXmlString(_printDialog.PrintQueue.UserPrintTicket));
                         _log.WarnFormatted("Validated Print Ticket:{0}{1}", Environment.NewLine, GetPrintTicketXmlString(validateResult.ValidatedPrintTicket));
                         // Conflict, causes the PrintDialog to appear with the PrintTicket already set
+                        _printDialog.PrintTicket = validateResult.ValidatedPrintTicket;
                         RaisePrintDialogOpened();
                         if (!_printDialog.ShowDialog().GetValueOrDefault())
                         {
@@ -431,7 +432,7 @@ namespace Infragistics.Controls.Reports
 
         void RaisePrintFinishedEvent(bool cancelled)
         {
-            if (_printCancelled)
+            if (_printCancelled && !cancelled)
                 return;
 
             RestorePrinterSettings();
