@@ -375,6 +375,7 @@ namespace Infragistics.Controls.Reports
             Interlocked.Increment(ref _repaginationsLaunched);
             _repaginateCallback = callback;
 
+            StopGetPageCountTimer();
             _getPageCountDispatcherTimer = new DispatcherTimer { Interval = new TimeSpan(0, 0, 1) };
             _getPageCountDispatcherTimer.Tick += GetPageDispatcherTimerTick;
             _getPageCountDispatcherTimer.Start();
@@ -924,9 +925,11 @@ namespace Infragistics.Controls.Reports
             }
             if (disposing)
             {
+                StopGetPageCountTimer();
                 _cache.Dispose();
                 if (_service != null)
                 {
+                    DetachServerEvents(true);
                     _service.Close();
                 }
             }
