@@ -67,6 +67,7 @@ namespace Infragistics.Controls.Reports
 			IReportExporter reportExporter = this.ProcessingSession.GetReportExporter();
 			if (reportExporter == null)
 			{
+				ViewerStateLogic.ReleaseResources(bitmapRenderingService);
 				throw new ReportViewerException(SR.ExportNotAvailableErrorMsg);
 			}
 			IReportExporter result;
