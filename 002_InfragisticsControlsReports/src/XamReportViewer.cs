@@ -2079,8 +2079,8 @@ namespace Infragistics.Controls.Reports
 			else
 				ZoomScale = (int)newZoomScale;
 
-			_scvReportPanel.ScrollToHorizontalOffset(_scvReportPanel.HorizontalOffset - e.CumulativeManipulation.Translation.X);
-			_scvReportPanel.ScrollToVerticalOffset(_scvReportPanel.VerticalOffset - e.CumulativeManipulation.Translation.Y);
+			_scvReportPanel.ScrollToHorizontalOffset(_scvReportPanel.HorizontalOffset - e.DeltaManipulation.Translation.X);
+			_scvReportPanel.ScrollToVerticalOffset(_scvReportPanel.VerticalOffset - e.DeltaManipulation.Translation.Y);
 			_currentHorizontalOffset = _scvReportPanel.HorizontalOffset;
 			_currentVerticalOffset = _scvReportPanel.VerticalOffset;
 
