@@ -67,7 +67,7 @@ namespace Infragistics.Reports
 		{
 			if (value != null && value.UriSource != null)
 			{
-				return value.UriSource.AbsolutePath;
+				return value.UriSource.OriginalString;
 			}
 			else
 				return string.Empty;
