@@ -1,7 +1,7 @@
 /*
  * Lets a ChartLegend be set from a single true or false text while its other properties stay
- * expandable. Reading text builds a new legend with the parsed visibility and copies content and
- * background from the legend currently held by the property; writing produces the visibility as
+ * expandable. Reading text builds a new legend with the parsed visibility and copies the other
+ * settings from the legend currently held by the property; writing produces the visibility as
  * text.
  */
 #region Using Directives
@@ -10,6 +10,7 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Globalization;
+using Infragistics.Models.Data.Clone;
 
 #endregion // Using Directives
 
@@ -73,10 +74,15 @@ namespace Infragistics.Reports {
 					ChartLegend tmp = new ChartLegend() {
 						LegendVisible = bVal,
 					};
-					// Content and Background are copied from the current legend, so only
-					// visibility differs from what was there.
+					// Content, Background, Location, HorizontalOrientation and Bindings are copied
+					// from the current legend, so only visibility differs from what was there.
 					tmp.Content = current.Content;
 					tmp.Background = current.Background;
+					tmp.Location = current.Location;
+					tmp.HorizontalOrientation = current.HorizontalOrientation;
+					foreach (Binding binding in current.Bindings) {
+						tmp.Bindings.Add((Binding)binding.Clone());
+					}
 					return tmp;
 				}
 
