@@ -274,6 +274,9 @@ namespace Infragistics.Reports.Controls
 
 				element.Width = cellRect.Width;
 				element.Height = cellRect.Height;
+				var oldCell = element.Parent as Panel;
+				if (oldCell != null)
+					oldCell.Children.Remove(element);
 				cellGrid.Children.Add(element);
 			}
 		}
