@@ -50,12 +50,15 @@ namespace Infragistics.Reports.Controls
                     double scaleFactor = _line.StrokeThickness / value;
                     _line.StrokeThickness = value;
 
-                    DoubleCollection dash = new DoubleCollection();
-                    foreach (var dashStroke in _line.StrokeDashArray)
+                    if (_line.StrokeDashArray != null)
                     {
-                        dash.Add(dashStroke * scaleFactor);
+                        DoubleCollection dash = new DoubleCollection();
+                        foreach (var dashStroke in _line.StrokeDashArray)
+                        {
+                            dash.Add(dashStroke * scaleFactor);
+                        }
+                        _line.StrokeDashArray = dash;
                     }
-                    _line.StrokeDashArray = dash;
                 }
             }
         }
