@@ -27,6 +27,7 @@ namespace Infragistics.Reports.Controls
             }
             set
             {
+                UnhookFromChartChanges();
                 _model = value;
                 HookToChartChanges();
             }
@@ -288,6 +289,7 @@ namespace Infragistics.Reports.Controls
 
         private void OnResultingObjectLoaded(object sender, RoutedEventArgs e)
         {
+            OnResultingObjectUnloaded(sender, e);
             var modelChart = _model as Chart;
 
             if (null == modelChart)
@@ -349,6 +351,41 @@ namespace Infragistics.Reports.Controls
             }
         }
 
+        private void UnhookFromChartChanges()
+        {
+            var modelChart = _model as Chart;
+
+            if (null == modelChart)
+            {
+                return;
+            }
+
+            modelChart.PropertyChanged -= ChartPropertyChanged;
+            if (null != modelChart.Legend)
+            {
+                modelChart.Legend.PropertyChanged -= LegendPropertyChanged;
+            }
+
+            if (null != modelChart.Axes)
+            {
+                modelChart.Axes.CollectionChanged -= AxesCollectionChanged;
+                foreach (var axis in modelChart.Axes)
+                {
+                    axis.PropertyChanged -= AxisPropertyChanged;
+                    axis.LabelSettings.PropertyChanged -= AxisLabelSettingsPropertyChanged;
+                }
+            }
+
+            if (null != modelChart.ChartSeries)
+            {
+                modelChart.ChartSeries.CollectionChanged -= SeriesCollectionChanged;
+                foreach (var series in modelChart.ChartSeries)
+                {
+                    series.PropertyChanged -= SeriesPropertyChanged;
+                }
+            }
+        }
+
         private void SeriesCollectionChanged(object sender, DataCollectionChangedEventArgs e)
         {
             if (DataCollectionChangedAction.Add == e.Action)
@@ -372,6 +409,11 @@ namespace Infragistics.Reports.Controls
                     newItem.PropertyChanged -= SeriesPropertyChanged;
                     _series.Remove(newItem);
 
+                }
+
+                foreach (Series newItem in e.NewItems)
+                {
+                    newItem.PropertyChanged += SeriesPropertyChanged;
                 }
             } else if (DataCollectionChangedAction.Reset == e.Action)
             {
@@ -417,6 +459,12 @@ namespace Infragistics.Reports.Controls
                     newItem.LabelSettings.PropertyChanged -= AxisLabelSettingsPropertyChanged;
                     _axis.Remove(newItem);
                 }
+
+                foreach (Axis newItem in e.NewItems)
+                {
+                    newItem.PropertyChanged += AxisPropertyChanged;
+                    newItem.LabelSettings.PropertyChanged += AxisLabelSettingsPropertyChanged;
+                }
             }
             else if (DataCollectionChangedAction.Reset == e.Action)
             {
@@ -446,7 +494,11 @@ namespace Infragistics.Reports.Controls
             }
 
             var modelSeries = sender as Series;
-            var serie = _series[modelSeries];
+            global::Infragistics.Controls.Charts.Series serie;
+            if (null == modelSeries || !_series.TryGetValue(modelSeries, out serie))
+            {
+                return;
+            }
 
             if ("Brush" == e.Property.Name)
             {
@@ -894,6 +946,11 @@ namespace Infragistics.Reports.Controls
 
         private void ReloadChart()
         {
+            if (null == _resultingObject)
+            {
+                return;
+            }
+
             var dataChart = _resultingObject.Children[0] as global::Infragistics.Controls.Charts.XamDataChart;
             var modelChart = _model as Chart;
 
