@@ -12,6 +12,16 @@ namespace Infragistics.Reports.DataMappings
                 return HorizontalAlignment.Stretch;
             }
 
+            if (value != null && value.Equals("Left"))
+            {
+                return HorizontalAlignment.Left;
+            }
+
+            if (value != null && value.Equals("Right"))
+            {
+                return HorizontalAlignment.Right;
+            }
+
             return HorizontalAlignment.Center;
         }
 

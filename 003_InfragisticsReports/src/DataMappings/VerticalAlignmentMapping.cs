@@ -12,6 +12,16 @@ namespace Infragistics.Reports.DataMappings
                 return VerticalAlignment.Stretch;
             }
 
+            if (value != null && value.Equals("Top"))
+            {
+                return VerticalAlignment.Top;
+            }
+
+            if (value != null && value.Equals("Bottom"))
+            {
+                return VerticalAlignment.Bottom;
+            }
+
             return VerticalAlignment.Center;
         }
 
