@@ -169,9 +169,9 @@ namespace Infragistics.Reports
 			}
 			if (app0Present)
 			{
-				return IsMarkerPresent(JpgJfifMarker, image, 6);
+				return image.Length >= 6 + JpgJfifMarker.Length && IsMarkerPresent(JpgJfifMarker, image, 6);
 			}
-			return IsMarkerPresent(JpgExifMarker, image, 6);
+			return image.Length >= 6 + JpgExifMarker.Length && IsMarkerPresent(JpgExifMarker, image, 6);
 		}
 
 		static bool IsMarkerPresent(byte[] marker, byte[] image, int offset = 0)
