@@ -82,7 +82,8 @@ namespace Infragistics.Reports.Expressions
 			                              		FunctionName = expression.FunctionName,
 			                              		IsAggregate = expression.IsAggregate,
 			                              		Arguments = arguments,
-												Scope = expression.Scope
+												Scope = expression.Scope,
+			                              		ResultType = expression.ResultType
 			                              	};
 			_newExpressionStack.Push(functionExpression);
 		}
