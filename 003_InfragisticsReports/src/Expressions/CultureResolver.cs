@@ -134,7 +134,9 @@ namespace Infragistics.Reports.Expressions
 						_current.DateTimeFormat.Calendar = ResolveCalendar();
                     }
 					catch (ArgumentOutOfRangeException)
-					{ }
+					{
+						_current.DateTimeFormat.Calendar = _current.Calendar;
+					}
 					_updateCalendar = false;
 				}
 
