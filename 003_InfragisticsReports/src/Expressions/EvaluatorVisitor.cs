@@ -473,6 +473,8 @@ namespace Infragistics.Reports.Expressions
 			if (_lambdaStack.Count != 1)
 			{
 				_errorManager.Errors.Add(new ExpressionError(SR.UnexpectedEndStackErrorMsg));
+				_lambdaStack.Clear();
+				return null;
 			}
 
 			return _lambdaStack.Pop();
