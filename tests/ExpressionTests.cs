@@ -124,6 +124,9 @@ namespace Tests
             Assert.Equal("Qty 2", Evaluate("=\"Qty \" + Fields.Qty", 0));
             Assert.Equal(true, Evaluate("=Fields.Name LIKE \"P%m\"", 2));
             Assert.Equal(false, Evaluate("=Fields.Name like \"P%m\"", 1));
+            Assert.Equal(true, Evaluate("=Like(Fields.Name, \"P%m\")", 2));
+            Assert.Equal(false, Evaluate("=Like(Fields.Name, \"l_m\")", 2));
+            Assert.Equal(false, Evaluate("=Like(Fields.Name, \"lu\")", 2));
             Assert.Equal(true, Evaluate("=Fields.Name IS String", 0));
             Assert.Equal(false, Evaluate("=Fields.Qty IS String", 0));
             Assert.Equal("big", Evaluate("=If(Fields.Qty > 3, \"big\", \"small\")", 1));

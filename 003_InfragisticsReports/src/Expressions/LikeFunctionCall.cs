@@ -57,7 +57,7 @@ namespace Infragistics.Reports.Expressions
             var input = arguments[0] as string;
             var pattern = arguments[1] as string;
 
-            if (string.IsNullOrEmpty(input) || string.IsNullOrEmpty(pattern))
+            if (input == null || string.IsNullOrEmpty(pattern))
             {
                 return false;
             }
@@ -146,6 +146,11 @@ namespace Infragistics.Reports.Expressions
             var previousValidates = false;
             foreach (var c in likeExpression)
             {
+                if (previousIsWildcard)
+                {
+                    canUseStartsWith = false;
+                }
+
                 if (Specials.Contains(c))
                 {
                      regex.Append("\\");
@@ -216,14 +221,14 @@ namespace Infragistics.Reports.Expressions
 
             if (wildcardCounter == 0)
             {
-                canUseStartsWith = false;
+                canUseStartsWith = canUseContains = false;
             }
             else if (wildcardCounter > 1)
             {
                 canUseEndsWith = false;
             }
 
-            return new Regex(regex.ToString());
+            return new Regex("^" + regex.ToString() + "\\z");
         }
     }
 }
