@@ -345,13 +345,16 @@ namespace Infragistics.Reports.Expressions
         {
             object defaultValue;
 
-            if (!DefaultValueCache.TryGetValue(type, out defaultValue))
+            lock (Padlock)
             {
-                defaultValue = type.IsValueType
-                               ? Activator.CreateInstance(type.ToType())
-                               : null;
+                if (!DefaultValueCache.TryGetValue(type, out defaultValue))
+                {
+                    defaultValue = type.IsValueType
+                                   ? Activator.CreateInstance(type.ToType())
+                                   : null;
 
-                DefaultValueCache[type] = defaultValue;
+                    DefaultValueCache[type] = defaultValue;
+                }
             }
 
             return defaultValue;
