@@ -203,7 +203,15 @@ namespace Infragistics.Reports.Expressions
             // default to 1 for the suffix to use 
             int intSuffix = 1;
             if (suffix.Length > 0)
-                intSuffix = int.Parse(suffix, CultureInfo.CurrentCulture) + 1;
+            {
+                if (int.TryParse(suffix, NumberStyles.Integer, CultureInfo.CurrentCulture, out intSuffix) && intSuffix < int.MaxValue)
+                    intSuffix++;
+                else
+                {
+                    baseName = name;
+                    intSuffix = 1;
+                }
+            }
 
             return baseName + intSuffix;
         }
@@ -254,6 +262,8 @@ namespace Infragistics.Reports.Expressions
                 }
             }
 
+            if (hexValue.Length == 0)
+                throw new ArgumentException(SR.UnrecognizedEscapeSequenceErrorMsg);
             c = (char)int.Parse(hexValue.ToString(), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
             index--;
 
