@@ -227,7 +227,7 @@ namespace Infragistics.Reports.Expressions
             // valid.
             if (_validFunctionStack.Pop())
             {
-                if (expression.PrimaryExpression != null)
+                if (expression.PrimaryExpression != null && !(expression.PrimaryExpression is ContextExpression))
                 {
                     // The primary expression's type was pushed when it was visited. It is removed
                     // so that only the return type stands for the whole call.
