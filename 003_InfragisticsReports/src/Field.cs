@@ -77,6 +77,7 @@ namespace Infragistics.Reports
         {
             Field nField = new Field();
             
+            nField.DataField = this.DataField;
             nField.Name = this.Name;
             nField.FieldTypeString = this.FieldTypeString;
             nField.Value = this.Value;
