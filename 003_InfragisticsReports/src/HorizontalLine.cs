@@ -31,26 +31,15 @@ namespace Infragistics.Reports
 			collection.Add(LineColorProperty);
 		}
 
-		bool _definitionRectComputed;
-
-		System.Windows.Rect _definitionRect;
-
 		public override System.Windows.Rect DefinitionRect
 		{
 			get
 			{
-				if (!_definitionRectComputed)
-				{
-					_definitionRect = new System.Windows.Rect(
-						Left.InPixels,
-						Top.InPixels + (Height.InPixels - LineThickness.InPixels) / 2.0,
-						Width.InPixels,
-						LineThickness.InPixels);
-
-					_definitionRectComputed = true;
-				}
-
-				return _definitionRect;
+				return new System.Windows.Rect(
+					Left.InPixels,
+					Top.InPixels + (Height.InPixels - LineThickness.InPixels) / 2.0,
+					Width.InPixels,
+					LineThickness.InPixels);
 			}
 		}
 

@@ -14,9 +14,6 @@ namespace Infragistics.Reports
     {
         private readonly IList<ReportItem>          _pendingItemsToBeProcessed = new List<ReportItem>();
 
-		bool				_definitionRectComputed;
-		Rect				_definitionRect;
-
 		public ReportItem()
 		{
 			this.Initialize();
@@ -52,12 +49,7 @@ namespace Infragistics.Reports
 		{
 			get
 			{
-				if (!_definitionRectComputed)
-				{
-					_definitionRect = new Rect(this.Left.InPixels, this.Top.InPixels, this.Width.InPixels, this.Height.InPixels);
-					_definitionRectComputed = true;
-				}
-				return _definitionRect;
+				return new Rect(this.Left.InPixels, this.Top.InPixels, this.Width.InPixels, this.Height.InPixels);
 			}
 		}
 
