@@ -47,7 +47,7 @@ namespace Infragistics.Reports.Instance
         {
             get
             {
-                return new Rect { X = Math.Round(ClipX, 2), Y = Math.Round(ClipY, 2), Width = Math.Round(ClipW, 2), Height = Math.Round(ClipH, 2) };
+                return new Rect { X = Math.Round(ClipX, 2), Y = Math.Round(ClipY, 2), Width = Math.Max(0, Math.Round(ClipW, 2)), Height = Math.Max(0, Math.Round(ClipH, 2)) };
             }
         }
 
