@@ -18,6 +18,8 @@ namespace Infragistics.Reports
 			DataContract.NotNull(groupName, "groupName");
 			this.GroupName = groupName;
 			this.ItemName = reportItem == null ? string.Empty : reportItem.Name;
+
+			this.Message = SR.InvalidGroupWithoutGroupExpressions(this.ItemName, this.GroupName);
 		}
 
 		internal InvalidGroupWithoutGroupExpressions(string groupName, System.Exception exception, ReportItem reportItem, ErrorSeverity errorSeverity)
