@@ -11,7 +11,7 @@ namespace Infragistics.Reports.Logging
 		#region static fields
 
 		private static readonly object _tagLoggerLock = new object();
-		private static readonly Dictionary<HashSet<string>, ILogger> _tagLoggers = new Dictionary<HashSet<string>, ILogger>();
+		private static readonly Dictionary<HashSet<string>, ILogger> _tagLoggers = new Dictionary<HashSet<string>, ILogger>(HashSet<string>.CreateSetComparer());
 
 		private static LoggerFactory _factory;
 
