@@ -30,7 +30,8 @@ namespace Infragistics.Reports
             catch (ArgumentException)
             {
                 double num;
-                if (double.TryParse(value, NumberStyles.Any, CultureInfo.InvariantCulture, out num))
+                if (double.TryParse(value, NumberStyles.Any & ~NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out num) ||
+                    double.TryParse(value, NumberStyles.Any, CultureInfo.InvariantCulture, out num))
                 {
                     return new Measure(num, previousValue.Unit);
                 }
