@@ -1,6 +1,6 @@
 /*
- * Maps a Measure to a plain number for binding. Convert yields the value in pixels, while
- * ConvertBack reads the number as points and builds a points measure.
+ * Maps a Measure to a plain number for binding. Convert yields the value in pixels, and
+ * ConvertBack reads the number as pixels and builds a pixels measure.
  */
 using System;
 using Infragistics.Models.Data.Bindings;
@@ -19,7 +19,7 @@ namespace Infragistics.Reports
 
         public override Measure ConvertBack(double value, IConvertContext context)
         {
-            return new Measure(value, Unit.Points);
+            return new Measure(value, Unit.Pixels);
         }
     }
 }
