@@ -44,31 +44,43 @@ namespace Infragistics.Reports.Model
 
 			System.Threading.ManualResetEvent writeToBitmap = new System.Threading.ManualResetEvent(false);
 
-			this._viewbox.Dispatcher.BeginInvoke(new Action(() =>
+			Action renderAction = () =>
 				{
-					renderedObject = this._dataRenderer.Render(item, null, this._renderSettings);
-					FrameworkElement rendered = (FrameworkElement)renderedObject.Representation;
-					this._viewbox.Child = rendered;
-					this._viewbox.Width = width;
-					this._viewbox.Height = height;
-					rendered.Measure(new Size(width, height));
-					rendered.Arrange(new Rect(0, 0, width, height));
-					rendered.UpdateLayout();
-					RenderTargetBitmap resultingBitmap = new RenderTargetBitmap((int)width, (int)height, DpiProvider.Instance.SystemDpi, DpiProvider.Instance.SystemDpi, PixelFormats.Pbgra32);
-					Rect bounds = VisualTreeHelper.GetDescendantBounds(rendered);
-					DrawingVisual dv = new DrawingVisual();
-					using (DrawingContext ctx = dv.RenderOpen())
+					try
 					{
-						VisualBrush brush = new VisualBrush(rendered);
-						ctx.DrawRectangle(brush, null, new Rect(new Point(), bounds.Size));
+						renderedObject = this._dataRenderer.Render(item, null, this._renderSettings);
+						FrameworkElement rendered = (FrameworkElement)renderedObject.Representation;
+						this._viewbox.Child = rendered;
+						this._viewbox.Width = width;
+						this._viewbox.Height = height;
+						rendered.Measure(new Size(width, height));
+						rendered.Arrange(new Rect(0, 0, width, height));
+						rendered.UpdateLayout();
+						RenderTargetBitmap resultingBitmap = new RenderTargetBitmap((int)width, (int)height, DpiProvider.Instance.SystemDpi, DpiProvider.Instance.SystemDpi, PixelFormats.Pbgra32);
+						Rect bounds = VisualTreeHelper.GetDescendantBounds(rendered);
+						DrawingVisual dv = new DrawingVisual();
+						using (DrawingContext ctx = dv.RenderOpen())
+						{
+							VisualBrush brush = new VisualBrush(rendered);
+							ctx.DrawRectangle(brush, null, new Rect(new Point(), bounds.Size));
+						}
+						resultingBitmap.Render(dv);
+						resultingBitmap.Freeze();
+						result = resultingBitmap;
 					}
-					resultingBitmap.Render(dv);
-					resultingBitmap.Freeze();
-					result = resultingBitmap;
-					writeToBitmap.Set();
-				}));
+					finally
+					{
+						writeToBitmap.Set();
+					}
+				};
+
+			if (this._viewbox.Dispatcher.CheckAccess())
+				renderAction();
+			else
+				this._viewbox.Dispatcher.BeginInvoke(renderAction);
 
 			writeToBitmap.WaitOne();
+			writeToBitmap.Dispose();
 			return result;
 		}
 
