@@ -18,6 +18,7 @@ namespace Infragistics.Reports
             DataContract.NotNull(parseError, "parseError");
             Expression = expression;
             ParseError = parseError;
+            Message = SR.ParseExpressionErrorMsg(ParseError, Expression, ItemTypeString);
         }
 
         internal ParseExpressionEngineError(string expression, string parseError, Exception exception, ReportItem reportItem, ErrorSeverity errorSeverity) : base(exception, reportItem, errorSeverity)
