@@ -142,6 +142,10 @@ namespace Infragistics.Reports
 				// faster than scanning the string again.
 				escapedName = PropertyNameHelper.EscapeName(unescapedPropertyName);
 				_escapedPropertyNames[unescapedPropertyName] = escapedName;
+				if (!addToDuplicatesList)
+				{
+					return escapedName;
+				}
 			}
 
 			// Get the list of unescaped names that match the escaped name
