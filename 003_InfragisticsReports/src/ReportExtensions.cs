@@ -334,8 +334,21 @@ namespace Infragistics.Reports
 
             if (report.Groups.Count == 0)
             {
-                newGroup.IsDetail = true;
+                newGroup.IsDetail = groupName == DetailGroupName;
                 report.Groups.Add(newGroup);
+                return;
+            }
+
+            if (groupName == DetailGroupName)
+            {
+                newGroup.IsDetail = true;
+                Group leafGroup = report.Groups[0];
+                while (leafGroup.Children != null && leafGroup.Children.Count > 0)
+                {
+                    leafGroup = leafGroup.Children[0];
+                }
+
+                leafGroup.Children.Add(newGroup);
                 return;
             }
 
@@ -348,9 +361,13 @@ namespace Infragistics.Reports
             }
             else
             {
-                var temp = parentGroup.Children[0];
-                parentGroup.Children.Remove(temp);
-                newGroup.Children.Add(temp);
+                var temp = parentGroup.Children.FirstOrDefault();
+                if (temp != null)
+                {
+                    parentGroup.Children.Remove(temp);
+                    newGroup.Children.Add(temp);
+                }
+
                 parentGroup.Children.Add(newGroup);
             }
         }
@@ -370,6 +387,12 @@ namespace Infragistics.Reports
             {
                 previousGroup = rootGroup;
                 rootGroup = rootGroup.Children[0];
+            }
+
+            if (rootGroup.Children == null || rootGroup.Children.Count == 0)
+            {
+                previousGroup.Children.Clear();
+                return;
             }
 
             var temp = rootGroup.Children[0];
