@@ -18,6 +18,7 @@ namespace Infragistics.Reports
         {
             DataContract.NotNull(structuralErrorMessage, "structuralErrorMessage");
             StructuralErrorMessage = structuralErrorMessage;
+            Message = structuralErrorMessage;
         }
         /// <summary>
         /// Initializes an instance of the ReportStructureEngineError class.
