@@ -85,7 +85,7 @@ namespace Infragistics.Reports
             isEqual &= this.ConnectionString.Equals(other.ConnectionString, StringComparison.Ordinal);
             isEqual &= this.DataProvider.Equals(other.DataProvider, StringComparison.Ordinal);
             isEqual &= this.DisplayConnectionString.Equals(other.DisplayConnectionString, StringComparison.Ordinal);
-            isEqual &= this.Query.Unchanged(other.Query);
+            isEqual &= this.Query == null ? other.Query == null : this.Query.Unchanged(other.Query);
             isEqual &= this.Parameters.SequenceEqual(other.Parameters, new DataSourceParameterComparer());
             isEqual &= this.Fields.SequenceEqual(other.Fields, new FieldComparer());
 
@@ -112,7 +112,7 @@ namespace Infragistics.Reports
                 ConnectionString = this.ConnectionString,
                 DataProvider = this.DataProvider,
                 DisplayConnectionString = this.DisplayConnectionString,
-                Query = this.Query.Clone()
+                Query = this.Query == null ? null : this.Query.Clone()
             };
 
             foreach (var param in this.Parameters)
