@@ -80,7 +80,7 @@ namespace Infragistics.Reports
 
 
             IEnumerable<TabularColumn> cols = table.ColumnsDefinition.Items
-                                                   .Where(column => columnsNumber.Contains(column.ColumnNumber));
+                                                   .Where(column => columnsNumber.Contains(column.ColumnNumber)).ToList();
 
             // Move cells that are in some cells that belongs to group columns that are not members of the group
             RefreshTableCells(table);
