@@ -64,9 +64,14 @@ namespace Infragistics.Reports
 
             if (table.RowsDefinition.Groups.Count == 0)
             {
-                group.IsDetail = true;
-                table.RowsDefinition.Groups.Add(group);
-                return;
+                if (groupName != DetailGroupName)
+                    CreateGroup(table, DetailGroupName, null, null, null);
+                else
+                {
+                    group.IsDetail = true;
+                    table.RowsDefinition.Groups.Add(group);
+                    return;
+                }
             }
 
             if (table.RowsDefinition.Groups.Count == 1 && table.RowsDefinition.Groups[0].IsDetail)
