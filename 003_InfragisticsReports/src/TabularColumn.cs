@@ -14,7 +14,7 @@ namespace Infragistics.Reports
 {
     internal partial class TabularColumn : DataObject, INotifyPropertyChanged
     {
-        public  Table Table { get { return this.Columns.Table; } }
+        public  Table Table { get { return this.Columns == null ? null : this.Columns.Table; } }
 
         public  int ColumnNumber 
         {
@@ -23,7 +23,7 @@ namespace Infragistics.Reports
 
                 // Index in the table's column list; a column not in that list reports 0, the same
                 // as the first column.
-                if (Table.ColumnsDefinition.Items.Contains(this))
+                if (Table != null && Table.ColumnsDefinition.Items.Contains(this))
                     return Table.ColumnsDefinition.Items.IndexOf(this);
                 else
                     return 0;
@@ -74,6 +74,7 @@ namespace Infragistics.Reports
                 this.Columns.PropertyChanged -= new EventHandler<DataPropertyChangedEventArgs>(OnTabularColumnsPropertyChanged);
                 this.Columns.Items.CollectionChanged -= new EventHandler<DataCollectionChangedEventArgs>(ColumnsDefinitionCollectionChanged);
             }
+            this.Columns = null;
         }
 
         private void OnTabularColumnsPropertyChanged(object sender, DataPropertyChangedEventArgs e)
