@@ -21,9 +21,16 @@ namespace Infragistics.Reports
         
         protected override void SetParent(DataObject parent, DataProperty property)
         {
+            if (this.Table != null)
+            {
+                this.Table.PropertyChanged -= new EventHandler<DataPropertyChangedEventArgs>(OnTablePropertyChanged);
+            }
             base.SetParent(parent, property);
             this.Table = parent as Table;
-            this.Table.PropertyChanged += new EventHandler<DataPropertyChangedEventArgs>(OnTablePropertyChanged);
+            if (this.Table != null)
+            {
+                this.Table.PropertyChanged += new EventHandler<DataPropertyChangedEventArgs>(OnTablePropertyChanged);
+            }
         }
         private readonly IEnumerable<string> _possibleProperties = new[] {"Left", "Top", "Width", "Height"};
         private void OnTablePropertyChanged(object sender, DataPropertyChangedEventArgs e)
