@@ -19,7 +19,7 @@ namespace Infragistics.Reports
         /// </summary>
         public virtual RowType Type { get { return RowType.Detail; } }
 
-        public Table Table { get { return this.Rows.Table; } }
+        public Table Table { get { return this.Rows == null ? null : this.Rows.Table; } }
 
 
         public int RowNumber
@@ -28,7 +28,7 @@ namespace Infragistics.Reports
             {
 
                 // A row not in the table's row list reports 0, the same as the first row.
-                if (Table.RowsDefinition.Items.Contains(this))
+                if (Table != null && Table.RowsDefinition.Items.Contains(this))
                     return Table.RowsDefinition.Items.IndexOf(this);
                 else
                     return 0;
@@ -70,6 +70,7 @@ namespace Infragistics.Reports
                 this.Rows.PropertyChanged -= new EventHandler<DataPropertyChangedEventArgs>(OnTablePropertyChanged);
                 this.Rows.Items.CollectionChanged -= new EventHandler<DataCollectionChangedEventArgs>(RowsDefinitionCollectionChanged);
             }
+            this.Rows = null;
         }
 
         private void OnTablePropertyChanged(object sender, DataPropertyChangedEventArgs e)
