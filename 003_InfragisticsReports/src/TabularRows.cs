@@ -22,8 +22,15 @@ namespace Infragistics.Reports
         protected override void SetParent(DataObject parent, DataProperty property)
         {
             base.SetParent(parent, property);
+            if (this.Table != null)
+            {
+                this.Table.PropertyChanged -= new EventHandler<DataPropertyChangedEventArgs>(OnTablePropertyChanged);
+            }
             this.Table = parent as Table;
-            this.Table.PropertyChanged += new EventHandler<DataPropertyChangedEventArgs>(OnTablePropertyChanged);
+            if (this.Table != null)
+            {
+                this.Table.PropertyChanged += new EventHandler<DataPropertyChangedEventArgs>(OnTablePropertyChanged);
+            }
         }
         private readonly IEnumerable<string> _possibleProperties = new[] {"Left", "Top", "Width", "Height"};
         private void OnTablePropertyChanged(object sender, DataPropertyChangedEventArgs e)
