@@ -218,9 +218,9 @@ namespace Infragistics.Reports
         /// </returns>
         public override int GetHashCode()
         {
-            // The hash is taken from the ToString text, so values with the same printed form hash
-            // alike.
-            return this.ToString().GetHashCode();
+            // The hash is taken from the four-width text, so values with equal sides hash alike
+            // whether or not they are uniform.
+            return String.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3}", this.Left, this.Top, this.Right, this.Bottom).GetHashCode();
         }
 
         /// <summary>
@@ -334,10 +334,10 @@ namespace Infragistics.Reports
 
                 // All four must parse as Double; if any one fails, none of them is used and the
                 // call throws.
-                if (Double.TryParse(parsed[1], out left)
-                    && Double.TryParse(parsed[3], out top)
-                    && Double.TryParse(parsed[5], out right)
-                    && Double.TryParse(parsed[7], out bottom))
+                if (Double.TryParse(parsed[1], NumberStyles.Any, CultureInfo.InvariantCulture, out left)
+                    && Double.TryParse(parsed[3], NumberStyles.Any, CultureInfo.InvariantCulture, out top)
+                    && Double.TryParse(parsed[5], NumberStyles.Any, CultureInfo.InvariantCulture, out right)
+                    && Double.TryParse(parsed[7], NumberStyles.Any, CultureInfo.InvariantCulture, out bottom))
                     return new Thickness(new Measure(left, previousValue.Left.Unit), new Measure(top, previousValue.Top.Unit), new Measure(right, previousValue.Right.Unit), new Measure(bottom, previousValue.Bottom.Unit));
 
                 throw new ArgumentException(SR.InvalidThicknessErrorMsg(value));
@@ -347,6 +347,9 @@ namespace Infragistics.Reports
             // value is not consulted at all.
             if (parsed.Length == 13)
             {
+                if (parsed[2].Length == 0 || parsed[5].Length == 0 || parsed[8].Length == 0 || parsed[11].Length == 0)
+                    throw new ArgumentException(SR.InvalidThicknessLengthErrorMsg);
+
                 var leftWithUnits = string.Format(CultureInfo.InvariantCulture, "{0}{1}", parsed[1], parsed[2]);
                 var topWithUnits = string.Format(CultureInfo.InvariantCulture, "{0}{1}", parsed[4], parsed[5]);
                 var rightWithUnits = string.Format(CultureInfo.InvariantCulture, "{0}{1}", parsed[7], parsed[8]);
@@ -424,17 +427,15 @@ namespace Infragistics.Reports
         /// </returns>
         public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
         {
-            // The context is required because the previous value, which supplies units, is read
-            // through it.
-            DataContract.NotNull(context, "context");
-
+            // The previous value, which supplies units, is read through the context when one is
+            // given.
             Thickness currentValue;
 
             // The source property is not converted.
-            if (context.Instance is Array)
+            if (context == null || context.Instance is Array)
             {
-                // When the instance is an array the property is not read, and units for unit-less
-                // numbers come from a default Thickness.
+                // Without a context, or when the instance is an array, the property is not read,
+                // and units for unit-less numbers come from a default Thickness.
                 currentValue = new Thickness();
             }
             else
