@@ -70,6 +70,7 @@ namespace Infragistics.Reports
                     }));
                 wait.WaitOne();
             }
+            wait.Dispose();
             if (exception != null)
             {
                 throw exceptionBuilder(exception);
@@ -113,6 +114,7 @@ namespace Infragistics.Reports
                 }));
                 wait.WaitOne();
             }
+            wait.Dispose();
             if (exception != null)
             {
                 throw exceptionBuilder(exception);
