@@ -159,7 +159,10 @@ namespace Infragistics.Reports
                     continue;
                 }
 
-                return CheckIfParameterCausesRecursion(name, parseContext, parameters, dataSources, dataSourceName);
+                if (CheckIfParameterCausesRecursion(name, parseContext, parameters, dataSources, dataSourceName))
+                {
+                    return true;
+                }
             }
 
             return false;
@@ -186,10 +189,13 @@ namespace Infragistics.Reports
                     return true;
                 }
 
-                var parameterWithValidValues = parameters.Where(x => x.Name.Equals(dataSourceParameterName)).FirstOrDefault();
+                var parameterWithValidValues = parameters.Where(x => x.Name.Equals(dataSourceParameterName, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
                 if (parameterWithValidValues != null && parameterWithValidValues.ValidValues != null && parameterWithValidValues.ValidValues.DataSourceReference != null)
                 {
-                    return CheckIfDataSourceCausesRecursion(parameterName, parseContext, parameters, dataSources, parameterWithValidValues.ValidValues.DataSourceReference.DataSourceName);
+                    if (CheckIfDataSourceCausesRecursion(parameterName, parseContext, parameters, dataSources, parameterWithValidValues.ValidValues.DataSourceReference.DataSourceName))
+                    {
+                        return true;
+                    }
                 }
             }
 
