@@ -23,7 +23,13 @@ namespace Infragistics.Reports
 
         public int GetHashCode(ValidParameterValue obj)
         {
-            return ReferenceEquals(obj, null) ? 0 : obj.GetHashCode();
+            if (ReferenceEquals(obj, null)) return 0;
+            unchecked
+            {
+                int hash = obj.Label == null ? 0 : StringComparer.Ordinal.GetHashCode(obj.Label);
+                hash = hash * 31 + (ReferenceEquals(obj.Value, null) ? 0 : obj.Value.GetHashCode());
+                return hash;
+            }
         }
     }
 }
