@@ -170,8 +170,8 @@ namespace Infragistics.Controls.Reports
                 else
                 {
                     // Uses the dispatcher of the calling thread.
-                    Dispatcher dispacher = Dispatcher.CurrentDispatcher;
-                    dispacher.ShutdownStarted += ApplicationExit;
+                    Dispatcher dispatcher = Dispatcher.CurrentDispatcher;
+                    dispatcher.ShutdownStarted += ApplicationExit;
                 }
 
                 // Kept for the asynchronous steps; DoExport reads them later and CancelInternal
@@ -514,8 +514,8 @@ namespace Infragistics.Controls.Reports
             }
             else
             {
-                Dispatcher dispacher = Dispatcher.CurrentDispatcher;
-                dispacher.ShutdownStarted -= ApplicationExit;
+                Dispatcher dispatcher = Dispatcher.CurrentDispatcher;
+                dispatcher.ShutdownStarted -= ApplicationExit;
             }
         }
 

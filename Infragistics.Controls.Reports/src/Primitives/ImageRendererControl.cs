@@ -10,7 +10,7 @@
 using System.Windows;
 using System.Windows.Media;
 using Infragistics.Models.Data;
-using Thirdparty = Infragistics.Reports;
+using ReportInstance = Infragistics.Reports.Instance;
 using Infragistics.Reports.Instance;
 using Infragistics.Reports;
 using Visibility = System.Windows.Visibility;
@@ -144,7 +144,7 @@ namespace Infragistics.Controls.Reports.Primitives
 		/// <summary>
 		/// Model cast to an image; null when Model is null or of another type.
 		/// </summary>
-		private Thirdparty.Instance.Image _model;
+		private ReportInstance.Image _model;
 
         /// <summary>
         /// Object to lock when setting sources.
@@ -237,9 +237,9 @@ namespace Infragistics.Controls.Reports.Primitives
 		private static void OnModelChanged(DependencyObject sender, DependencyPropertyChangedEventArgs eventArgs)
 		{
 			var imageRendererControl = (ImageRendererControl) sender;
-		    // Any value that is not a Thirdparty.Instance.Image leaves _model null, which Render
+		    // Any value that is not a ReportInstance.Image leaves _model null, which Render
 		    // turns into the Error state.
-		    imageRendererControl._model = eventArgs.NewValue as Thirdparty.Instance.Image;
+		    imageRendererControl._model = eventArgs.NewValue as ReportInstance.Image;
 		}
 
 		/// <summary>

@@ -464,7 +464,7 @@ namespace Infragistics.Reports.Expressions
 		}
 		#endregion
 
-		internal LambdaExpression BuilLambda(Expression expression, Type parameterType, Type groupingType, bool isOverGrouping)
+		internal LambdaExpression BuildLambda(Expression expression, Type parameterType, Type groupingType, bool isOverGrouping)
 		{
 			_parameterStack.Push(System.Linq.Expressions.Expression.Parameter(isOverGrouping ? groupingType : parameterType, "item"));
 

@@ -105,7 +105,7 @@ namespace Infragistics.Reports.Expressions
             // console.
             var errorManager = new ErrorManager();
             var evaluator = new EvaluatorVisitor(this.EvaluationContext, errorManager);
-            return evaluator.BuilLambda(expression, parameterType, groupingType, isOverGrouping);
+            return evaluator.BuildLambda(expression, parameterType, groupingType, isOverGrouping);
         }
         #endregion // GenerateLinqExpression
 
