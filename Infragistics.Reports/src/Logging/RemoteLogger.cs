@@ -43,8 +43,9 @@ namespace Infragistics.Reports.Logging {
 		/// </summary>
 		/// <param name="baseLogger">pass null to disable writers</param>
 		public virtual void ConfigureLogger(ILogger baseLogger) {
-			// Calling this again swaps the target for all later calls.
-			_baseLogger = baseLogger;
+			// Calling this again swaps the target for all later calls; null swaps in a logger that
+			// drops everything.
+			_baseLogger = baseLogger ?? new DummyLogger();
 		}
 
 		#endregion // ConfigureLogger
@@ -62,7 +63,7 @@ namespace Infragistics.Reports.Logging {
 		public virtual void LogEvent(LogLevel level, string message) {
 			// The base-logger members pass their arguments straight through, so preconditions such
 			// as a non-null message are enforced by the wrapped logger.
-			if (_baseLogger != null) _baseLogger.LogEvent(level, message);
+			_baseLogger.LogEvent(level, message);
 		}
 
 		/// <summary>
@@ -73,7 +74,7 @@ namespace Infragistics.Reports.Logging {
 		/// <param name="exception">Exception to write to log.</param>
 		/// <requires description="The text to log or the exception to log must not be null.">message != null &amp;&amp; exception != null</requires>
 		public virtual void LogEvent(LogLevel level, string message, Exception exception) {
-			if (_baseLogger != null) _baseLogger.LogEvent(level, message, exception);
+			_baseLogger.LogEvent(level, message, exception);
 		}
 
 		/// <summary>
@@ -86,7 +87,7 @@ namespace Infragistics.Reports.Logging {
 		public virtual void LogEvent(LogLevel level, string message, params object[] parameters) {
 			// The array is passed as the params array itself, not wrapped again, so the wrapped
 			// logger sees the same values for the placeholders.
-			if (_baseLogger != null) _baseLogger.LogEvent(level, message, parameters);
+			_baseLogger.LogEvent(level, message, parameters);
 		}
 
 		/// <summary>
@@ -96,7 +97,7 @@ namespace Infragistics.Reports.Logging {
 		public virtual bool ShouldLog() {
 			// The answer comes from the wrapped logger, so a caller can ask once before building
 			// an expensive message and skip the logging calls when it is false.
-			return _baseLogger != null && _baseLogger.ShouldLog();
+			return _baseLogger.ShouldLog();
 		}
 
 		/// <summary>
@@ -107,7 +108,7 @@ namespace Infragistics.Reports.Logging {
 		/// <requires description="The tag to check must not be null.">tags != null</requires>
 		public virtual bool ShouldLog(string tag) {
 			// Tag lookup is left to the wrapped logger, which decides how an unknown tag answers.
-			return _baseLogger != null && _baseLogger.ShouldLog(tag);
+			return _baseLogger.ShouldLog(tag);
 		}
 
 		/// <summary>
@@ -117,7 +118,7 @@ namespace Infragistics.Reports.Logging {
 		/// <returns>Value indicating if the level is enabled.</returns>
 		/// <requires description="The tag to check must not be null.">tags != null</requires>
 		public virtual bool ShouldLogLevel(LogLevel level) {
-			return _baseLogger != null && _baseLogger.ShouldLogLevel(level);
+			return _baseLogger.ShouldLogLevel(level);
 		}
 
 		#endregion // base logger members
@@ -134,7 +135,7 @@ namespace Infragistics.Reports.Logging {
 		public virtual void Info(string message) {
 			// The convenience members also forward directly rather than going through LogEvent
 			// here, so the mapping from each member to a level stays in the wrapped logger.
-			if (_baseLogger != null) _baseLogger.Info(message);
+			_baseLogger.Info(message);
 		}
 
 		/// <summary>
@@ -144,7 +145,7 @@ namespace Infragistics.Reports.Logging {
 		/// <param name="exception">Exception to write to log.</param>
 		/// <requires description="The text to log or the exception to log must not be null.">message != null &amp;&amp; exception != null</requires>
 		public virtual void Info(string message, Exception exception) {
-			if (_baseLogger != null) _baseLogger.Info(message, exception);
+			_baseLogger.Info(message, exception);
 		}
 
 		/// <summary>
@@ -156,7 +157,7 @@ namespace Infragistics.Reports.Logging {
 		public virtual void InfoFormatted(string message, params object[] parameters) {
 			// The unformatted text and the values are sent across together; the wrapped logger
 			// does the formatting.
-			if (_baseLogger != null) _baseLogger.InfoFormatted(message, parameters);
+			_baseLogger.InfoFormatted(message, parameters);
 		}
 
 		#endregion // Info
@@ -169,7 +170,7 @@ namespace Infragistics.Reports.Logging {
 		/// <param name="message">Text to write to log.</param>
 		/// <requires description="The text to log must not be null.">message != null</requires>
 		public virtual void Warn(string message) {
-			if (_baseLogger != null) _baseLogger.Warn(message);
+			_baseLogger.Warn(message);
 		}
 
 		/// <summary>
@@ -179,7 +180,7 @@ namespace Infragistics.Reports.Logging {
 		/// <param name="exception">Exception to write to log.</param>
 		/// <requires description="The text to log or the exception to log must not be null.">message != null &amp;&amp; exception != null</requires>
 		public virtual void Warn(string message, Exception exception) {
-			if (_baseLogger != null) _baseLogger.Warn(message, exception);
+			_baseLogger.Warn(message, exception);
 		}
 
 		/// <summary>
@@ -189,7 +190,7 @@ namespace Infragistics.Reports.Logging {
 		/// <param name="parameters">Parameters used in the format text.</param>
 		/// <requires description="The text to log must not be null.">message != null</requires>
 		public virtual void WarnFormatted(string message, params object[] parameters) {
-			if (_baseLogger != null) _baseLogger.WarnFormatted(message, parameters);
+			_baseLogger.WarnFormatted(message, parameters);
 		}
 
 		#endregion // Warn
@@ -201,7 +202,7 @@ namespace Infragistics.Reports.Logging {
 		/// <param name="message">Text to write to log.</param>
 		/// <requires description="The text to log must not be null.">message != null</requires>
 		public virtual void Error(string message) {
-			if (_baseLogger != null) _baseLogger.Error(message);
+			_baseLogger.Error(message);
 		}
 
 		/// <summary>
@@ -211,7 +212,7 @@ namespace Infragistics.Reports.Logging {
 		/// <param name="exception">Exception to write to log.</param>
 		/// <requires description="The text to log or the exception to log must not be null.">message != null &amp;&amp; exception != null</requires>
 		public virtual void Error(string message, Exception exception) {
-			if (_baseLogger != null) _baseLogger.Error(message, exception);
+			_baseLogger.Error(message, exception);
 		}
 
 		/// <summary>
@@ -221,7 +222,7 @@ namespace Infragistics.Reports.Logging {
 		/// <param name="parameters">Parameters used in the format text.</param>
 		/// <requires description="The text to log must not be null.">message != null</requires>
 		public virtual void ErrorFormatted(string message, params object[] parameters) {
-			if (_baseLogger != null) _baseLogger.ErrorFormatted(message, parameters);
+			_baseLogger.ErrorFormatted(message, parameters);
 		}
 
 		#endregion // Error
@@ -233,7 +234,7 @@ namespace Infragistics.Reports.Logging {
 		/// <param name="message">Text to write to log.</param>
 		/// <requires description="The text to log must not be null.">message != null</requires>
 		public virtual void Fatal(string message) {
-			if (_baseLogger != null) _baseLogger.Fatal(message);
+			_baseLogger.Fatal(message);
 		}
 
 		/// <summary>
@@ -243,7 +244,7 @@ namespace Infragistics.Reports.Logging {
 		/// <param name="exception">Exception to write to log.</param>
 		/// <requires description="The text to log or the exception to log must not be null.">message != null &amp;&amp; exception != null</requires>
 		public virtual void Fatal(string message, Exception exception) {
-			if (_baseLogger != null) _baseLogger.Fatal(message, exception);
+			_baseLogger.Fatal(message, exception);
 		}
 
 		/// <summary>
@@ -253,7 +254,7 @@ namespace Infragistics.Reports.Logging {
 		/// <param name="parameters">Parameters used in the format text.</param>
 		/// <requires description="The text to log must not be null.">message != null</requires>
 		public virtual void FatalFormatted(string message, params object[] parameters) {
-			if (_baseLogger != null) _baseLogger.FatalFormatted(message, parameters);
+			_baseLogger.FatalFormatted(message, parameters);
 		}
 		#endregion // Fatal
 
