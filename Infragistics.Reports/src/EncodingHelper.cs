@@ -169,16 +169,16 @@ namespace Infragistics.Reports
 			}
 			if (app0Present)
 			{
-				return image.Length >= 6 + JpgJfifMarker.Length && IsMarkerPresent(JpgJfifMarker, image, 6);
+				return IsMarkerPresent(JpgJfifMarker, image, 6);
 			}
-			return image.Length >= 6 + JpgExifMarker.Length && IsMarkerPresent(JpgExifMarker, image, 6);
+			return IsMarkerPresent(JpgExifMarker, image, 6);
 		}
 
 		static bool IsMarkerPresent(byte[] marker, byte[] image, int offset = 0)
 		{
-			// True when no marker byte differs from the image byte at the same index shifted by
-			// offset; an empty marker always matches.
-			return
+			// True when the image is long enough and no marker byte differs from the image byte at
+			// the same index shifted by offset; an empty marker always matches.
+			return image.Length >= offset + marker.Length &&
 				!marker.Where((headerByte, index) => headerByte != image[index + offset])
 				.Any();
 		}
