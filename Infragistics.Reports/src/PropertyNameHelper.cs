@@ -126,26 +126,19 @@ namespace Infragistics.Reports
 			string escapedName;
 			// Lookup the escaped name.  If it's not found, then we need to escape it.  If it is found, then
 			// if we're supposed to add the escaped name to the list and check for duplicates
-			if (_escapedPropertyNames.TryGetValue(unescapedPropertyName, out escapedName))
-			{
-				// On a cache hit with addToDuplicatesList false, the method returns early without
-				// touching _propertyNames.
-				if (!addToDuplicatesList)
-				{
-					return escapedName;
-				}
-			}
-			else
+			if (!_escapedPropertyNames.TryGetValue(unescapedPropertyName, out escapedName))
 			{
 				// Escape the name and store it for later lookups.  Do this before checking to see if we're adding it,
 				// since if we're not we should just return the escaped name quickly and storing it where it'll be used is
 				// faster than scanning the string again.
 				escapedName = PropertyNameHelper.EscapeName(unescapedPropertyName);
 				_escapedPropertyNames[unescapedPropertyName] = escapedName;
-				if (!addToDuplicatesList)
-				{
-					return escapedName;
-				}
+			}
+
+			// Without tracking, the method returns here without touching _propertyNames.
+			if (!addToDuplicatesList)
+			{
+				return escapedName;
 			}
 
 			// Get the list of unescaped names that match the escaped name
