@@ -228,17 +228,7 @@ namespace Infragistics.Controls.Reports
                     }
                     else
                     {
-                        if (_reportLoader != null)
-                        {
-                            _reportLoader.Dispose();
-                            _reportLoader = null;
-                        }
-
-                        if (_localReportUriResolver != null)
-                        {
-                            _localReportUriResolver.Dispose();
-                            _localReportUriResolver = null;
-                        }
+                        DisposeReportLoader();
 
                         // Or the report is local to the client, so we should download it here and load it into the report
                         if (_definitionBuffer != null)
@@ -592,17 +582,7 @@ namespace Infragistics.Controls.Reports
                     processingSession.ProcessingCompleted -= ProcessingCompleted;
                 }
 
-                if (_reportLoader != null)
-                {
-                    _reportLoader.Dispose();
-                    _reportLoader = null;
-                }
-
-                if (_localReportUriResolver != null)
-                {
-                    _localReportUriResolver.Dispose();
-                    _localReportUriResolver = null;
-                }
+                DisposeReportLoader();
 
                 _currentTargetStream = null;
                 _currentRenderingFormat = null;
@@ -613,6 +593,21 @@ namespace Infragistics.Controls.Reports
                 State = ClientExporterState.Idle;
 
                 NotifyExportCanceled(new ExportCanceledEventArgs { Stream = targetStream });
+            }
+        }
+
+        private void DisposeReportLoader()
+        {
+            if (_reportLoader != null)
+            {
+                _reportLoader.Dispose();
+                _reportLoader = null;
+            }
+
+            if (_localReportUriResolver != null)
+            {
+                _localReportUriResolver.Dispose();
+                _localReportUriResolver = null;
             }
         }
 
