@@ -40,7 +40,6 @@ namespace Infragistics.Controls.Reports
         private Report _reportDefinition;
         private ReportData _reportData;
 
-        private IAsyncReportProcessorAction<IEnumerable<Page>> _getPageRangeCallback;
         private IAsyncReportProcessorAction<IEnumerable<Fragment>> _getFragmentsCallback;
         private IAsyncReportProcessorAction<IEnumerable<Infragistics.Reports.Engine.Parameter>> _getParametersValuesCallback;
         private IAsyncReportProcessorAction<int> _processReportCallback;
@@ -267,7 +266,7 @@ namespace Infragistics.Controls.Reports
                 _requestedRanges.Add(range);
             }
 
-            _getPageRangeCallback = new AsyncReportProcessorAction<IEnumerable<Page>>
+            var getPageRangeCallback = new AsyncReportProcessorAction<IEnumerable<Page>>
             {
                 Result = pages =>
                 {
@@ -311,7 +310,7 @@ namespace Infragistics.Controls.Reports
                     callback.AsyncError(ex);
                 }
             };
-            _service.GetPageRangeAsync(_reportData.Token, range.ToString());
+            _service.GetPageRangeAsync(_reportData.Token, range.ToString(), getPageRangeCallback);
         }
 
         /// <summary>
@@ -331,8 +330,7 @@ namespace Infragistics.Controls.Reports
                 return;
             }
 
-            _getPageRangeCallback = callback;
-            _service.GetPageRangeAsync(_reportData.Token, range);
+            _service.GetPageRangeAsync(_reportData.Token, range, callback);
         }
 
         public void GetFragments(IAsyncReportProcessorAction<IEnumerable<Fragment>> callback)
@@ -554,22 +552,23 @@ namespace Infragistics.Controls.Reports
 
         private void ServiceGetPageRangeCompleted(object sender, GetPageRangeCompletedEventArgs e)
         {
+            var callback = (IAsyncReportProcessorAction<IEnumerable<Page>>)e.UserState;
             if (e.Error != null)
             {
                 var innerEx = CreateReportServerCustomException(e.Error);
-                _getPageRangeCallback.AsyncError(innerEx);
+                callback.AsyncError(innerEx);
             }
             else
             {
-                ServiceGetPageRangeCompletedHelper(e.Result);
+                ServiceGetPageRangeCompletedHelper(e.Result, callback);
             }
         }
 
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes",
             Justification = "Need to catch generic exception here.")]
-        private void ServiceGetPageRangeCompletedHelper(ReportPageRange result)
+        private void ServiceGetPageRangeCompletedHelper(ReportPageRange result, IAsyncReportProcessorAction<IEnumerable<Page>> callback)
         {
-            if (_getPageRangeCallback == null)
+            if (callback == null)
             {
                 return;
             }
@@ -603,12 +602,12 @@ namespace Infragistics.Controls.Reports
                     pagesList.Add(page);
                 }
 
-                _getPageRangeCallback.Result(pagesList.AsEnumerable());
+                callback.Result(pagesList.AsEnumerable());
             }
             catch (Exception ex)
             {
                 var innerEx = new EngineException(SR.GetPageRangeErrorMsg, ex);
-                _getPageRangeCallback.AsyncError(innerEx);
+                callback.AsyncError(innerEx);
             }
         }
 
