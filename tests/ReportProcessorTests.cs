@@ -214,6 +214,7 @@ namespace Tests
         {
             Exception error;
             IReportProcessor engine = Reports.Process(Reports.Sample(), Reports.Sales, out error);
+            Assert.Equal(2, Reports.Await<IEnumerable<Page>>(callback => engine.GetPageRange("2", callback)).Single().PageNumber);
 
             Reports.Await<IEnumerable<Page>>(callback => engine.GetPageRange("9-10", callback), out error);
 

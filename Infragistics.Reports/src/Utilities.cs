@@ -368,6 +368,12 @@ namespace Infragistics.Reports
                 return true;
             }
 
+            if (pages.Length == 1 && Int32.TryParse(pages[0], out from))
+            {
+                to = from;
+                return true;
+            }
+
             return false;
         }
 
