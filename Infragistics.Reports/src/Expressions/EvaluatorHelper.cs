@@ -122,6 +122,7 @@ namespace Infragistics.Reports.Expressions
 			var operand = source as IEnumerable<object> ?? Enumerable.Repeat(source, 1);
 			var functionName = expression.FunctionName.Value.ToUpperInvariant();
 			operand = operand.Select(selector);
+			var nonNullOperand = operand.Where(item => item != null);
 			switch (functionName)
 			{
 				case "FIRST":
@@ -140,14 +141,14 @@ namespace Infragistics.Reports.Expressions
 					result = LongConverter(operand.Count());
 					break;
                 case "SUM":
-                    result = operand.Any() ? (ReflectionTypeHelper.Instance.IsInteger(new ReflectionType(operand.First().GetType())) ?
-                                    DownscaleIntegerType(operand.Sum(LongConverter), operand.First().GetType()) :
-                                    operand.First().GetType() == typeof(decimal) ? (object)operand.Sum(DecimalConverter) : DownscaleDecimalType(operand.Sum(DoubleConverter), operand.First().GetType())) : 0.0;
+                    result = nonNullOperand.Any() ? (ReflectionTypeHelper.Instance.IsInteger(new ReflectionType(nonNullOperand.First().GetType())) ?
+                                    DownscaleIntegerType(operand.Sum(LongConverter), nonNullOperand.First().GetType()) :
+                                    nonNullOperand.First().GetType() == typeof(decimal) ? (object)operand.Sum(DecimalConverter) : DownscaleDecimalType(operand.Sum(DoubleConverter), nonNullOperand.First().GetType())) : 0.0;
                     break;
                 case "AVERAGE":
-                    result = operand.Any() ? (ReflectionTypeHelper.Instance.IsInteger(new ReflectionType(operand.First().GetType())) ?
-                                    DownscaleDecimalType(operand.Average(LongConverter), operand.First().GetType()) :
-                                    operand.First().GetType() == typeof(decimal) ? (object)operand.Average(DecimalConverter) : DownscaleDecimalType(operand.Average(DoubleConverter), operand.First().GetType())) : 0.0;
+                    result = nonNullOperand.Any() ? (ReflectionTypeHelper.Instance.IsInteger(new ReflectionType(nonNullOperand.First().GetType())) ?
+                                    DownscaleDecimalType(operand.Average(LongConverter), nonNullOperand.First().GetType()) :
+                                    nonNullOperand.First().GetType() == typeof(decimal) ? (object)operand.Average(DecimalConverter) : DownscaleDecimalType(operand.Average(DoubleConverter), nonNullOperand.First().GetType())) : 0.0;
                     break;
 			}
 			return result;
