@@ -95,6 +95,13 @@ namespace Tests
             Assert.Equal(true, Evaluate("=Fields.Qty > MinQty", 1));
             Assert.Equal(false, Evaluate("=Fields.Qty > MinQty", 0));
 
+            // parameters saved and restored, one of them without a value
+            _context.AddParameter(new Parameter { Name = "MaxQty", ParameterType = typeof(int), SelectedValues = new List<object>() });
+            _context.SaveInStorage();
+            _context.RestoreFromStorage();
+            Assert.Equal(3, Evaluate("=Parameters.MinQty", 0));
+            Assert.Equal(true, Evaluate("=IsNull(Parameters.MaxQty)", 0));
+
             ParseResult aggregate = Parse("=Sum(Fields.Qty, \"Returns\") + Max(Fields.Price)");
             Assert.Equal(new[] { "Sum", "Max" }, aggregate.AggregateExpressions.Select(call => call.FunctionName.Value));
             Assert.Equal("Returns", aggregate.AggregateExpressions.First().Scope);

@@ -666,14 +666,18 @@ namespace Infragistics.Reports.Expressions
                 IType type = string.IsNullOrEmpty(typeName) ? null : TypeFactory.GetTypeFromTypeName(typeName);
                 Func<object> valueEvaluator =
                     type == null ? (Func<object>)null :
-                        () => Convert.ChangeType(xmlVariable.Attributes("Value").Select(a => a.Value).FirstOrDefault(), type.ToType(), FormatProvider);
+                        () =>
+                            {
+                                string value = xmlVariable.Attributes("Value").Select(a => a.Value).FirstOrDefault();
+                                return string.IsNullOrEmpty(value) && type.ToType() != typeof(string) ? null : Convert.ChangeType(value, type.ToType(), FormatProvider);
+                            };
 
                 return new Variable
                 {
                     Name = xmlVariable.Attributes("Name").Select(a => a.Value).FirstOrDefault(),
                     VariableType = type,
                     Value = valueEvaluator,
-                    Children = xmlVariable.Elements("Children").Elements("Variable").Select(FromXml).ToDictionary(v => v.Name, v => v)
+                    Children = xmlVariable.Elements("Children").Elements("Variable").Select(FromXml).ToDictionary(v => v.Name.ToUpperInvariant(), v => v)
                 };
             }
 
