@@ -82,6 +82,9 @@ namespace Infragistics.Reports
             IEnumerable<TabularColumn> cols = table.ColumnsDefinition.Items
                                                    .Where(column => columnsNumber.Contains(column.ColumnNumber)).ToList();
 
+            List<TabularColumn> previousColumns = table.ColumnsDefinition.Items.ToList();
+            Dictionary<ReportItem, int> previousCellColumns = table.Cells.ToDictionary(cell => cell, cell => Cell.GetColumn(cell));
+
             // Move cells that are in some cells that belongs to group columns that are not members of the group
             RefreshTableCells(table);
             if (targetPosition > higherColumnNumber)
@@ -133,6 +136,16 @@ namespace Infragistics.Reports
                         int rowSpan = Cell.GetRowSpan(item);
                         if (colSpan - 1 < column || rowSpan - 1 < row)
                         {
+                            // the move is undone: the cells and columns go back where they were
+                            foreach (KeyValuePair<ReportItem, int> cellColumn in previousCellColumns)
+                                Cell.SetColumn(cellColumn.Key, cellColumn.Value);
+                            for (int index = 0; index < previousColumns.Count; index++)
+                            {
+                                table.ColumnsDefinition.Items.Remove(previousColumns[index]);
+                                table.ColumnsDefinition.Items.Insert(index, previousColumns[index]);
+                            }
+                            RefreshTableCells(table);
+
                             MessageBox.Show(SR.TableColumnCanNotBeMoved);
                             return false;
                         }
