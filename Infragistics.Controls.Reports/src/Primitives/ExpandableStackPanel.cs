@@ -294,9 +294,22 @@ namespace Infragistics.Controls.Reports.Primitives
                 Children.Remove(ExtrasElement);
             }
 
-            // Expanded mode lifts the height cap and shows every current child that is not marked
-            // Hidden; elements held in the queue stay out of the panel until the next non-expanded
-            // pass.
+            // Each queued element is detached from any panel that now holds it before being
+            // appended here, since an element can have only one parent.
+            while (_invisibleElements.Count > 0)
+            {
+                FrameworkElement element = _invisibleElements.Dequeue();
+                Panel panel = element.Parent as Panel;
+                if (panel != null)
+                {
+                    panel.Children.Remove(element);
+                }
+
+                Children.Add(element);
+            }
+
+            // Expanded mode lifts the height cap and shows every child that is not marked Hidden,
+            // the queued ones put back above included.
             if (Expanded)
             {
                 MaxHeight = double.PositiveInfinity;
@@ -316,20 +329,6 @@ namespace Infragistics.Controls.Reports.Primitives
             // ExtrasOffset reserves room for the extras element, so a parent 300 wide with an
             // offset of 40 leaves 260; Parent must be a FrameworkElement for the cast to succeed.
             double width = ((FrameworkElement)Parent).ActualWidth - ExtrasOffset;
-
-            // Each queued element is detached from any panel that now holds it before being
-            // appended here, since an element can have only one parent.
-            while (_invisibleElements.Count > 0)
-            {
-                FrameworkElement element = _invisibleElements.Dequeue();
-                Panel panel = element.Parent as Panel;
-                if (panel != null)
-                {
-                    panel.Children.Remove(element);
-                }
-
-                Children.Add(element);
-            }
 
             // Widths add up in child order, so once one visible child overflows, every later
             // visible child does too. Example: an available width of 260 and children 100, 120 and
