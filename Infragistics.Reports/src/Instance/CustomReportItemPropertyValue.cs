@@ -43,7 +43,7 @@ namespace Infragistics.Reports.Instance
 
 		#region DeserializeValue
 		/// <summary>
-		/// This method deserializes a previously serialized object, contained in <see cref="SerializedValue"/>.
+		/// This method deserializes a previously serialized plain value, contained in <see cref="SerializedValue"/>.
 		/// </summary>
 		public object DeserializeValue()
 		{
@@ -58,6 +58,7 @@ namespace Infragistics.Reports.Instance
 
 			// Create the serializer
 			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+			formatter.Binder = new PlainValueBinder();
 
 			stream.Position = 0;
 
@@ -67,6 +68,21 @@ namespace Infragistics.Reports.Instance
 			return o;
 		}
 		#endregion //DesersializeValue
+
+		/// <summary>
+		/// Lets the deserialization build plain values only (numbers, strings, dates, booleans,
+		/// enumerations) and no other type that a stored value names.
+		/// </summary>
+		private sealed class PlainValueBinder : System.Runtime.Serialization.SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				Type type = Type.GetType(typeName + ", " + assemblyName, false);
+				if (type == null || Type.GetTypeCode(type) == TypeCode.Object)
+					throw new System.Runtime.Serialization.SerializationException(typeName);
+				return type;
+			}
+		}
 		#region Constructors
 
 		public CustomReportItemPropertyValue()
